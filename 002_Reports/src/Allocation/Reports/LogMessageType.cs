@@ -1,0 +1,8 @@
+namespace Logger
+{
+	public enum LogMessageType
+	{
+		Information,
+		Error
+	}
+}

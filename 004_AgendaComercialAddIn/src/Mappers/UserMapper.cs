@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using AgendaComercial_AddIn.MastersService;
+using Entities = AgendaComercial_AddIn.Entities;
+
+namespace AgendaComercial_AddIn.Mappers
+{
+    abstract class UserMapper
+    {
+        public static Entities.User Map(AgendaComercial_AddIn.MastersService.User input)
+        {
+            if (input != null)
+            {
+                Entities.User ret = new Entities.User
+                {
+                    SmtpAddress = input.SmtpAddress,
+                    Code = input.Code,
+                    Name = input.Name,
+                    CodeKey = input.CodeKey,
+                    Initials = input.Initials,
+                    Rol = input.Rol
+                };
+                return ret;
+            }
+            return null;
+        }
+
+        public static Entities.User[] Map(AgendaComercial_AddIn.MastersService.User[] inputList)
+        {
+            List<AgendaComercial_AddIn.Entities.User> ret = new List<AgendaComercial_AddIn.Entities.User>();
+            if (inputList != null && inputList.Length > 0)
+            {
+                foreach (AgendaComercial_AddIn.MastersService.User item in inputList)
+                {
+                    ret.Add(Map(item));
+                }
+            }
+            return ret.ToArray(); ;
+        }
+    }
+}

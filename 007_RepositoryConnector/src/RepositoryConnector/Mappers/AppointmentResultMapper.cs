@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using Entities;
+using Repository;
+
+namespace RepositoryConnector.Mappers
+{
+    internal abstract class AppointmentResultMapper
+    {
+        public static AppointmentResult Map(ViewAppointmentResultsRow row)
+        {
+            if (row != null)
+            {
+                var e = new AppointmentResult();
+                e.ProductCode = row.IsCodeNull() ? (int?)null : row.Code;
+                e.ResultCauseCode = row.IsResultCauseNull() ? (int?)null : row.ResultCause;
+                e.ResultCode = row.IsResultNull() ? (int?)null : row.Result;
+                return e;
+            }
+            else
+                return null;
+        }
+        public static AppointmentResult[] Map(ViewAppointmentResultsDataTable resultsTable)
+        {
+            List<AppointmentResult> e = new List<AppointmentResult>();
+            if (resultsTable != null && resultsTable.Rows.Count > 0)
+            {
+                foreach (ViewAppointmentResultsRow row in resultsTable.Rows)
+                    e.Add(Map(row));
+            }
+            return e.ToArray();
+        }
+    }
+}
