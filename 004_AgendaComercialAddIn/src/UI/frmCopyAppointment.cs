@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using AgendaComercial_AddIn.Entities;
+using Entities;
 
 namespace AgendaComercial_AddIn.UI
 {

@@ -1,0 +1,35 @@
+#!/bin/bash
+# Starts one program of Agenda Comercial with what it needs: ./run.sh <db|admin|sender|subscriptor|masters|outlook>
+set -e
+cd "$(dirname "$0")"
+ROOT=$PWD
+DB_DIR=${AGENDA_DB_DIR:-/tmp/agendacomercial-db}
+SQL="mariadb --no-defaults --socket=$DB_DIR/sock -uroot"
+
+build() {
+	[ -n "$AGENDA_NO_BUILD" ] || dotnet build -v q -nologo AgendaComercial.sln >/dev/null
+}
+
+# MariaDB privado en 127.0.0.1:3307 (en lugar de SQL Server) con el esquema cargado
+db() {
+	if [ -S "$DB_DIR/sock" ] && $SQL -e "select 1" >/dev/null 2>&1; then return; fi
+	mkdir -p "$DB_DIR"
+	[ -d "$DB_DIR/data/mysql" ] || mariadb-install-db --no-defaults --datadir="$DB_DIR/data" --user=root --auth-root-authentication-method=socket >/dev/null
+	mariadbd --no-defaults --datadir="$DB_DIR/data" --socket="$DB_DIR/sock" --pid-file="$DB_DIR/pid" \
+		--port=3307 --bind-address=127.0.0.1 --user=root --log-error="$DB_DIR/error.log" &
+	for i in $(seq 60); do $SQL -e "select 1" >/dev/null 2>&1 && break; sleep 0.5; done
+	$SQL -e "CREATE DATABASE IF NOT EXISTS AgendaComercial; CREATE USER IF NOT EXISTS 'agenda'@'%' IDENTIFIED BY 'agenda'; GRANT ALL ON AgendaComercial.* TO 'agenda'@'%';"
+	local schema=007_RepositoryConnector/src/Repository/Repository.sql
+	if [ -f $schema ] && [ -z "$($SQL -N -e "show tables" AgendaComercial)" ]; then $SQL AgendaComercial < $schema; fi
+	echo "MariaDB en 127.0.0.1:3307 (datos en $DB_DIR)"
+}
+
+stop_db() {
+	[ -f "$DB_DIR/pid" ] && kill "$(cat "$DB_DIR/pid")" 2>/dev/null && while [ -f "$DB_DIR/pid" ]; do sleep 0.2; done || true
+}
+
+case "$1" in
+	db) db ;;
+	stop-db) stop_db ;;
+	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|outlook>"; exit 2 ;;
+esac
