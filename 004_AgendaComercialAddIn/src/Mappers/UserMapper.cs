@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using AgendaComercial_AddIn.MastersService;
-using Entities = AgendaComercial_AddIn.Entities;
+using Entities;
 
 namespace AgendaComercial_AddIn.Mappers
 {
@@ -26,7 +26,7 @@ namespace AgendaComercial_AddIn.Mappers
 
         public static Entities.User[] Map(AgendaComercial_AddIn.MastersService.User[] inputList)
         {
-            List<AgendaComercial_AddIn.Entities.User> ret = new List<AgendaComercial_AddIn.Entities.User>();
+            List<Entities.User> ret = new List<Entities.User>();
             if (inputList != null && inputList.Length > 0)
             {
                 foreach (AgendaComercial_AddIn.MastersService.User item in inputList)

@@ -17,7 +17,7 @@ namespace AgendaComercial_AddIn.Logs
         /// <param name="text">Mensaje a escribir</param>
         internal static void WriteDebug(string text)
         {
-            loggerManager.WriteLog(LogMessageType.INFO, text);
+            loggerManager.WriteLog(LogMessageType.Information, text);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace AgendaComercial_AddIn.Logs
         internal static void WriteDebug(string mask, params string[] args)
         {
             string message = string.Format(CultureInfo.CurrentCulture, mask, args);
-            loggerManager.WriteLog(LogMessageType.INFO, message);
+            loggerManager.WriteLog(LogMessageType.Information, message);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace AgendaComercial_AddIn.Logs
         /// <param name="text">Mensaje a escribir</param>
         internal static void WriteError(string text)
         {
-            loggerManager.WriteLog(LogMessageType.ERROR, text);
+            loggerManager.WriteLog(LogMessageType.Error, text);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace AgendaComercial_AddIn.Logs
         internal static void WriteError(string mask, params string[] args)
         {
             string message = string.Format(CultureInfo.CurrentCulture, mask, args);
-            loggerManager.WriteLog(LogMessageType.ERROR, message);
+            loggerManager.WriteLog(LogMessageType.Error, message);
         }
     }
 }

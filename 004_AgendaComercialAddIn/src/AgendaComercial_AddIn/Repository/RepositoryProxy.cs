@@ -1,0 +1,18 @@
+using System;
+
+namespace AgendaComercial_AddIn.Repository
+{
+    /// <summary>
+    /// Consultas de disponibilidad de los usuarios (issue 11: ExchangeManager.UserIsBusy).
+    /// </summary>
+    internal static class RepositoryProxy
+    {
+        /// <summary>
+        /// null: error; true: ocupado; false: libre.
+        /// </summary>
+        public static bool? UserIsBusy(string smtpAddress, DateTime start, DateTime end, out string message)
+        {
+            throw new NotImplementedException("RepositoryProxy.UserIsBusy");
+        }
+    }
+}

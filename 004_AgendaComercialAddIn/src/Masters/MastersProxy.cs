@@ -1,0 +1,117 @@
+using System;
+using AgendaComercial_AddIn.Logs;
+using AgendaComercial_AddIn.Mappers;
+
+namespace AgendaComercial_AddIn.Masters
+{
+    /// <summary>
+    /// Acceso a los maestros a través del servicio web de maestros.
+    /// </summary>
+    internal static class MastersProxy
+    {
+        #region Oficinas
+
+        public static Entities.Office GetOfficeByCode(string code)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetOfficeByCode {0}", code);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return OfficeMapper.Map(service.GetOfficeByCode(code));
+            }
+        }
+
+        public static Entities.Office[] GetOfficeListByUser(string userCode)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetOfficeListByUser {0}", userCode);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return OfficeMapper.Map(service.GetOfficeListByUser(userCode));
+            }
+        }
+
+        #endregion
+
+        #region Usuarios
+
+        public static Entities.User GetUserByCode(string code)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetUserByCode {0}", code);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return UserMapper.Map(service.GetUserByCode(code));
+            }
+        }
+
+        public static Entities.User GetUserBySmtpAddress(string smtpAddress)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetUserBySmtpAddress {0}", smtpAddress);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return UserMapper.Map(service.GetUserBySmtpAddress(smtpAddress));
+            }
+        }
+
+        public static Entities.User[] GetUserListByOffice(string officeCode)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetUserListByOffice {0}", officeCode);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return UserMapper.Map(service.GetUserListByOffice(officeCode));
+            }
+        }
+
+        #endregion
+
+        #region Clientes
+
+        public static Entities.Client GetClientByDNI(string dni)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetClientByDNI {0}", dni);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return ClientMapper.Map(service.GetClientByDNI(dni));
+            }
+        }
+
+        #endregion
+
+        #region Tablas maestras
+
+        /// <summary>
+        /// Obtiene una tabla maestra si ha cambiado después de timeStamp; si no ha cambiado devuelve null.
+        /// </summary>
+        public static MasterTable GetMasterTable(string resultTable, string sourceTable, string sourceKey, bool enabledOnly, DateTime timeStamp)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetMasterTable {0}", resultTable);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                MastersService.GetMasterTableResponse response = service.GetMasterTable(new MastersService.GetMasterTableRequest
+                {
+                    TimeStamp = timeStamp,
+                    Application = MastersService.ApplicationEnum.Outlook,
+                    CurrentMasterName = sourceTable,
+                    CurrentMasterKey = sourceKey,
+                    ResultMasterName = resultTable,
+                    EnabledItemsOnly = enabledOnly
+                });
+
+                if (!response.Result)
+                {
+                    return null;
+                }
+
+                return new MasterTable
+                {
+                    TimeStamp = response.LastModified,
+                    ResultMasterTableName = resultTable,
+                    FilterMasterTableName = sourceTable,
+                    FilterMasterTableKey = sourceKey,
+                    FilterEnabledItemsOnly = enabledOnly,
+                    Result = DupleMapper.Map(response.Values)
+                };
+            }
+        }
+
+        #endregion
+    }
+}
