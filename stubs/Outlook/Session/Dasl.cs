@@ -1,0 +1,389 @@
+// Sustituye a la resolución de nombres de propiedad MAPI/DASL y a las restricciones DASL ("@SQL=") de
+// Outlook: nombres de esquema a propiedades del almacén en memoria y evaluación de filtros sobre elementos.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+
+namespace OutlookStandIn
+{
+    /// <summary>Nombres de propiedad (integrados y DASL) y filtros DASL.</summary>
+    public static class Dasl
+    {
+        #region Nombres de propiedad
+
+        /// <summary>Prefijo DASL de los campos definidos por el usuario (PS_PUBLIC_STRINGS).</summary>
+        public const string PublicStrings = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/";
+
+        public const string MessageClass = "MessageClass";
+        public const string Subject = "Subject";
+        public const string Start = "Start";
+        public const string End = "End";
+        public const string Categories = "Categories";
+        public const string Importance = "Importance";
+        public const string EntryID = "EntryID";
+        public const string ReminderSet = "ReminderSet";
+        public const string ReminderMinutesBeforeStart = "ReminderMinutesBeforeStart";
+        public const string CreationTime = "CreationTime";
+        public const string LastModificationTime = "LastModificationTime";
+
+        private static readonly Dictionary<string, string> aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "http://schemas.microsoft.com/mapi/proptag/0x001A001E", MessageClass },
+            { "http://schemas.microsoft.com/mapi/proptag/0x001A001F", MessageClass },
+            { "urn:schemas:httpmail:subject", Subject },
+            { "http://schemas.microsoft.com/mapi/proptag/0x0037001E", Subject },
+            { "http://schemas.microsoft.com/mapi/proptag/0x0037001F", Subject },
+            { "urn:schemas:calendar:dtstart", Start },
+            { "http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/820D0040", Start },
+            { "http://schemas.microsoft.com/mapi/proptag/0x00600040", Start },
+            { "urn:schemas:calendar:dtend", End },
+            { "http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/820E0040", End },
+            { "http://schemas.microsoft.com/mapi/proptag/0x00610040", End },
+            { "urn:schemas-microsoft-com:office:office#Keywords", Categories },
+            { PublicStrings + "Keywords", Categories },
+            { "urn:schemas:httpmail:importance", Importance },
+            { "http://schemas.microsoft.com/mapi/proptag/0x00170003", Importance },
+            { "http://schemas.microsoft.com/mapi/proptag/0x0FFF0102", EntryID },
+            { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85030003", ReminderSet },
+            { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85010003", ReminderMinutesBeforeStart },
+            { "http://schemas.microsoft.com/mapi/proptag/0x30070040", CreationTime },
+            { "http://schemas.microsoft.com/mapi/proptag/0x30080040", LastModificationTime },
+        };
+
+        private static readonly string[] builtIn = { MessageClass, Subject, Start, End, Categories, Importance, EntryID, ReminderSet, ReminderMinutesBeforeStart, CreationTime, LastModificationTime };
+
+        /// <summary>
+        /// Clave con la que el almacén guarda la propiedad: el nombre integrado ("Start") para los nombres
+        /// integrados y sus nombres DASL, "string:Nombre" para los campos de usuario, y el propio nombre DASL
+        /// para cualquier otra propiedad.
+        /// </summary>
+        public static string Canonical(string name)
+        {
+            string key;
+            if (aliases.TryGetValue(name, out key))
+            {
+                return key;
+            }
+            foreach (string b in builtIn)
+            {
+                if (string.Equals(b, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return b;
+                }
+            }
+            if (name.StartsWith(PublicStrings, StringComparison.OrdinalIgnoreCase))
+            {
+                return "string:" + name.Substring(PublicStrings.Length);
+            }
+            return name;
+        }
+
+        /// <summary>Indica si el nombre es un nombre de esquema (DASL) y no un nombre integrado de Outlook.</summary>
+        public static bool IsSchemaName(string name)
+        {
+            return name.IndexOf(':') >= 0;
+        }
+
+        #endregion
+
+        #region Valores
+
+        private static readonly string[] dateFormats =
+        {
+            "yyyy/MM/dd HH:mm:ss", "yyyy/MM/dd HH:mm", "yyyy/MM/dd", "dd/MM/yyyy H:mm:ss", "dd/MM/yyyy H:mm", "dd/MM/yyyy HH:mm", "dd/MM/yyyy",
+            "yyyy-MM-dd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd",
+        };
+
+        /// <summary>Interpreta un literal de fecha de un filtro: los formatos que construye el complemento, la cultura actual y "hoy"/"today".</summary>
+        public static bool TryParseDate(string text, out DateTime value)
+        {
+            string trimmed = text.Trim();
+            if (string.Equals(trimmed, "hoy", StringComparison.OrdinalIgnoreCase) || string.Equals(trimmed, "today", StringComparison.OrdinalIgnoreCase))
+            {
+                value = DateTime.Today;
+                return true;
+            }
+            return DateTime.TryParseExact(trimmed, dateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out value)
+                || DateTime.TryParse(trimmed, CultureInfo.CurrentCulture, DateTimeStyles.None, out value)
+                || DateTime.TryParse(trimmed, CultureInfo.InvariantCulture, DateTimeStyles.None, out value);
+        }
+
+        private static bool IsEmpty(object value)
+        {
+            return value == null || (value is string && ((string)value).Length == 0) || (value is string[] && ((string[])value).Length == 0);
+        }
+
+        /// <summary>Compara el valor de una propiedad con un literal: devuelve null si no son comparables.</summary>
+        private static int? Compare(object value, string literal)
+        {
+            if (value is DateTime)
+            {
+                DateTime date;
+                return TryParseDate(literal, out date) ? ((DateTime)value).CompareTo(date) : (int?)null;
+            }
+            if (value is bool)
+            {
+                bool flag;
+                if (bool.TryParse(literal, out flag))
+                {
+                    return ((bool)value).CompareTo(flag);
+                }
+                return literal == "1" || literal == "0" ? ((bool)value).CompareTo(literal == "1") : (int?)null;
+            }
+            if (value is int)
+            {
+                int number;
+                return int.TryParse(literal, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? ((int)value).CompareTo(number) : (int?)null;
+            }
+            return string.Compare(Convert.ToString(value, CultureInfo.CurrentCulture), literal, StringComparison.OrdinalIgnoreCase);
+        }
+
+        #endregion
+
+        #region Filtros
+
+        /// <summary>Quita el prefijo "@SQL=" de una restricción.</summary>
+        public static string StripPrefix(string filter)
+        {
+            if (filter == null)
+            {
+                return null;
+            }
+            string trimmed = filter.Trim();
+            if (trimmed.StartsWith("@SQL=", StringComparison.OrdinalIgnoreCase))
+            {
+                trimmed = trimmed.Substring(5).Trim();
+            }
+            return trimmed;
+        }
+
+        /// <summary>
+        /// Indica si el elemento cumple la restricción DASL: comparaciones "prop" = &lt;&gt; &lt; &gt; &lt;= &gt;= 'valor',
+        /// "prop" is null, not, and, or y paréntesis. Una propiedad de varios valores (Categories) cumple "=" si
+        /// alguno de sus valores lo cumple. Una cadena vacía cuenta como nula.
+        /// </summary>
+        public static bool Matches(string filter, Func<string, object> getValue)
+        {
+            string text = StripPrefix(filter);
+            if (string.IsNullOrEmpty(text))
+            {
+                return true;
+            }
+            Parser parser = new Parser(Tokenize(text), getValue);
+            bool result = parser.ParseOr();
+            if (parser.Position != parser.Tokens.Count)
+            {
+                throw new System.Runtime.InteropServices.COMException("No se puede analizar la condición: " + text);
+            }
+            return result;
+        }
+
+        private static List<string> Tokenize(string text)
+        {
+            List<string> tokens = new List<string>();
+            int i = 0;
+            while (i < text.Length)
+            {
+                char c = text[i];
+                if (char.IsWhiteSpace(c))
+                {
+                    i++;
+                }
+                else if (c == '"' || c == '\'')
+                {
+                    // Identificador entre comillas dobles o literal entre comillas simples ('' escapa la comilla)
+                    StringBuilder sb = new StringBuilder();
+                    sb.Append(c);
+                    i++;
+                    while (i < text.Length)
+                    {
+                        if (text[i] == c)
+                        {
+                            if (c == '\'' && i + 1 < text.Length && text[i + 1] == '\'')
+                            {
+                                sb.Append('\'');
+                                i += 2;
+                                continue;
+                            }
+                            break;
+                        }
+                        sb.Append(text[i]);
+                        i++;
+                    }
+                    i++;
+                    tokens.Add(sb.ToString());
+                }
+                else if (c == '(' || c == ')' || c == '=')
+                {
+                    tokens.Add(c.ToString());
+                    i++;
+                }
+                else if (c == '<' || c == '>')
+                {
+                    if (i + 1 < text.Length && (text[i + 1] == '=' || (c == '<' && text[i + 1] == '>')))
+                    {
+                        tokens.Add(text.Substring(i, 2));
+                        i += 2;
+                    }
+                    else
+                    {
+                        tokens.Add(c.ToString());
+                        i++;
+                    }
+                }
+                else
+                {
+                    int start = i;
+                    while (i < text.Length && !char.IsWhiteSpace(text[i]) && "()=<>\"'".IndexOf(text[i]) < 0)
+                    {
+                        i++;
+                    }
+                    tokens.Add(text.Substring(start, i - start));
+                }
+            }
+            return tokens;
+        }
+
+        private class Parser
+        {
+            public readonly List<string> Tokens;
+            public int Position;
+            private readonly Func<string, object> getValue;
+
+            public Parser(List<string> tokens, Func<string, object> getValue)
+            {
+                Tokens = tokens;
+                this.getValue = getValue;
+            }
+
+            private string Peek()
+            {
+                return Position < Tokens.Count ? Tokens[Position] : null;
+            }
+
+            private bool Accept(string keyword)
+            {
+                if (string.Equals(Peek(), keyword, StringComparison.OrdinalIgnoreCase))
+                {
+                    Position++;
+                    return true;
+                }
+                return false;
+            }
+
+            private string Next()
+            {
+                if (Position >= Tokens.Count)
+                {
+                    throw new System.Runtime.InteropServices.COMException("Condición incompleta");
+                }
+                return Tokens[Position++];
+            }
+
+            public bool ParseOr()
+            {
+                bool result = ParseAnd();
+                while (Accept("OR"))
+                {
+                    bool right = ParseAnd();
+                    result = result || right;
+                }
+                return result;
+            }
+
+            private bool ParseAnd()
+            {
+                bool result = ParseNot();
+                while (Accept("AND"))
+                {
+                    bool right = ParseNot();
+                    result = result && right;
+                }
+                return result;
+            }
+
+            private bool ParseNot()
+            {
+                if (Accept("NOT"))
+                {
+                    return !ParseNot();
+                }
+                if (Accept("("))
+                {
+                    bool inner = ParseOr();
+                    if (!Accept(")"))
+                    {
+                        throw new System.Runtime.InteropServices.COMException("Falta un paréntesis de cierre");
+                    }
+                    return inner;
+                }
+                return ParseCondition();
+            }
+
+            private bool ParseCondition()
+            {
+                string property = Next();
+                if (!property.StartsWith("\""))
+                {
+                    throw new System.Runtime.InteropServices.COMException("Se esperaba un nombre de propiedad: " + property);
+                }
+                object value = getValue(property.Substring(1));
+                if (Accept("IS"))
+                {
+                    bool negated = Accept("NOT");
+                    if (!Accept("NULL"))
+                    {
+                        throw new System.Runtime.InteropServices.COMException("Se esperaba NULL");
+                    }
+                    return IsEmpty(value) != negated;
+                }
+                string op = Next();
+                string literal = Next();
+                if (!literal.StartsWith("'"))
+                {
+                    throw new System.Runtime.InteropServices.COMException("Se esperaba un valor entre comillas: " + literal);
+                }
+                literal = literal.Substring(1);
+                if (IsEmpty(value))
+                {
+                    // Una propiedad nula solo cumple "<>"
+                    return op == "<>";
+                }
+                string[] values = value as string[];
+                if (values != null)
+                {
+                    bool any = false;
+                    foreach (string v in values)
+                    {
+                        any = any || Test(v, op, literal);
+                    }
+                    return op == "<>" ? Array.TrueForAll(values, v => Test(v, op, literal)) : any;
+                }
+                return Test(value, op, literal);
+            }
+
+            private static bool Test(object value, string op, string literal)
+            {
+                int? comparison = Compare(value, literal);
+                if (comparison == null)
+                {
+                    return op == "<>";
+                }
+                int c = comparison.Value;
+                switch (op)
+                {
+                    case "=": return c == 0;
+                    case "<>": return c != 0;
+                    case "<": return c < 0;
+                    case ">": return c > 0;
+                    case "<=": return c <= 0;
+                    case ">=": return c >= 0;
+                    default: throw new System.Runtime.InteropServices.COMException("Operador desconocido: " + op);
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,238 @@
+// Sustituye a las carpetas de Outlook (MAPIFolder/Folder, Items, UserDefinedProperties): el calendario y
+// Elementos eliminados de cada buzón del almacén en memoria, con sus citas, propiedades, campos y vistas.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+namespace OutlookStandIn
+{
+    public class OutlookFolder : Outlook.Folder
+    {
+        /// <summary>PR_DEF_MSG_CLASS: clase de mensaje del formulario por defecto de la carpeta.</summary>
+        public const string DefaultMessageClassProperty = "http://schemas.microsoft.com/mapi/proptag/0x36E5001E";
+        private const string DisplayNameProperty = "http://schemas.microsoft.com/mapi/proptag/0x3001001F";
+
+        private readonly PropertyBag properties = new PropertyBag();
+
+        internal OutlookFolder(OutlookNameSpace session, Mailbox mailbox, string name, Outlook.OlDefaultFolders kind)
+        {
+            Session = session;
+            Mailbox = mailbox;
+            Name = name;
+            Kind = kind;
+            EntryID = session.NewEntryID();
+            Store = new OutlookItems(this);
+            UserDefinedProperties = new OutlookUserDefinedProperties();
+            properties.Set(Dasl.Canonical(DisplayNameProperty), name);
+            OutlookViews views = new OutlookViews(this);
+            if (kind == Outlook.OlDefaultFolders.olFolderCalendar)
+            {
+                views.AddView(new OutlookCalendarView(this, "Día, Semana y Mes"));
+            }
+            else
+            {
+                views.AddView(new OutlookTableView(this, "Mensajes"));
+            }
+            Views = views;
+            CurrentView = views.All[0];
+        }
+
+        public OutlookNameSpace Session { get; private set; }
+        public Mailbox Mailbox { get; private set; }
+        public Outlook.OlDefaultFolders Kind { get; private set; }
+        public OutlookItems Store { get; private set; }
+
+        /// <summary>Vista que la carpeta muestra en el explorador.</summary>
+        public OutlookView CurrentView { get; internal set; }
+
+        #region MAPIFolder
+
+        public string EntryID { get; private set; }
+        public string Name { get; private set; }
+
+        public string FullFolderPath
+        {
+            get { return @"\\" + Mailbox.DisplayName + @"\" + Name; }
+        }
+
+        public Outlook.Items Items
+        {
+            get { return Store; }
+        }
+
+        public Outlook.Views Views { get; private set; }
+        public Outlook.UserDefinedProperties UserDefinedProperties { get; private set; }
+
+        public Outlook.PropertyAccessor PropertyAccessor
+        {
+            get { return properties; }
+        }
+
+        /// <summary>Clase de mensaje base de los elementos de la carpeta.</summary>
+        public string DefaultMessageClass
+        {
+            get { return Kind == Outlook.OlDefaultFolders.olFolderCalendar ? "IPM.Appointment" : "IPM.Note"; }
+        }
+
+        public Outlook.Application Application
+        {
+            get { return Session.Application; }
+        }
+
+        /// <summary>Tabla de las citas guardadas que cumplen la restricción ("@SQL=..." o null).</summary>
+        public Outlook.Table GetTable(object Filter, object TableContents)
+        {
+            string filter = Filter as string;
+            return new OutlookTable(Store.All.Where(item => item.Matches(filter)).ToList(), Kind == Outlook.OlDefaultFolders.olFolderCalendar);
+        }
+
+        #endregion
+
+        /// <summary>Clase de mensaje con la que el formulario por defecto crea citas nuevas en la carpeta.</summary>
+        public string FormMessageClass
+        {
+            get { return (properties.Get(Dasl.Canonical(DefaultMessageClassProperty)) as string) ?? DefaultMessageClass; }
+        }
+
+        /// <summary>Cita nueva sin guardar, de la clase de mensaje dada.</summary>
+        public OutlookAppointment CreateAppointment(string messageClass)
+        {
+            PropertyBag bag = new PropertyBag();
+            DateTime start = DateTime.Today.AddHours(DateTime.Now.Hour + 1);
+            bag.Set(Dasl.MessageClass, messageClass);
+            bag.Set(Dasl.Subject, string.Empty);
+            bag.Set(Dasl.Start, start);
+            bag.Set(Dasl.End, start.AddMinutes(30));
+            bag.Set(Dasl.Importance, (int)Outlook.OlImportance.olImportanceNormal);
+            bag.Set(Dasl.ReminderSet, false);
+            bag.Set(Dasl.ReminderMinutesBeforeStart, 15);
+            return new OutlookAppointment(this, bag);
+        }
+
+        public override string ToString()
+        {
+            return Mailbox.DisplayName + " - " + Name;
+        }
+    }
+
+    /// <summary>Citas de una carpeta.</summary>
+    public class OutlookItems : Outlook.Items
+    {
+        private readonly List<OutlookAppointment> items = new List<OutlookAppointment>();
+
+        internal OutlookItems(OutlookFolder folder)
+        {
+            Folder = folder;
+        }
+
+        public OutlookFolder Folder { get; private set; }
+
+        public event Outlook.ItemsEvents_ItemAddEventHandler ItemAdd;
+
+        /// <summary>Se lanza cuando entra, sale o cambia una cita de la carpeta.</summary>
+        public event EventHandler Changed;
+
+        public IList<OutlookAppointment> All
+        {
+            get { return items.ToArray(); }
+        }
+
+        /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment.</summary>
+        public object Add(object Type)
+        {
+            if (!(Type is Outlook.OlItemType) || (Outlook.OlItemType)Type != Outlook.OlItemType.olAppointmentItem)
+            {
+                throw new COMException("Tipo de elemento no admitido en esta carpeta: " + Type);
+            }
+            return Folder.CreateAppointment("IPM.Appointment");
+        }
+
+        internal void Add(OutlookAppointment item)
+        {
+            items.Add(item);
+            ItemAdd?.Invoke(item);
+            OnChanged();
+        }
+
+        internal void Remove(OutlookAppointment item)
+        {
+            items.Remove(item);
+            OnChanged();
+        }
+
+        internal void OnChanged()
+        {
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public class OutlookUserDefinedProperty : Outlook.UserDefinedProperty
+    {
+        internal OutlookUserDefinedProperty(string name, Outlook.OlUserPropertyType type, string formula)
+        {
+            Name = name;
+            Type = type;
+            Formula = formula;
+        }
+
+        public string Name { get; private set; }
+        public Outlook.OlUserPropertyType Type { get; private set; }
+        public string Formula { get; private set; }
+    }
+
+    /// <summary>Campos definidos por el usuario de una carpeta (índices desde 1).</summary>
+    public class OutlookUserDefinedProperties : Outlook.UserDefinedProperties
+    {
+        private readonly List<OutlookUserDefinedProperty> fields = new List<OutlookUserDefinedProperty>();
+
+        public IList<OutlookUserDefinedProperty> All
+        {
+            get { return fields.ToArray(); }
+        }
+
+        public int Count
+        {
+            get { return fields.Count; }
+        }
+
+        public Outlook.UserDefinedProperty this[object Index]
+        {
+            get
+            {
+                if (Index is int)
+                {
+                    return fields[(int)Index - 1];
+                }
+                Outlook.UserDefinedProperty field = Find((string)Index);
+                if (field == null)
+                {
+                    throw new COMException("No se encuentra el campo " + Index);
+                }
+                return field;
+            }
+        }
+
+        public Outlook.UserDefinedProperty Find(string Name)
+        {
+            return fields.FirstOrDefault(f => string.Equals(f.Name, Name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public Outlook.UserDefinedProperty Add(string Name, Outlook.OlUserPropertyType Type, object DisplayFormat, object Formula)
+        {
+            if (Find(Name) != null)
+            {
+                throw new COMException("Ya existe un campo con el nombre " + Name);
+            }
+            OutlookUserDefinedProperty field = new OutlookUserDefinedProperty(Name, Type, Formula as string);
+            fields.Add(field);
+            return field;
+        }
+
+        public void Remove(int Index)
+        {
+            fields.RemoveAt(Index - 1);
+        }
+    }
+}
