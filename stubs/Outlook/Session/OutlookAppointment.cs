@@ -144,7 +144,7 @@ namespace OutlookStandIn
         /// <summary>Abre la ventana de la cita (un inspector del host).</summary>
         public void Display(object Modal)
         {
-            Folder.Session.Application.OpenInspector(this);
+            Folder.Session.Application.OpenInspector(this, Modal is bool && (bool)Modal);
         }
 
         /// <summary>Elimina la cita: la lleva a Elementos eliminados del usuario, o la borra del todo si ya está allí.</summary>

@@ -66,7 +66,7 @@ namespace OutlookStandIn
             get { return inspectors.ToArray(); }
         }
 
-        internal void OpenInspector(OutlookAppointment item)
+        internal void OpenInspector(OutlookAppointment item, bool modal)
         {
             OutlookInspector inspector = inspectors.FirstOrDefault(i => i.CurrentItem == item);
             if (inspector == null)
@@ -74,7 +74,7 @@ namespace OutlookStandIn
                 inspector = new OutlookInspector(this, item);
                 inspectors.Add(inspector);
             }
-            InspectorOpened?.Invoke(this, new InspectorEventArgs(inspector));
+            InspectorOpened?.Invoke(this, new InspectorEventArgs(inspector, modal));
         }
 
         internal void CloseInspector(OutlookInspector inspector)
@@ -97,12 +97,16 @@ namespace OutlookStandIn
 
     public class InspectorEventArgs : EventArgs
     {
-        public InspectorEventArgs(OutlookInspector inspector)
+        public InspectorEventArgs(OutlookInspector inspector, bool modal)
         {
             Inspector = inspector;
+            Modal = modal;
         }
 
         public OutlookInspector Inspector { get; private set; }
+
+        /// <summary>Indica si la ventana se abre modal (Display(true)).</summary>
+        public bool Modal { get; private set; }
     }
 
     /// <summary>Ventana de un elemento abierto: el contexto de los controles de la cinta.</summary>
