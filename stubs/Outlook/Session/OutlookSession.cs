@@ -251,6 +251,12 @@ namespace OutlookStandIn
             return FolderType == Outlook.OlDefaultFolders.olFolderCalendar ? CurrentMailbox.Calendar : CurrentMailbox.DeletedItems;
         }
 
+        /// <summary>El usuario de la sesión (el dueño del buzón abierto).</summary>
+        public Outlook.Recipient CurrentUser
+        {
+            get { return new OutlookRecipient(CurrentMailbox.SmtpAddress); }
+        }
+
         public Outlook.Recipient CreateRecipient(string RecipientName)
         {
             return new OutlookRecipient(RecipientName);
