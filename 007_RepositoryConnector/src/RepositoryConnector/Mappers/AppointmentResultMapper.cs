@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Entities;
-using Repository;
+using static RepositoryConnector.Repository;
 
 namespace RepositoryConnector.Mappers
 {

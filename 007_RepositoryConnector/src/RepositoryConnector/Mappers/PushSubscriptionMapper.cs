@@ -1,5 +1,5 @@
 using System;
-using Repository;
+using static RepositoryConnector.Repository;
 using System.Collections.Generic;
 using Entities;
 

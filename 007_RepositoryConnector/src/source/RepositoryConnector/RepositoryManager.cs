@@ -5,7 +5,8 @@ namespace RepositoryConnector
     using RepositoryConnector.RepositoryTableAdapters;
     using System;
     using System.Collections.Generic;
-    using System.Data.SqlClient;
+    using SqlConnection = MySqlConnector.MySqlConnection;
+    using SqlException = MySqlConnector.MySqlException;
     using System.Globalization;
     using static RepositoryConnector.Repository;
 
