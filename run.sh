@@ -5,6 +5,10 @@ cd "$(dirname "$0")"
 ROOT=$PWD
 DB_DIR=${AGENDA_DB_DIR:-/tmp/agendacomercial-db}
 SQL="mariadb --no-defaults --socket=$DB_DIR/sock -uroot"
+MASTERS_DIR=$DB_DIR/masters
+MASTERS_CONF=$ROOT/008_getMasters/nginx.conf
+MASTERS_ADDR=$(grep -o 'listen [0-9.:]*' "$MASTERS_CONF" | cut -d' ' -f2)
+MASTERS_URL=http://$MASTERS_ADDR/MasterWS.asmx
 
 build() {
 	[ -n "$AGENDA_NO_BUILD" ] || dotnet build -v q -nologo AgendaComercial.sln >/dev/null
@@ -14,7 +18,7 @@ build() {
 db() {
 	if [ -S "$DB_DIR/sock" ] && $SQL -e "select 1" >/dev/null 2>&1; then return; fi
 	mkdir -p "$DB_DIR"
-	[ -d "$DB_DIR/data/mysql" ] || mariadb-install-db --no-defaults --datadir="$DB_DIR/data" --user=root --auth-root-authentication-method=socket >/dev/null
+	[ -d "$DB_DIR/data/mysql" ] || mariadb-install-db --no-defaults --datadir="$DB_DIR/data" --user=root --auth-root-authentication-method=socket --skip-test-db >/dev/null
 	mariadbd --no-defaults --datadir="$DB_DIR/data" --socket="$DB_DIR/sock" --pid-file="$DB_DIR/pid" \
 		--port=3307 --bind-address=127.0.0.1 --user=root --log-error="$DB_DIR/error.log" &
 	for i in $(seq 60); do $SQL -e "select 1" >/dev/null 2>&1 && break; sleep 0.5; done
@@ -28,8 +32,42 @@ stop_db() {
 	[ -f "$DB_DIR/pid" ] && kill "$(cat "$DB_DIR/pid")" 2>/dev/null && while [ -f "$DB_DIR/pid" ]; do sleep 0.2; done || true
 }
 
+# Servicio web getMasters (en lugar de IIS): fastcgi-mono-server4 detrás de nginx, solo en 127.0.0.1
+masters_start() {
+	build; db
+	mkdir -p "$MASTERS_DIR/tmp"
+	fastcgi-mono-server4 /applications=/:"$ROOT/008_getMasters/src/getMasters/" \
+		/socket=tcp:"$(grep -o 'fastcgi_pass [0-9.:]*' "$MASTERS_CONF" | cut -d' ' -f2)" >"$MASTERS_DIR/fastcgi.log" 2>&1 9>&- &
+	echo $! >"$MASTERS_DIR/fastcgi.pid"
+	nginx -p "$MASTERS_DIR/" -c "$MASTERS_CONF" 9>&-
+	# la primera petición compila el sitio: se espera a que el WSDL responda
+	for i in $(seq 120); do
+		{ printf 'GET /MasterWS.asmx?wsdl HTTP/1.0\r\n\r\n' >&3; grep -q '^HTTP/1.. 200' <&3; } 3<>"/dev/tcp/${MASTERS_ADDR/://}" 2>/dev/null && break
+		sleep 0.5
+	done
+	echo "getMasters en $MASTERS_URL (WSDL: $MASTERS_URL?wsdl)"
+}
+
+masters_stop() {
+	for f in "$MASTERS_DIR/nginx.pid" "$MASTERS_DIR/fastcgi.pid"; do
+		[ -f "$f" ] || continue
+		local pid=$(cat "$f"); rm -f "$f"
+		kill "$pid" 2>/dev/null; while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+	done
+}
+
+masters() {
+	masters_start
+	trap masters_stop EXIT
+	echo "Ctrl+C para parar el servicio"
+	wait
+}
+
 case "$1" in
 	db) db ;;
 	stop-db) stop_db ;;
-	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|outlook>"; exit 2 ;;
+	masters) masters ;;
+	masters-start) masters_start ;;
+	masters-stop) masters_stop ;;
+	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
 esac

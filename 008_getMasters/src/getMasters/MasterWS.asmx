@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="MasterWS.asmx.cs" Class="MastersService" %>
