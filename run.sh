@@ -14,7 +14,7 @@ build() {
 db() {
 	if [ -S "$DB_DIR/sock" ] && $SQL -e "select 1" >/dev/null 2>&1; then return; fi
 	mkdir -p "$DB_DIR"
-	[ -d "$DB_DIR/data/mysql" ] || mariadb-install-db --no-defaults --datadir="$DB_DIR/data" --user=root --auth-root-authentication-method=socket >/dev/null
+	[ -d "$DB_DIR/data/mysql" ] || mariadb-install-db --no-defaults --datadir="$DB_DIR/data" --user=root --auth-root-authentication-method=socket --skip-test-db >/dev/null
 	mariadbd --no-defaults --datadir="$DB_DIR/data" --socket="$DB_DIR/sock" --pid-file="$DB_DIR/pid" \
 		--port=3307 --bind-address=127.0.0.1 --user=root --log-error="$DB_DIR/error.log" &
 	for i in $(seq 60); do $SQL -e "select 1" >/dev/null 2>&1 && break; sleep 0.5; done
