@@ -63,11 +63,23 @@ masters() {
 	wait
 }
 
+# Outlook (el host que lo sustituye) con el complemento 004 cargado; necesita la BD y el servicio de maestros.
+# El host y el complemento se copian juntos: el host lee AgendaComercial_AddIn.dll.config como configuración del complemento.
+outlook() {
+	masters_start
+	trap masters_stop EXIT
+	local dir=$DB_DIR/outlook
+	rm -rf "$dir"; mkdir -p "$dir"
+	cp -r stubs/Outlook/Host/bin/Debug/net48/. 004_AgendaComercialAddIn/bin/Debug/net48/. "$dir/"
+	if [ -n "$DISPLAY" ]; then mono "$dir/OutlookHost.exe"; else xvfb-run -a mono "$dir/OutlookHost.exe"; fi
+}
+
 case "$1" in
 	db) db ;;
 	stop-db) stop_db ;;
 	masters) masters ;;
 	masters-start) masters_start ;;
 	masters-stop) masters_stop ;;
+	outlook) outlook ;;
 	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
 esac
