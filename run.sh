@@ -28,8 +28,16 @@ stop_db() {
 	[ -f "$DB_DIR/pid" ] && kill "$(cat "$DB_DIR/pid")" 2>/dev/null && while [ -f "$DB_DIR/pid" ]; do sleep 0.2; done || true
 }
 
+# Administrador (003): alta de una cita en la cola de un buzón; necesita la BD
+admin() {
+	build
+	db
+	mono 003_Administrador/bin/Debug/net48/AgeComAdministrador.exe
+}
+
 case "$1" in
 	db) db ;;
 	stop-db) stop_db ;;
+	admin) admin ;;
 	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|outlook>"; exit 2 ;;
 esac

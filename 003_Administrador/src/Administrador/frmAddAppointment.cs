@@ -1146,7 +1146,7 @@ namespace AgeComAdministrador
                         products,
                         out messageID);
 
-                    if (result == RepositoryResultTypes.Succeeded)
+                    if (result == RepositoryResultTypes.NoError)
                     {
                         DisableAppointment();
                     }
