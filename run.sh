@@ -51,8 +51,9 @@ masters_start() {
 masters_stop() {
 	for f in "$MASTERS_DIR/nginx.pid" "$MASTERS_DIR/fastcgi.pid"; do
 		[ -f "$f" ] || continue
-		local pid=$(cat "$f"); rm -f "$f"
+		local pid=$(cat "$f")
 		kill "$pid" 2>/dev/null; while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+		rm -f "$f"
 	done
 }
 
