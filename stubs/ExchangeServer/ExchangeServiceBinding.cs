@@ -95,7 +95,7 @@ namespace ExchangeConnector.EWS
                     if (request.FolderShape.BaseShape == DefaultShapeNamesType.AllProperties)
                     {
                         result.DisplayName = folder.DisplayName;
-                        result.ExtendedProperty = folder.Properties;
+                        result.ExtendedProperty = folder.Properties == null ? null : (ExtendedPropertyType[])folder.Properties.Clone();
                     }
                     messages.Add(new FolderInfoResponseMessageType { Folders = new BaseFolderType[] { result } });
                 }
