@@ -55,6 +55,7 @@ namespace OutlookHost
             items.MouseUp += Items_MouseUp;
             explorer.Changed += (s, e) => LoadItems();
             ((CommandBarSet)explorer.CommandBars).Changed += (s, e) => ScheduleMenu();
+            explorer.Closed += (s, e) => Close();
             explorer.TaskPaneChanged += (s, e) => ShowTaskPane(e.Pane);
             application.NameSpace.SharedCalendarsChanged += (s, e) => LoadFolders();
             application.InspectorOpened += (s, e) => ShowInspector(e.Inspector, e.Modal);

@@ -38,6 +38,7 @@ namespace Microsoft.Office.Interop.Outlook
         bool CompareEntryIDs(string FirstEntryID, string SecondEntryID);
         object GetItemFromID(string EntryIDItem, object EntryIDStore);
         Categories Categories { get; }
+        Recipient CurrentUser { get; }
     }
 
     public interface MAPIFolder
@@ -66,6 +67,8 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface Recipient
     {
+        string Name { get; }
+        string Address { get; }
     }
 
     public interface Categories : IEnumerable

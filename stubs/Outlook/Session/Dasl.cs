@@ -161,7 +161,8 @@ namespace OutlookStandIn
         /// <summary>
         /// Indica si el elemento cumple la restricción DASL: comparaciones "prop" = &lt;&gt; &lt; &gt; &lt;= &gt;= 'valor',
         /// "prop" is null, not, and, or y paréntesis. Una propiedad de varios valores (Categories) cumple "=" si
-        /// alguno de sus valores lo cumple. Una cadena vacía cuenta como nula.
+        /// alguno de sus valores lo cumple. Una cadena vacía cuenta como nula, y una comparación con una
+        /// propiedad nula no se cumple.
         /// </summary>
         public static bool Matches(string filter, Func<string, object> getValue)
         {
@@ -347,8 +348,8 @@ namespace OutlookStandIn
                 literal = literal.Substring(1);
                 if (IsEmpty(value))
                 {
-                    // Una propiedad nula solo cumple "<>"
-                    return op == "<>";
+                    // Como en MAPI, una comparación con una propiedad que no existe no se cumple
+                    return false;
                 }
                 string[] values = value as string[];
                 if (values != null)
@@ -368,7 +369,7 @@ namespace OutlookStandIn
                 int? comparison = Compare(value, literal);
                 if (comparison == null)
                 {
-                    return op == "<>";
+                    throw new System.Runtime.InteropServices.COMException("No se puede comparar el valor '" + literal + "' con la propiedad");
                 }
                 int c = comparison.Value;
                 switch (op)

@@ -50,6 +50,7 @@ namespace OutlookStandIn
         public const int CopyId = 19;
         public const int PasteId = 22;
         public const int DeleteId = 478;
+        public const int ExitId = 752;
 
         #endregion
 
@@ -74,6 +75,9 @@ namespace OutlookStandIn
 
         /// <summary>Se lanza cuando cambia lo que muestra el explorador (carpeta, vista o citas).</summary>
         public event EventHandler Changed;
+
+        /// <summary>Se lanza al cerrar el explorador (Archivo, Salir): Outlook termina y descarga el complemento.</summary>
+        public event EventHandler Closed;
 
         /// <summary>Se lanza cuando un panel de tareas se muestra u oculta.</summary>
         public event EventHandler<TaskPaneEventArgs> TaskPaneChanged;
@@ -241,6 +245,12 @@ namespace OutlookStandIn
             return bar;
         }
 
+        /// <summary>Cierra el explorador.</summary>
+        public void Close()
+        {
+            Closed?.Invoke(this, EventArgs.Empty);
+        }
+
         /// <summary>Acción de un control integrado (por su identificador); null si no tiene.</summary>
         internal Action BuiltInAction(int id)
         {
@@ -250,6 +260,7 @@ namespace OutlookStandIn
                 case CopyId: return () => Copy();
                 case PasteId: return () => Paste();
                 case DeleteId: return DeleteSelection;
+                case ExitId: return Close;
                 default: return null;
             }
         }
@@ -301,6 +312,7 @@ namespace OutlookStandIn
             OfficeCommandBarPopup file = menuBar.AddBuiltInPopup(30002, "&Archivo");
             OfficeCommandBarPopup fileNew = file.AddBuiltInPopup(30037, "&Nuevo");
             fileNew.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Cita");
+            file.AddBuiltIn(MsoControlType.msoControlButton, ExitId, "&Salir").BeginGroup = true;
             OfficeCommandBarPopup edit = menuBar.AddBuiltInPopup(30003, "&Edición");
             edit.AddBuiltIn(MsoControlType.msoControlButton, CopyId, "&Copiar");
             edit.AddBuiltIn(MsoControlType.msoControlButton, PasteId, "&Pegar");

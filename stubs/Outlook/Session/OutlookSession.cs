@@ -154,13 +154,16 @@ namespace OutlookStandIn
         public OutlookFolder DeletedItems { get; private set; }
     }
 
+    /// <summary>Destinatario: su dirección SMTP y su nombre (el del buzón si existe).</summary>
     public class OutlookRecipient : Outlook.Recipient
     {
-        internal OutlookRecipient(string address)
+        internal OutlookRecipient(string address, string name)
         {
             Address = address;
+            Name = name;
         }
 
+        public string Name { get; private set; }
         public string Address { get; private set; }
     }
 
@@ -253,7 +256,14 @@ namespace OutlookStandIn
 
         public Outlook.Recipient CreateRecipient(string RecipientName)
         {
-            return new OutlookRecipient(RecipientName);
+            Mailbox mailbox;
+            return new OutlookRecipient(RecipientName, mailboxes.TryGetValue(RecipientName, out mailbox) ? mailbox.DisplayName : RecipientName);
+        }
+
+        /// <summary>El usuario de la sesión (Address es la dirección SMTP de su buzón).</summary>
+        public Outlook.Recipient CurrentUser
+        {
+            get { return new OutlookRecipient(CurrentMailbox.SmtpAddress, CurrentMailbox.DisplayName); }
         }
 
         /// <summary>Calendario de otro buzón; COMException si la dirección no es de un buzón.</summary>

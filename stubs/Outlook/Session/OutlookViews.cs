@@ -42,7 +42,15 @@ namespace OutlookStandIn
         /// <summary>Indica si la vista muestra la cita.</summary>
         public virtual bool Shows(OutlookAppointment item)
         {
-            return item.Matches(Filter);
+            try
+            {
+                return item.Matches(Filter);
+            }
+            catch (COMException)
+            {
+                // Una vista con un filtro que no se puede evaluar no muestra nada
+                return false;
+            }
         }
 
         public override string ToString()
