@@ -142,7 +142,7 @@ namespace OutlookStandIn
         /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment.</summary>
         public object Add(object Type)
         {
-            if (!(Type is Outlook.OlItemType) || (Outlook.OlItemType)Type != Outlook.OlItemType.olAppointmentItem)
+            if (Convert.ToInt32(Type) != (int)Outlook.OlItemType.olAppointmentItem)
             {
                 throw new COMException("Tipo de elemento no admitido en esta carpeta: " + Type);
             }
