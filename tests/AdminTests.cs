@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,26 +9,11 @@ using RepositoryConnector;
 using Xunit;
 
 // Drives the Administrador form (003) on the test database, as ./run.sh admin shows it
+[Collection("BaseDatos")]
 public class AdminTests : IDisposable
 {
 	const string Smtp = "admin.test@agenda.local";
 	readonly frmAddAppointment form = new frmAddAppointment();
-
-	static AdminTests()
-	{
-		// Mono's settings provider reads the entry assembly's .config; the xunit domain has no entry assembly
-		// (it falls back to System.dll.config), so point it at this domain's config: tests/App.config
-		var settings = (ApplicationSettingsBase)typeof(frmAddAppointment).Assembly
-			.GetType("AgeComAdministrador.Properties.Settings").GetProperty("Default").GetValue(null);
-		_ = settings["AdminUserCode"];
-		foreach (SettingsProvider provider in settings.Providers)
-		{
-			object files = provider.GetType().GetField("impl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(provider);
-			var map = (ExeConfigurationFileMap)files.GetType().GetField("exeMapCurrent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files);
-			map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-		}
-		settings.Reload();
-	}
 
 	public AdminTests()
 	{
