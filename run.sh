@@ -28,8 +28,20 @@ stop_db() {
 	[ -f "$DB_DIR/pid" ] && kill "$(cat "$DB_DIR/pid")" 2>/dev/null && while [ -f "$DB_DIR/pid" ]; do sleep 0.2; done || true
 }
 
+# Servicio Windows (005/006) bajo mono-service, en primer plano; se para con kill del pid del fichero de bloqueo.
+# Exchange es el sustituto en memoria (stubs/ExchangeServer), dentro del propio proceso del servicio.
+run_service() {
+	build
+	db
+	mkdir -p /tmp/agendacomercial-logs
+	echo "$2 en marcha (log en /tmp/agendacomercial-logs, parar con: kill \$(cat $3))"
+	mono-service --no-daemon -d:"$ROOT/$1/bin/Debug/net48" -l:"$3" "$2.exe"
+}
+
 case "$1" in
 	db) db ;;
 	stop-db) stop_db ;;
+	sender) run_service 005_ExchangeSender ExchangeSender /tmp/agendacomercial-sender.lock ;;
+	subscriptor) run_service 006_ExchangeSubscriptor ExchangeSubscriptor /tmp/agendacomercial-subscriptor.lock ;;
 	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|outlook>"; exit 2 ;;
 esac

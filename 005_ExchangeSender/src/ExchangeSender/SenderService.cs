@@ -66,7 +66,7 @@ namespace ExchangeSender
             try
             {
                 this.Logger = new Logger.LoggerManager(this.LogFilePath, this.LogMode, this.LogInterval, this.LogDeletePrevious);
-                this.Logger.WriteLog(LogMessageType.Info, "Comenzando el servicio de envío");
+                this.Logger.WriteLog(LogMessageType.Information, "Comenzando el servicio de envío");
 
                 DateTime CurrentTime = DateTime.Now;
                 DateTime LastRetryTime = DateTime.Now;
@@ -93,7 +93,7 @@ namespace ExchangeSender
             {
                 EventLog.WriteEntry("Agenda Comercial. Servicio de envío a Exchange apagado",
                     EventLogEntryType.Information, EventIdClosed);
-                this.Logger.WriteLog(LogMessageType.Info, "Fin del servicio de envío");
+                this.Logger.WriteLog(LogMessageType.Information, "Fin del servicio de envío");
             }
         }
 
@@ -113,19 +113,19 @@ namespace ExchangeSender
                 {
                     String message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                         "Encontrados {0} cambios sobre citas EN PROCESO", changes.Length);
-                    Logger.WriteLog(LogMessageType.Info, message);
+                    Logger.WriteLog(LogMessageType.Information, message);
                 }
                 else
                 {
                     // Si no hay citas EN PROCESO, se utilizan las citas SIN PROCESAR                    
                     changes = RepositoryConnector.RepositoryManager.GetAppointmentChanges(
-                        RepositoryConnector.ItemState.NotProcessed, SourceType.Demo, this.ProcessGroupSize, true);
+                        RepositoryConnector.ItemState.UnProcessed, SourceType.Demo, this.ProcessGroupSize, true);
 
                     if (changes != null && changes.Length > 0)
                     {
                         String message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                             "Encontrados {0} cambios sobre citas SIN PROCESAR", changes.Length);
-                        Logger.WriteLog(LogMessageType.Info, message);
+                        Logger.WriteLog(LogMessageType.Information, message);
                     }
                 }
 
@@ -173,7 +173,7 @@ namespace ExchangeSender
                 {
                     String message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                         "Encontrados {0} cambios sobre citas EN ERROR", changes.Length);
-                    Logger.WriteLog(LogMessageType.Info, message);
+                    Logger.WriteLog(LogMessageType.Information, message);
 
                     // Procesar los cambios en Exchange
                     this.ProcessGroup(changes);
@@ -199,7 +199,7 @@ namespace ExchangeSender
         /// <param name="appointmentList"></param>
         private Int32 ProcessGroup(AppointmentChange[] appointmentList)
         {
-            this.Logger.WriteLog(LogMessageType.Info, "Enviando cambios a Exchange");
+            this.Logger.WriteLog(LogMessageType.Information, "Enviando cambios a Exchange");
 
             Int32 errorCount = 0;
 
@@ -212,7 +212,7 @@ namespace ExchangeSender
                     Int32 appointmentId = (Int32)change.Change.Id;
                     String message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                         "Enviando a Exchange la cita [{0}]", appointmentId);
-                    this.Logger.WriteLog(LogMessageType.Info, message);
+                    this.Logger.WriteLog(LogMessageType.Information, message);
 
                     String resultMessage = null;
                     Boolean committed = ExchangeManager.CommitAppointmentChange(change, out resultMessage);
@@ -222,9 +222,9 @@ namespace ExchangeSender
                     {
                         message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                             "Resultado [{0}] {1}", committed, resultMessage);
-                        this.Logger.WriteLog(LogMessageType.Info, message);
+                        this.Logger.WriteLog(LogMessageType.Information, message);
 
-                        this.Logger.WriteLog(LogMessageType.Info, "Marcando los resultados del proceso en la BD");
+                        this.Logger.WriteLog(LogMessageType.Information, "Marcando los resultados del proceso en la BD");
 
                         if (change.CommitResult != null)
                         {
@@ -235,7 +235,7 @@ namespace ExchangeSender
                             String trace = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                                 "Elemento en Exchange [{0}] ID[{1}] TS[{2}]",
                                 appointmentId, ExchangeId, ExchangeTS);
-                            this.Logger.WriteLog(LogMessageType.Info, trace);
+                            this.Logger.WriteLog(LogMessageType.Information, trace);
 
                             // El resultado es correcto, se ha podido procesar en Exchange
                             if (change.CommitResult.Completed)
@@ -253,12 +253,12 @@ namespace ExchangeSender
                                 errorCount++;
                             }
 
-                            this.Logger.WriteLog(LogMessageType.Info, "Cambio marcado en la BD");
+                            this.Logger.WriteLog(LogMessageType.Information, "Cambio marcado en la BD");
                         }
                         else
                         {
                             this.Logger.WriteLog(
-                                LogMessageType.Info, "Error: El resultado de la actualización viene sin estado");
+                                LogMessageType.Information, "Error: El resultado de la actualización viene sin estado");
                         }
                     }
                     //// Ha habido errores de comunicación con Exchange, devolvemos la 
@@ -270,16 +270,16 @@ namespace ExchangeSender
                         this.Logger.WriteLog(LogMessageType.Error, message);
 
                         // Marcar la cita en la BD para por procesar posteriormente                        
-                        this.Logger.WriteLog(LogMessageType.Info, "Marcando los resultados del proceso en la BD");
+                        this.Logger.WriteLog(LogMessageType.Information, "Marcando los resultados del proceso en la BD");
                         RepositoryConnector.RepositoryManager.UpdateChangeState(
                           appointmentId, RepositoryConnector.ItemState.Error, resultMessage);
                         errorCount++;
-                        this.Logger.WriteLog(LogMessageType.Info, "Cambio marcado en la BD");
+                        this.Logger.WriteLog(LogMessageType.Information, "Cambio marcado en la BD");
                     }
                 }
                 else
                 {
-                    this.Logger.WriteLog(LogMessageType.Info, "Error: El cambio viene sin identificar");
+                    this.Logger.WriteLog(LogMessageType.Information, "Error: El cambio viene sin identificar");
                 }
                 #endregion
             }
