@@ -69,6 +69,14 @@ masters() {
 	trap masters_stop EXIT
 	echo "Ctrl+C para parar el servicio"
 	wait
+# Servicio Windows (005/006) bajo mono-service, en primer plano; se para con kill del pid del fichero de bloqueo.
+# Exchange es el sustituto en memoria (stubs/ExchangeServer), dentro del propio proceso del servicio.
+run_service() {
+	build
+	db
+	mkdir -p /tmp/agendacomercial-logs
+	echo "$2 en marcha (log en /tmp/agendacomercial-logs, parar con: kill \$(cat $3))"
+	mono-service --no-daemon -d:"$ROOT/$1/bin/Debug/net48" -l:"$3" "$2.exe"
 }
 
 case "$1" in
@@ -78,5 +86,7 @@ case "$1" in
 	masters) masters ;;
 	masters-start) masters_start ;;
 	masters-stop) masters_stop ;;
+	sender) run_service 005_ExchangeSender ExchangeSender /tmp/agendacomercial-sender.lock ;;
+	subscriptor) run_service 006_ExchangeSubscriptor ExchangeSubscriptor /tmp/agendacomercial-subscriptor.lock ;;
 	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
 esac
