@@ -32,6 +32,13 @@ stop_db() {
 	[ -f "$DB_DIR/pid" ] && kill "$(cat "$DB_DIR/pid")" 2>/dev/null && while [ -f "$DB_DIR/pid" ]; do sleep 0.2; done || true
 }
 
+# Administrador (003): alta de una cita en la cola de un buzón; necesita la BD
+admin() {
+	build
+	db
+	mono 003_Administrador/bin/Debug/net48/AgeComAdministrador.exe
+}
+
 # Servicio web getMasters (en lugar de IIS): fastcgi-mono-server4 detrás de nginx, solo en 127.0.0.1
 masters_start() {
 	build; db
@@ -51,8 +58,9 @@ masters_start() {
 masters_stop() {
 	for f in "$MASTERS_DIR/nginx.pid" "$MASTERS_DIR/fastcgi.pid"; do
 		[ -f "$f" ] || continue
-		local pid=$(cat "$f"); rm -f "$f"
+		local pid=$(cat "$f")
 		kill "$pid" 2>/dev/null; while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+		rm -f "$f"
 	done
 }
 
@@ -63,23 +71,33 @@ masters() {
 	wait
 }
 
+# Servicio Windows (005/006) bajo mono-service, en primer plano; se para con kill del pid del fichero de bloqueo.
+# Exchange es el sustituto en memoria (stubs/ExchangeServer), dentro del propio proceso del servicio.
+run_service() {
+	build
+	db
+	mkdir -p /tmp/agendacomercial-logs
+	echo "$2 en marcha (log en /tmp/agendacomercial-logs, parar con: kill \$(cat $3))"
+	mono-service --no-daemon -d:"$ROOT/$1/bin/Debug/net48" -l:"$3" "$2.exe"
+}
+
 # Outlook (el host que lo sustituye) con el complemento 004 cargado; necesita la BD y el servicio de maestros.
-# El host y el complemento se copian juntos: el host lee AgendaComercial_AddIn.dll.config como configuración del complemento.
+# El host carga el complemento de la salida de 004 y usa AgendaComercial_AddIn.dll.config como su configuración.
 outlook() {
 	masters_start
 	trap masters_stop EXIT
-	local dir=$DB_DIR/outlook
-	rm -rf "$dir"; mkdir -p "$dir"
-	cp -r stubs/Outlook/Host/bin/Debug/net48/. 004_AgendaComercialAddIn/bin/Debug/net48/. "$dir/"
-	if [ -n "$DISPLAY" ]; then mono "$dir/OutlookHost.exe"; else xvfb-run -a mono "$dir/OutlookHost.exe"; fi
+	if [ -n "$DISPLAY" ]; then mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; else xvfb-run -a mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; fi
 }
 
 case "$1" in
 	db) db ;;
 	stop-db) stop_db ;;
+	admin) admin ;;
 	masters) masters ;;
 	masters-start) masters_start ;;
 	masters-stop) masters_stop ;;
 	outlook) outlook ;;
+	sender) run_service 005_ExchangeSender ExchangeSender /tmp/agendacomercial-sender.lock ;;
+	subscriptor) run_service 006_ExchangeSubscriptor ExchangeSubscriptor /tmp/agendacomercial-subscriptor.lock ;;
 	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
 esac

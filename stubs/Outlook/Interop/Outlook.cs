@@ -67,6 +67,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface Recipient
     {
+        string Name { get; }
         string Address { get; }
     }
 

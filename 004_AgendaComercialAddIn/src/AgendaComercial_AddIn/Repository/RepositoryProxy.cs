@@ -3,7 +3,7 @@ using System;
 namespace AgendaComercial_AddIn.Repository
 {
     /// <summary>
-    /// Consultas de disponibilidad de los usuarios (issue 11: ExchangeManager.UserIsBusy).
+    /// Consultas de disponibilidad de los usuarios en Exchange.
     /// </summary>
     internal static class RepositoryProxy
     {
@@ -12,7 +12,7 @@ namespace AgendaComercial_AddIn.Repository
         /// </summary>
         public static bool? UserIsBusy(string smtpAddress, DateTime start, DateTime end, out string message)
         {
-            throw new NotImplementedException("RepositoryProxy.UserIsBusy");
+            return ExchangeConnector.ExchangeManager.UserIsBusy(smtpAddress, start, end, out message);
         }
     }
 }
