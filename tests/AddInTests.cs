@@ -69,4 +69,15 @@ public class AddInTests
 		Assert.Single(deletedItems.Store.All);
 		Directory.Delete(profile, true);
 	}
+
+	[Fact]
+	public void MasterTableIsNullWhenNotNewerThanTheCachedOne()
+	{
+		Sql("DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters; CALL AddMastersValue('Acciones', 'A1', 'Llamada', 'T', NULL)");
+
+		AgendaComercial_AddIn.Masters.MasterTable table = AgendaComercial_AddIn.Masters.MastersProxy.GetMasterTable("Acciones", "", "", false, DateTime.MinValue);
+		Assert.Equal(new object[] { "Acciones", "", "", false, "A1", "Llamada", "T" },
+			new object[] { table.ResultMasterTableName, table.FilterMasterTableName, table.FilterMasterTableKey, table.FilterEnabledItemsOnly, table.Result.Single().ID, table.Result.Single().Description, table.Result.Single().Data1 });
+		Assert.Null(AgendaComercial_AddIn.Masters.MastersProxy.GetMasterTable("Acciones", "", "", false, table.TimeStamp));
+	}
 }
