@@ -69,6 +69,8 @@ masters() {
 	trap masters_stop EXIT
 	echo "Ctrl+C para parar el servicio"
 	wait
+}
+
 # Servicio Windows (005/006) bajo mono-service, en primer plano; se para con kill del pid del fichero de bloqueo.
 # Exchange es el sustituto en memoria (stubs/ExchangeServer), dentro del propio proceso del servicio.
 run_service() {
