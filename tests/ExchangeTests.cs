@@ -14,17 +14,6 @@ public class ExchangeTests
 
 	// Mono lee los Settings de "<ensamblado de entrada>.config" y el dominio de xunit no tiene ensamblado de entrada:
 	// se copian aquí los valores de la sección de Tests.dll.config (tests/App.config), como los leería el programa
-	static ExchangeTests()
-	{
-		var settings = (ApplicationSettingsBase)typeof(ExchangeManager).Assembly.GetType("ExchangeConnector.Properties.Settings").GetProperty("Default").GetValue(null);
-		var section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + settings.GetType().FullName);
-		foreach (SettingElement element in section.Settings)
-		{
-			var type = settings.Properties[element.Name].PropertyType;
-			settings[element.Name] = TypeDescriptor.GetConverter(type).ConvertFromInvariantString(element.Value.ValueXml.InnerText);
-		}
-	}
-
 	static Appointment NewAppointment(int hour, string client = "Cliente Uno")
 	{
 		var appointment = new Appointment
