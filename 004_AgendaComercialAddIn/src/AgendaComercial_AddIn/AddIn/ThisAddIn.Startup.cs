@@ -156,11 +156,17 @@ namespace AgendaComercial_AddIn
         }
 
         /// <summary>
-        /// Menú contextual de las citas seleccionadas (issue 11).
+        /// Menú contextual de las citas seleccionadas: en un calendario comercial añade "Asignar citas".
         /// </summary>
         private void ShowAppointmentSelectionContextMenu(Microsoft.Office.Core.CommandBar commandBar)
         {
-            throw new NotImplementedException("ShowAppointmentSelectionContextMenu");
+            if (SelectedAppointments.Length > 0 && MAPI.FolderProperties.IsCommercial(OutlookManager.GetCurrentExplorerFolder()))
+            {
+                Microsoft.Office.Core.CommandBarButton assignButton = (Microsoft.Office.Core.CommandBarButton)commandBar.Controls.Add(Microsoft.Office.Core.MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
+                assignButton.Caption = AssignSelectedAppointmentsButton.Caption;
+                assignButton.BeginGroup = true;
+                assignButton.Click += AssignSelectedAppointmentsButton_Click;
+            }
         }
 
         #endregion
