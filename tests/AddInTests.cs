@@ -16,7 +16,15 @@ public class AddInTests
 {
 	const string ConnectionString = "Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda";
 
-	static void Sql(string sql)
+	// Perfil del usuario de todas las pruebas del complemento: la ruta de la caché de maestros se fija una vez por proceso
+	internal static readonly string Profile = Path.Combine(Path.GetTempPath(), "addin-profile-" + Guid.NewGuid().ToString("N"));
+
+	static AddInTests()
+	{
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Profile);
+	}
+
+	internal static void Sql(string sql)
 	{
 		using (var connection = new MySqlConnection(ConnectionString))
 		{
@@ -25,8 +33,8 @@ public class AddInTests
 		}
 	}
 
-	[Fact]
-	public void StartsWithUserOfficeMenuAndCachedMastersAndShutsDown()
+	// Oficinas 00001 (Ana, Luis) y 00002 (Luis), y un valor de cada tabla maestra
+	internal static void Seed()
 	{
 		Sql("DELETE FROM UsersOffices; DELETE FROM Users; DELETE FROM Offices; DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters;"
 			+ "CALL AddOffice('oficina1@agenda.local', '00001', 'Oficina Centro'); CALL AddOffice('oficina2@agenda.local', '00002', 'Oficina Norte');"
@@ -36,15 +44,27 @@ public class AddInTests
 			+ "CALL AddMastersValue('ResultadoProducto', '1', 'Contratado', NULL, NULL); CALL AddMastersValue('ResultadoCita', '1', 'Realizada', NULL, NULL);"
 			+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Productos', '1', 'Cuenta', '01000000000000', NULL);"
 			+ "CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL)");
-		string profile = Path.Combine(Path.GetTempPath(), "addin-profile-" + Guid.NewGuid().ToString("N"));
-		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", profile);
+	}
 
-		OutlookApplication outlook = new OutlookApplication("ana@agenda.local", "Ana");
+	// Arranque en el orden de VSTO: Initialize, la cinta, InitializeDataBindings, FinishInitialization (Startup)
+	internal static IEntryPoint Start(OutlookApplication outlook)
+	{
 		IEntryPoint addIn = new ThisAddIn();
 		addIn.Initialize(outlook);
 		Assert.NotNull(((OutlookAddIn)addIn).RequestRibbon());
 		addIn.InitializeDataBindings();
 		addIn.FinishInitialization();
+		return addIn;
+	}
+
+	[Fact]
+	public void StartsWithUserOfficeMenuAndCachedMastersAndShutsDown()
+	{
+		Seed();
+		string profile = Profile;
+
+		OutlookApplication outlook = new OutlookApplication("ana@agenda.local", "Ana");
+		IEntryPoint addIn = Start(outlook);
 
 		Assert.Equal("U01", OutlookManager.CurrentUser.Code);
 		Assert.Equal("00001", OutlookManager.CurrentOffice.Code);
@@ -67,6 +87,5 @@ public class AddInTests
 		appointment.Save();
 		appointment.Delete();
 		Assert.Single(deletedItems.Store.All);
-		Directory.Delete(profile, true);
 	}
 }
