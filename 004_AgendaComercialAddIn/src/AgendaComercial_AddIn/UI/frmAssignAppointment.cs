@@ -23,7 +23,7 @@ namespace AgendaComercial_AddIn.UI
         /// </summary>
         public frmAssignAppointment(Entities.Office office, Microsoft.Office.Interop.Outlook.Folder folder)
         {
-            this.lblTarget = new Label { Text = "Asignar las citas seleccionadas a la oficina o a uno de sus empleados:", Location = new Point(12, 12), AutoSize = true };
+            this.lblTarget = new Label { Text = "Asignar las citas a la oficina o a uno de sus empleados:", Location = new Point(12, 12), AutoSize = true };
             this.lstTargets = new ListBox { Location = new Point(12, 36), Size = new Size(360, 160) };
             this.butAccept = new Button { Text = "Aceptar", Location = new Point(216, 206) };
             this.butCancel = new Button { Text = "Cancelar", Location = new Point(297, 206), DialogResult = DialogResult.Cancel };
