@@ -63,11 +63,23 @@ masters() {
 	wait
 }
 
+# Impresora por defecto (en lugar de la de Windows): CUPS con la impresora PDF de cups-pdf; los PDF quedan en ~/PDF/
+printer() {
+	if ! lpstat -r 2>/dev/null | grep -q 'scheduler is running'; then
+		cupsd 9>&-
+		for i in $(seq 20); do lpstat -r 2>/dev/null | grep -q 'scheduler is running' && break; sleep 0.5; done
+	fi
+	lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null
+	lpadmin -d PDF
+	echo "Impresora por defecto: PDF (los documentos impresos quedan en ~/PDF/)"
+}
+
 case "$1" in
 	db) db ;;
 	stop-db) stop_db ;;
 	masters) masters ;;
 	masters-start) masters_start ;;
 	masters-stop) masters_stop ;;
-	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
+	printer) printer ;;
+	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|printer|outlook>"; exit 2 ;;
 esac

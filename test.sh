@@ -8,5 +8,6 @@ dotnet build -nologo -v q AgendaComercial.sln
 export AGENDA_DB_DIR=$(mktemp -d) AGENDA_NO_BUILD=1
 trap './run.sh stop-db; rm -rf "$AGENDA_DB_DIR"' EXIT
 ./run.sh db
+./run.sh printer
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/Tests.dll -noshadow | tee "$AGENDA_DB_DIR/out"
 grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$AGENDA_DB_DIR/out" | awk -F'[:,] *' '{print $2-$4-$6-$8 " passed, " $4+$6 " failed, " $8 " skipped"}'

@@ -16,5 +16,10 @@ namespace AgendaComercial_AddIn.Mappers
             }
             return null;
         }
+
+        public static Entities.Client[] Map(AgendaComercial_AddIn.MastersService.Client[] input)
+        {
+            return input == null ? new Entities.Client[0] : System.Array.ConvertAll(input, Map);
+        }
     }
 }

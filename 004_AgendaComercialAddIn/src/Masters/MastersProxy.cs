@@ -73,6 +73,16 @@ namespace AgendaComercial_AddIn.Masters
             }
         }
 
+
+        public static Entities.Client[] GetClientListByNameSurname(string name, string surname)
+        {
+            LoggerProxy.WriteDebug("MastersProxy.GetClientListByNameSurname {0} {1}", name, surname);
+            using (MastersService.MastersService service = new MastersService.MastersService())
+            {
+                return ClientMapper.Map(service.GetClientListByNameSurname(name, surname));
+            }
+        }
+
         #endregion
 
         #region Tablas maestras

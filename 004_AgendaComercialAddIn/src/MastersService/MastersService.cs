@@ -68,6 +68,12 @@ namespace AgendaComercial_AddIn.MastersService
             return (Client)this.Invoke("GetClientByDNI", new object[] { DNI })[0];
         }
 
+        [SoapDocumentMethod(ServiceNamespace + "GetClientListByNameSurname", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public Client[] GetClientListByNameSurname(string name, string surname)
+        {
+            return (Client[])this.Invoke("GetClientListByNameSurname", new object[] { name, surname })[0];
+        }
+
         [SoapDocumentMethod(ServiceNamespace + "GetMasterTable", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
         public GetMasterTableResponse GetMasterTable(GetMasterTableRequest request)
         {

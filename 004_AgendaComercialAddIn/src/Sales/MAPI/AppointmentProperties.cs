@@ -37,6 +37,8 @@ namespace AgendaComercial_AddIn.MAPI
         public static readonly string Source = UserField + "Origen";
         public static readonly string SourceOffice = UserField + "Oficina Origen";
         public static readonly string SourceUser = UserField + "Empleado Origen";
+        public static readonly string TargetOffice = UserField + "Oficina Destino";
+        public static readonly string TargetUser = UserField + "Empleado Destino";
         public static readonly string StartAssigned = UserField + "Hora Asignada";
         public static readonly string ExpirationDate = UserField + "Fecha Caducidad";
 
