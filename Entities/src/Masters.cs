@@ -90,6 +90,12 @@ namespace Entities
 		public string Code { get; set; }
 		public string Description { get; set; }
 
+		// Texto que acompaña al código elegido en la búsqueda de citas (enlace de datos de panSearch)
+		public string CompleteDescription
+		{
+			get { return Description; }
+		}
+
 		public override string ToString()
 		{
 			return string.IsNullOrEmpty(Code) ? Description : Code + " - " + Description;

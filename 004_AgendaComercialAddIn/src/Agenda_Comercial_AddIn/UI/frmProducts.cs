@@ -545,7 +545,7 @@ namespace AgendaComercial_AddIn.UI
                     }
                 }
 
-                return null;
+                return this.productBindingSource.Current as Product;
             }
         }
 

@@ -1,0 +1,326 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AgendaComercial_AddIn;
+using AgendaComercial_AddIn.ExtendedEntities;
+using AgendaComercial_AddIn.Mappers;
+using AgendaComercial_AddIn.Masters;
+using AgendaComercial_AddIn.UI;
+using Microsoft.Office.Tools.Outlook;
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
+using MySqlConnector;
+using OutlookStandIn;
+using Xunit;
+using Outlook = Microsoft.Office.Interop.Outlook;
+
+// Página de inicio, búsqueda de citas, selectores e impresión del complemento 004 (issue 12), con el complemento
+// arrancado por IEntryPoint sobre el sustituto de Outlook, el servicio de maestros y la impresora PDF de test.sh.
+public class AddInSearchFixture : IDisposable
+{
+	public const string Field = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/";
+	public readonly OutlookApplication Outlook = new OutlookApplication("ana@agenda.local", "Ana");
+	public readonly Mailbox Luis, Office;
+	readonly IEntryPoint addIn = new ThisAddIn();
+	readonly string profile = Path.Combine(Path.GetTempPath(), "addin-search-" + Guid.NewGuid().ToString("N"));
+
+	public AddInSearchFixture()
+	{
+		using (var connection = new MySqlConnection("Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda"))
+		{
+			connection.Open();
+			new MySqlCommand("DELETE FROM UsersOffices; DELETE FROM Users; DELETE FROM Offices; DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters; DELETE FROM Clients;"
+				+ "CALL AddOffice('oficina1@agenda.local', '00001', 'Oficina Centro'); CALL AddUser('ana@agenda.local', 'U01', 'Ana', 'K01', 'AN', 1);"
+				+ "CALL AddUser('luis@agenda.local', 'U02', 'Luis', 'K02', 'LU', 1); CALL AddUserToOffice('00001', 'U01'); CALL AddUserToOffice('00001', 'U02');"
+				+ "CALL AddMastersValue('Aproximacion', '1', 'Visita', NULL, NULL); CALL AddMastersValue('Motivo', '1', 'Captación', NULL, NULL);"
+				+ "CALL AddMastersValue('ResultadoProducto', '1', 'Contratado', NULL, NULL); CALL AddMastersValue('ResultadoCita', '1', 'Realizada', NULL, NULL);"
+				+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL);"
+				+ "CALL AddMastersValue('Productos', '1', 'Cuentas', '01000000000000', NULL); CALL AddMastersValue('Productos', '2', 'Cuenta nómina', '01010000000000', NULL);"
+				+ "INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678A', 'Juan', 'Pérez'), ('87654321B', 'Juana', 'Pérez')", connection).ExecuteNonQuery();
+		}
+		// Caché de maestros nueva (la lista es estática y la ruta se fija al cargar la clase)
+		typeof(MasterTableList).GetField("MastersPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, profile);
+		Directory.CreateDirectory(profile);
+		OutlookManager.MasterTableList.Clear();
+
+		Luis = Outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true);
+		Office = Outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true);
+		addIn.Initialize(Outlook);
+		((OutlookAddIn)addIn).RequestRibbon();
+		addIn.InitializeDataBindings();
+		addIn.FinishInitialization();
+
+		OutlookFolder ana = Outlook.NameSpace.CurrentMailbox.Calendar;
+		Add(ana, "Visita atrasada", -3, "Hora Asignada", "True", "Motivo", "1", "DNI", "12345678A", "Producto 1", "00001", "Aproximación", "1");
+		Add(ana, "Sin hora", 2, "Hora Asignada", "False", "Motivo", "1");
+		Add(ana, "Cerrada", -5, "Hora Asignada", "True", "Resultado Cita", "1");
+		Add(Luis.Calendar, "Luis atrasada", -1, "Hora Asignada", "True", "Motivo", "1");
+		Add(Luis.Calendar, "Luis sin hora", 1, "Hora Asignada", "False");
+		Add(Office.Calendar, "Sin asignar", 3);
+	}
+
+	public static OutlookAppointment Add(OutlookFolder calendar, string subject, int days, params string[] fields)
+	{
+		OutlookAppointment item = calendar.CreateAppointment("IPM.Appointment.PYME");
+		item.Subject = subject;
+		item.Start = DateTime.Today.AddDays(days).AddHours(10);
+		item.End = item.Start.AddHours(1);
+		for (int i = 0; i < fields.Length; i += 2)
+		{
+			item.PropertyAccessor.SetProperty(Field + fields[i], fields[i + 1]);
+		}
+		item.Save();
+		return item;
+	}
+
+	public void Dispose()
+	{
+		addIn.OnShutdown();
+		Directory.Delete(profile, true);
+	}
+}
+
+[Collection("BaseDatos")]
+public class AddInSearchTests : IClassFixture<AddInSearchFixture>
+{
+	readonly AddInSearchFixture fixture;
+
+	public AddInSearchTests(AddInSearchFixture fixture)
+	{
+		this.fixture = fixture;
+	}
+
+	static T Get<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
+	static void Call(object owner, string name, params object[] args)
+	{
+		owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+	}
+
+	static string[] Subjects(object form, string bindingSource)
+	{
+		return ((ExtendedAppointment[])Get<BindingSource>(form, bindingSource).DataSource).Select(a => a.Subject).ToArray();
+	}
+
+	// Ejecuta la acción y cierra con la función dada cada ventana modal que abra
+	static void WithDialogs(Action action, Func<Form, bool> answer)
+	{
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { if (answer(form)) { timer.Stop(); } } };
+		timer.Start();
+		try { action(); } finally { timer.Stop(); timer.Dispose(); }
+	}
+
+	static string[] Visible(Outlook.Explorer explorer)
+	{
+		return ((OutlookExplorer)explorer).VisibleItems.Select(i => i.Subject).ToArray();
+	}
+
+	[Fact]
+	public void InitPageListsMyOfficeAndEmployeeAppointmentsSortsAndOpensTheView()
+	{
+		using (frmInitPage form = new frmInitPage())
+		{
+			form.Show();
+			Assert.Equal(new[] { "Visita atrasada" }, Subjects(form, "appointmentsOutDated"));
+			Assert.Equal(new[] { "Sin hora" }, Subjects(form, "appointmentsToAssignHour"));
+			Assert.Equal(new[] { "Sin asignar" }, Subjects(form, "appointmentsToAssignEmployee"));
+			DataGridView grid = Get<DataGridView>(form, "dgvAppointmentsOutDated");
+			Assert.Equal("Captación", grid.Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedObjective").Index].FormattedValue);
+			Assert.Equal("Visita", grid.Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedAproximation").Index].FormattedValue);
+
+			TabControl tabs = Get<TabControl>(form, "tcMain");
+			tabs.SelectedTab = Get<TabPage>(form, "tpOfficeAppointmentsTasks");
+			Assert.Equal(new[] { "Visita atrasada", "Luis atrasada" }, Subjects(form, "appointmentsOutDatedOffice"));
+			DataGridView officeGrid = Get<DataGridView>(form, "dgvAppointmentsOutDatedOffice");
+			int start = Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedOfficeStart").Index;
+			for (int i = 0; i < 2; i++)
+			{
+				Call(form, "dgvAppointments_ColumnHeaderMouseClick", officeGrid, new DataGridViewCellMouseEventArgs(start, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+			}
+			Assert.Equal(new[] { "Luis atrasada", "Visita atrasada" }, Subjects(form, "appointmentsOutDatedOffice"));
+			Assert.Equal("LU", officeGrid.Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedOfficeTargetEmployeeCode").Index].FormattedValue);
+
+			ComboBox employees = Get<ComboBox>(form, "cbEmployees");
+			employees.SelectedItem = OutlookManager.CurrentOfficeUsers.Single(u => u.Code == "U02");
+			Assert.Equal(new[] { "Luis atrasada" }, Subjects(form, "appointmentsOutDatedEmployee"));
+			Assert.Equal(new[] { "Luis sin hora" }, Subjects(form, "appointmentsToAssignHourEmployee"));
+
+			Call(form, "lkManageAppointmentsToAssignHourUser_LinkClicked", null, null);
+			Outlook.Explorer explorer = fixture.Outlook.ActiveExplorer();
+			Assert.Same(fixture.Luis.Calendar, explorer.CurrentFolder);
+			Assert.Equal("Citas Comerciales sin Hora", ((Outlook.View)explorer.CurrentView).Name);
+			Assert.Equal(new[] { "Luis sin hora" }, Visible(explorer));
+			Assert.False(form.Visible);
+		}
+	}
+
+	[Fact]
+	public void SearchPaneFindsAllEmployeesAppointmentsOpensOneAndShowsOneEmployeesInItsView()
+	{
+		using (Form host = new Form())
+		{
+			panSearch pane = new panSearch();
+			host.Controls.Add(pane);
+			host.Show();
+			Get<DateTimePicker>(pane, "dtDateFrom").Value = DateTime.Today.AddDays(-7);
+			Get<DateTimePicker>(pane, "dtDateTo").Value = DateTime.Today.AddDays(7);
+			Get<ComboBox>(pane, "cmbObjective").SelectedIndex = 1;
+			ComboBox users = Get<ComboBox>(pane, "cmbUser");
+			users.SelectedItem = users.Items.Cast<Entities.User>().Single(u => u.Name == "Todos Empleados");
+			Get<Button>(pane, "butAccept").PerformClick();
+
+			frmSearch search = Application.OpenForms.OfType<frmSearch>().Single();
+			Call(search, "frmSearch_Activated", search, EventArgs.Empty);   // la activación de la ventana lanza la búsqueda
+			string[] found = Subjects(search, "extendedAppointmentAllOffice");
+			Assert.Equal(new[] { "Luis atrasada", "Sin hora", "Visita atrasada" }, found.OrderBy(s => s));
+			Get<BindingSource>(search, "extendedAppointmentAllOffice").Position = Array.IndexOf(found, "Sin hora");
+			Call(search, "dgvAppointmentsAllOffice_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
+			Assert.Equal("Sin hora", fixture.Outlook.Inspectors.Last().Item.Subject);
+			fixture.Outlook.Inspectors.Last().Close();
+			search.Close();
+
+			// Un empleado: su calendario con la vista de búsqueda filtrada, aquí por el cliente tecleado
+			ClientTextBox client = Get<ClientTextBox>(pane, "txtClientCode");
+			client.Text = "12345678A";
+			Call(pane, "txtClientCode_Leave", null, null);
+			Assert.True(client.NumberOk);
+			users.SelectedItem = users.Items.Cast<Entities.User>().Single(u => u.Code == "U01");
+			Get<Button>(pane, "butAccept").PerformClick();
+			Outlook.Explorer explorer = fixture.Outlook.ActiveExplorer();
+			Assert.Equal("Vista Búsqueda Cita", ((Outlook.View)explorer.CurrentView).Name);
+			Assert.Equal(new[] { "Visita atrasada" }, Visible(explorer));
+		}
+	}
+
+	[Fact]
+	public void ClientAndProductPickersReturnAChoiceAndUnknownDniIsReported()
+	{
+		Entities.Client client = null;
+		string reported = null;
+		WithDialogs(() => client = ShowDialogs.SelectClient(), dialog =>
+		{
+			if (dialog is frmClients)
+			{
+				dialog.Controls.Find("txtSurname", true)[0].Text = "Pér";
+				((Button)dialog.Controls.Find("butSearch", true)[0]).PerformClick();
+				DataGridView grid = (DataGridView)dialog.Controls.Find("dgvClients", true)[0];
+				grid.CurrentCell = grid.Rows[1].Cells[0];
+				((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
+				return true;
+			}
+			return false;
+		});
+		Assert.Equal("87654321B", client.Code);
+
+		Entities.Product product = ShowDialogsSelectProduct(2);
+		Assert.Equal("Cuenta nómina", product.Description);
+
+		using (Form host = new Form())
+		{
+			panSearch pane = new panSearch();
+			host.Controls.Add(pane);
+			host.Show();
+			Get<ClientTextBox>(pane, "txtClientCode").Text = "99999999Z";
+			WithDialogs(() => Call(pane, "txtClientCode_Leave", null, null), dialog =>
+			{
+				reported = dialog.Text;
+				dialog.Close();
+				return true;
+			});
+			Assert.Equal("Atención", reported);
+			Assert.False(Get<ClientTextBox>(pane, "txtClientCode").NumberOk);
+		}
+	}
+
+	static Entities.Product ShowDialogsSelectProduct(int code)
+	{
+		Entities.Product product = null;
+		WithDialogs(() => product = ShowDialogs.SelectProduct(code), dialog =>
+		{
+			((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
+			return true;
+		});
+		return product;
+	}
+
+	[Fact]
+	public void PrintingTheResultsWritesAPdfOnTheDefaultPrinter()
+	{
+		string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+		int before = Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir, "*.pdf").Length : 0;
+		using (frmSearch search = new frmSearch())
+		{
+			search.Filter = new SearchFilter { DateFrom = DateTime.Today.AddDays(-7), DateTo = DateTime.Today.AddDays(7) };
+			Call(search, "LaunchSearchForm");
+			PrintManager.Data = new ExtendedAppointmentReports { Start = search.Filter.DateFrom, End = search.Filter.DateTo, TargetUserDescription = "Todos Empleados" };
+			WithDialogs(() => Call(search, "butPrint_Click", null, null), dialog =>
+			{
+				((RadioButton)dialog.Controls.Find("rbDetail", true)[0]).Checked = true;
+				((Button)dialog.Controls.Find("butAccept", true)[0]).PerformClick();
+				return true;
+			});
+		}
+		for (int i = 0; i < 100 && (Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir, "*.pdf").Length : 0) == before; i++)
+		{
+			System.Threading.Thread.Sleep(200);
+		}
+		Assert.Equal(before + 1, Directory.GetFiles(pdfDir, "*.pdf").Length);
+	}
+
+	[Fact]
+	public void SearchFilterBuildsOneDaslConditionPerCriterion()
+	{
+		string f = ViewManager.BuildAllAppointmensFieldsFilter(new SearchFilter
+		{
+			DateFrom = new DateTime(2026, 3, 2), DateTo = new DateTime(2026, 3, 9),
+			Objective = new Entities.Duple { ID = "1" }, Aproximation = Entities.Duple.Empty, Result = new Entities.Duple { ID = "SR" },
+			Category = new Entities.Duple { ID = "Cerrada" }, Client = new Entities.Client { Code = "12345678A" }, Product = new Entities.Product { Code = 7 },
+			Action = new Entities.AppointmentAction { Code = "A1" }
+		});
+		Assert.Contains("\"urn:schemas:calendar:dtstart\" >= '02/03/2026 0:00'", f);
+		Assert.Contains("\"urn:schemas:calendar:dtstart\" <= '10/03/2026 0:00'", f);
+		Assert.Contains(AddInSearchFixture.Field + "Motivo\" = '1'", f);
+		Assert.DoesNotContain("Aproximación", f);
+		Assert.Contains(AddInSearchFixture.Field + "Resultado Cita\" is null", f);
+		Assert.Contains("\"urn:schemas-microsoft-com:office:office#Keywords\" = 'Cerrada'", f);
+		Assert.Contains(AddInSearchFixture.Field + "DNI\" = '12345678A'", f);
+		Assert.Contains(AddInSearchFixture.Field + "Acción\" = 'A1'", f);
+		Assert.Contains("(\"" + AddInSearchFixture.Field + "Producto 1\" = '00007' OR ", f);
+
+		string withResult = ViewManager.BuildAllAppointmensFieldsFilter(new SearchFilter { Result = new Entities.Duple { ID = "CR" }, ProductResult = new Entities.Duple { ID = "2" } });
+		Assert.Contains("not \"" + AddInSearchFixture.Field + "Resultado Cita\" is null", withResult);
+		Assert.Contains("\"" + AddInSearchFixture.Field + "Resultado Producto 5\" = '2')", withResult);
+	}
+
+	[Fact]
+	public void TableRowsMapToExtendedAppointments()
+	{
+		OutlookFolder calendar = fixture.Outlook.NameSpace.AddMailbox("mapa@agenda.local", "Mapa", true).Calendar;
+		OutlookAppointment item = AddInSearchFixture.Add(calendar, "Fila", 4, "Motivo", "1", "Hora Asignada", "False", "Producto 1", "00002", "Resultado Producto 1", "1",
+			"Resultado Cita", "1", "Empleado Destino", "", "Oficina Origen", "00001", "Cliente", "Juan Pérez");
+		item.PropertyAccessor.SetProperty("urn:schemas:httpmail:importance", 2);
+		item.Categories = "Cerrada; Reasignada";
+		item.Save();
+		Outlook.Table table = calendar.GetTable(null, Outlook.OlTableContents.olUserItems);
+
+		ExtendedAppointment row = AppointmentExtendedMapper.Map(ref table).Single();
+
+		Assert.Equal(item.EntryID, row.EntryID);
+		Assert.Equal(item.Start, row.Start);
+		Assert.Equal(2, row.Importance);
+		Assert.Equal(1, row.Objective);
+		Assert.False(row.StartAssigned);
+		Assert.Equal("00002", row.Product1);
+		Assert.Null(row.Product2);
+		Assert.Equal(1, row.GlobalResult);
+		Assert.Null(row.TargetUserCode);
+		Assert.Equal("00001", row.SourceOfficeCode);
+		Assert.Equal("Juan Pérez", row.ClientName);
+		Assert.Equal("Cerrada; Reasignada", row.CategoriesToDisplay);
+	}
+}
