@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AgendaComercial_AddIn;
 using AgendaComercial_AddIn.ExtendedEntities;
 using AgendaComercial_AddIn.Mappers;
-using AgendaComercial_AddIn.Masters;
 using AgendaComercial_AddIn.UI;
 using Microsoft.Office.Tools.Outlook;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
@@ -23,7 +22,7 @@ public class AddInSearchFixture : IDisposable
 	public readonly OutlookApplication Outlook = new OutlookApplication("ana@agenda.local", "Ana");
 	public readonly Mailbox Luis, Office;
 	readonly IEntryPoint addIn = new ThisAddIn();
-	readonly string profile = Path.Combine(Path.GetTempPath(), "addin-search-" + Guid.NewGuid().ToString("N"));
+	readonly string profile;
 
 	public AddInSearchFixture()
 	{
@@ -39,11 +38,7 @@ public class AddInSearchFixture : IDisposable
 				+ "CALL AddMastersValue('Productos', '1', 'Cuentas', '01000000000000', NULL); CALL AddMastersValue('Productos', '2', 'Cuenta nómina', '01010000000000', NULL);"
 				+ "INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678A', 'Juan', 'Pérez'), ('87654321B', 'Juana', 'Pérez')", connection).ExecuteNonQuery();
 		}
-		// Caché de maestros nueva (la lista es estática y la ruta se fija al cargar la clase)
-		typeof(MasterTableList).GetField("MastersPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, profile);
-		Directory.CreateDirectory(profile);
-		OutlookManager.MasterTableList.Clear();
-
+		profile = AddInProfile.Create("addin-search");
 		Luis = Outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true);
 		Office = Outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true);
 		addIn.Initialize(Outlook);

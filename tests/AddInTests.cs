@@ -36,8 +36,7 @@ public class AddInTests
 			+ "CALL AddMastersValue('ResultadoProducto', '1', 'Contratado', NULL, NULL); CALL AddMastersValue('ResultadoCita', '1', 'Realizada', NULL, NULL);"
 			+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Productos', '1', 'Cuenta', '01000000000000', NULL);"
 			+ "CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL)");
-		string profile = Path.Combine(Path.GetTempPath(), "addin-profile-" + Guid.NewGuid().ToString("N"));
-		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", profile);
+		string profile = AddInProfile.Create("addin-profile");
 
 		OutlookApplication outlook = new OutlookApplication("ana@agenda.local", "Ana");
 		IEntryPoint addIn = new ThisAddIn();
