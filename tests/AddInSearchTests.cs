@@ -229,6 +229,16 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 			});
 			Assert.Equal("Atención", reported);
 			Assert.False(Get<ClientTextBox>(pane, "txtClientCode").NumberOk);
+
+			WithDialogs(() => Call(pane, "butSelectClient_Click", null, null), dialog =>
+			{
+				dialog.Controls.Find("txtDNI", true)[0].Text = "12345678A";
+				((Button)dialog.Controls.Find("butSearch", true)[0]).PerformClick();
+				((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
+				return true;
+			});
+			Assert.Equal("12345678A", Get<ClientTextBox>(pane, "txtClientCode").Text);
+			Assert.Equal("Juan Pérez", Get<TextBox>(pane, "txtClientName").Text);
 		}
 	}
 
