@@ -71,6 +71,17 @@ masters() {
 	wait
 }
 
+# Impresora por defecto (en lugar de la de Windows): CUPS con la impresora PDF de cups-pdf; los PDF quedan en ~/PDF/
+printer() {
+	if ! lpstat -r 2>/dev/null | grep -q 'scheduler is running'; then
+		cupsd 9>&-
+		for i in $(seq 20); do lpstat -r 2>/dev/null | grep -q 'scheduler is running' && break; sleep 0.5; done
+	fi
+	lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null
+	lpadmin -d PDF
+	echo "Impresora por defecto: PDF (los documentos impresos quedan en ~/PDF/)"
+}
+
 # Servicio Windows (005/006) bajo mono-service, en primer plano; se para con kill del pid del fichero de bloqueo.
 # Exchange es el sustituto en memoria (stubs/ExchangeServer), dentro del propio proceso del servicio.
 run_service() {
@@ -86,6 +97,7 @@ run_service() {
 outlook() {
 	masters_start
 	trap masters_stop EXIT
+	printer
 	if [ -n "$DISPLAY" ]; then mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; else xvfb-run -a mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; fi
 }
 
@@ -96,8 +108,9 @@ case "$1" in
 	masters) masters ;;
 	masters-start) masters_start ;;
 	masters-stop) masters_stop ;;
+	printer) printer ;;
 	outlook) outlook ;;
 	sender) run_service 005_ExchangeSender ExchangeSender /tmp/agendacomercial-sender.lock ;;
 	subscriptor) run_service 006_ExchangeSubscriptor ExchangeSubscriptor /tmp/agendacomercial-subscriptor.lock ;;
-	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
+	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|printer|outlook>"; exit 2 ;;
 esac
