@@ -92,6 +92,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface AppointmentItem
     {
+        string Subject { get; set; }
         string Categories { get; set; }
         DateTime Start { get; set; }
         DateTime End { get; set; }

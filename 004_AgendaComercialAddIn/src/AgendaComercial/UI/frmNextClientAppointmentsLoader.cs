@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using AgendaComercial_AddIn.ExtendedEntities;
 
@@ -12,7 +13,8 @@ namespace AgendaComercial_AddIn.UI
     }
 
     /// <summary>
-    /// Ventana de espera que carga las próximas citas del cliente (issue 13).
+    /// Ventana de espera mientras se buscan las próximas citas del cliente en los calendarios
+    /// del usuario, de su oficina y de los demás empleados de la oficina.
     /// </summary>
     public class frmNextClientAppointmentsLoader : Form
     {
@@ -20,9 +22,48 @@ namespace AgendaComercial_AddIn.UI
 
         public event NextClientAppointmentsLoadHandler OnLoadCompleted;
 
+        private string cif;
+        private string entryID;
+
+        public frmNextClientAppointmentsLoader()
+        {
+            this.Controls.Add(new Label { Text = "Buscando las próximas citas del cliente. Espere, por favor...", Location = new Point(12, 20), AutoSize = true });
+            this.ClientSize = new Size(380, 60);
+            this.ControlBox = false;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Próximas Citas del Cliente";
+            this.Shown += new EventHandler(this.frmNextClientAppointmentsLoader_Shown);
+        }
+
         public DialogResult ShowDialog(IWin32Window owner, string cif, string entryID)
         {
-            throw new NotImplementedException("frmNextClientAppointmentsLoader.ShowDialog");
+            this.cif = cif;
+            this.entryID = entryID;
+            return base.ShowDialog(owner);
+        }
+
+        private void frmNextClientAppointmentsLoader_Shown(object sender, EventArgs e)
+        {
+            NextClientAppointmentsLoadEventArgs args = new NextClientAppointmentsLoadEventArgs();
+            try
+            {
+                this.Refresh();
+                args.Appointments = OutlookManager.GetAppointmentsByClient(this.cif, this.entryID);
+                args.Result = true;
+            }
+            catch (Exception ex)
+            {
+                args.Result = false;
+                args.Message = "ERROR: frmNextClientAppointmentsLoader - " + ex.Message;
+            }
+
+            if (this.OnLoadCompleted != null)
+            {
+                this.OnLoadCompleted(args);
+            }
+            this.DialogResult = args.Result ? DialogResult.OK : DialogResult.Abort;
         }
     }
 }
