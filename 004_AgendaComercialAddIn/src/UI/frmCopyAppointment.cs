@@ -115,7 +115,7 @@ namespace AgendaComercial_AddIn.UI
         /// </summary>
         private TimeSpan? GetTimeEnd()
         {
-            if (this.cmbFinish.SelectedItem != null)
+            if (this.cmbFinish.SelectedItem is TimeItem)
             {
                 return ((TimeItem)this.cmbFinish.SelectedItem).Time;
             }

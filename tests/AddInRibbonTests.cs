@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AgendaComercial_AddIn;
+using AgendaComercial_AddIn.UI;
+using Microsoft.Office.Tools.Outlook;
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
+using MySqlConnector;
+using OutlookStandIn;
+using Xunit;
+
+// Ventanas modales de las pruebas: los mensajes se cierran y se anotan; las demás las maneja la prueba.
+static class Dialogs
+{
+	public static List<string> Handle(Action action, Action<Form> drive = null)
+	{
+		List<string> messages = new List<string>();
+		Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+		Timer timer = new Timer { Interval = 200 };
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal).ToArray())
+			{
+				if (form.GetType().Name == "MessageBoxForm")
+				{
+					messages.Add(form.Text);
+					form.Close();
+				}
+				else if (drive != null)
+				{
+					drive(form);
+				}
+			}
+		};
+		timer.Start();
+		try
+		{
+			action();
+		}
+		finally
+		{
+			timer.Dispose();
+		}
+		return messages;
+	}
+
+	public static T Find<T>(Form form, string name) where T : Control
+	{
+		return (T)form.Controls.Find(name, true).Single();
+	}
+}
+
+// Reglas de horas de la ventana de copia de citas (frmCopyAppointment), manejada por sus propios controles.
+public class CopyAppointmentFormTests
+{
+	[Fact]
+	public void EndTimesFollowTheStartAndChangingTheStartKeepsTheDuration()
+	{
+		using (frmCopyAppointment form = new frmCopyAppointment())
+		{
+			ComboBox init = Dialogs.Find<ComboBox>(form, "cmbInit"), finish = Dialogs.Find<ComboBox>(form, "cmbFinish");
+			init.Text = "9:00";
+			Assert.Equal(new[] { "9:00", "9:15", "9:30", "10:00" }, finish.Items.Cast<object>().Take(4).Select(i => i.ToString()));
+			Assert.Equal("20:00", finish.Items.Cast<object>().Last().ToString());
+			finish.SelectedIndex = 3;
+			init.Text = "11:30";
+			Assert.Equal("12:30", finish.Text);
+			Assert.Equal(new TimeSpan(11, 30, 0), form.InitTime);
+			Assert.Equal(new TimeSpan(12, 30, 0), form.EndTime);
+		}
+	}
+
+	[Fact]
+	public void AcceptRefusesAnEndBeforeTheStartAlsoWhenTheEndIsPickedFirst()
+	{
+		using (frmCopyAppointment form = new frmCopyAppointment())
+		{
+			form.Show();
+			ComboBox init = Dialogs.Find<ComboBox>(form, "cmbInit"), finish = Dialogs.Find<ComboBox>(form, "cmbFinish");
+			Button accept = Dialogs.Find<Button>(form, "butAccept");
+			List<string> messages = Dialogs.Handle(() =>
+			{
+				finish.SelectedIndex = 3;
+				init.Text = "10:00";
+				accept.PerformClick();
+			});
+			Assert.Equal(new[] { "Atención" }, messages);
+			Assert.Equal(DialogResult.None, form.DialogResult);
+
+			init.Text = "9:00";
+			accept.PerformClick();
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+		}
+	}
+}
+
+// Los comandos de la cinta de la ventana de una cita comercial, pulsados en el sustituto de Outlook con el
+// complemento arrancado como lo hace VSTO, contra el servicio de maestros y el MariaDB privado (test.sh).
+[Collection("BaseDatos")]
+public class AddInRibbonTests : IDisposable
+{
+	const string ConnectionString = "Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda";
+	const string AppointmentRibbon = "Microsoft.Outlook.Appointment";
+
+	readonly OutlookApplication outlook = new OutlookApplication("ana@agenda.local", "Ana");
+	readonly IEntryPoint addIn = new ThisAddIn();
+	readonly Ribbon ribbon;
+	readonly OutlookFolder calendar;
+
+	public AddInRibbonTests()
+	{
+		using (var connection = new MySqlConnection(ConnectionString))
+		{
+			connection.Open();
+			new MySqlCommand("DELETE FROM UsersOffices; DELETE FROM Users; DELETE FROM Offices; DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters;"
+				+ "CALL AddOffice('oficina1@agenda.local', '00001', 'Oficina Centro');"
+				+ "CALL AddUser('ana@agenda.local', 'U01', 'Ana', 'K01', 'AN', 1); CALL AddUser('luis@agenda.local', 'U02', 'Luis', 'K02', 'LU', 1);"
+				+ "CALL AddUserToOffice('00001', 'U01'); CALL AddUserToOffice('00001', 'U02');"
+				+ "CALL AddMastersValue('Aproximacion', '1', 'Visita', NULL, NULL); CALL AddMastersValue('Motivo', '1', 'Captación', NULL, NULL);"
+				+ "CALL AddMastersValue('ResultadoProducto', '1', 'Contratado', NULL, NULL); CALL AddMastersValue('ResultadoCita', '1', 'Realizada', NULL, NULL);"
+				+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Productos', '1', 'Cuenta', '01000000000000', NULL);"
+				+ "CALL AddMastersValue('Productos', '2', 'Tarjeta', '02000000000000', NULL); CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL)", connection).ExecuteNonQuery();
+		}
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "addin-ribbon-" + Guid.NewGuid().ToString("N")));
+		addIn.Initialize(outlook);
+		ribbon = new Ribbon(((OutlookAddIn)addIn).RequestRibbon());
+		addIn.InitializeDataBindings();
+		addIn.FinishInitialization();
+		calendar = outlook.NameSpace.CurrentMailbox.Calendar;
+	}
+
+	public void Dispose()
+	{
+		addIn.OnShutdown();
+	}
+
+	OutlookAppointment Appointment(OutlookFolder folder, DateTime start, params string[] fields)
+	{
+		OutlookAppointment appointment = folder.CreateAppointment("IPM.Appointment.PYME");
+		appointment.Subject = "Visita comercial";
+		appointment.Start = start;
+		appointment.End = start.AddHours(1);
+		for (int i = 0; i < fields.Length; i += 2)
+		{
+			appointment.PropertyAccessor.SetProperty(Dasl.PublicStrings + fields[i], fields[i + 1]);
+		}
+		appointment.Save();
+		return appointment;
+	}
+
+	static string Field(OutlookAppointment appointment, string name)
+	{
+		return Convert.ToString(appointment.Properties.Get("string:" + name));
+	}
+
+	// Abre la cita y pulsa el botón de la cinta de su ventana
+	OutlookInspector Click(OutlookAppointment appointment, string id, Action<Form> drive)
+	{
+		appointment.Display(false);
+		OutlookInspector inspector = outlook.Inspectors.Single(i => i.Item == appointment);
+		RibbonItem button = ribbon.Load(AppointmentRibbon).Single(b => b.Id == id);
+		Assert.True(ribbon.IsVisible(button, inspector));
+		Assert.Empty(Dialogs.Handle(() => ribbon.Click(button, inspector), drive));
+		return inspector;
+	}
+
+	[Fact]
+	public void CopiesTheAppointmentToAnotherDayKeepingTheProductCase()
+	{
+		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(16), "DNI", "12345678Z", "Cliente", "Pepe Pérez",
+			"Descripción", "Seguimiento", "Producto 1", "1", "Resultado Producto 1", "1", "Producto 2", "2");
+		DateTime day = DateTime.Today.AddDays(7);
+		Click(appointment, "butCopyProductCase", form =>
+		{
+			Dialogs.Find<DateTimePicker>(form, "dtInit").Value = day;
+			Dialogs.Find<ComboBox>(form, "cmbInit").Text = "9:00";
+			Dialogs.Find<ComboBox>(form, "cmbFinish").SelectedIndex = 4;
+			Dialogs.Find<Button>(form, "butAccept").PerformClick();
+		});
+
+		OutlookAppointment copy = calendar.Store.All.Single(a => a != appointment);
+		Assert.Equal(day.AddHours(9), copy.Start);
+		Assert.Equal(day.AddHours(10.5), copy.End);
+		Assert.Equal(new[] { "12345678Z", "Pepe Pérez", "Seguimiento", "2", "", "" },
+			new[] { "DNI", "Cliente", "Descripción", "Producto 1", "Producto 2", "Resultado Producto 1" }.Select(f => Field(copy, f)));
+		Assert.Contains(outlook.Inspectors, i => i.Item == copy);
+	}
+}
