@@ -63,11 +63,23 @@ masters() {
 	wait
 }
 
+# Impresora por defecto (en lugar de la de Windows): CUPS con la impresora PDF de cups-pdf; los PDF quedan en ~/PDF/
+printer() {
+	if ! lpstat -r 2>/dev/null | grep -q 'scheduler is running'; then
+		cupsd 9>&-
+		for i in $(seq 20); do lpstat -r 2>/dev/null | grep -q 'scheduler is running' && break; sleep 0.5; done
+	fi
+	lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null
+	lpadmin -d PDF
+	echo "Impresora por defecto: PDF (los documentos impresos quedan en ~/PDF/)"
+}
+
 # Outlook (el host que lo sustituye) con el complemento 004 cargado; necesita la BD y el servicio de maestros.
 # El host y el complemento se copian juntos: el host lee AgendaComercial_AddIn.dll.config como configuración del complemento.
 outlook() {
 	masters_start
 	trap masters_stop EXIT
+	printer
 	local dir=$DB_DIR/outlook
 	rm -rf "$dir"; mkdir -p "$dir"
 	cp -r stubs/Outlook/Host/bin/Debug/net48/. 004_AgendaComercialAddIn/bin/Debug/net48/. "$dir/"
@@ -80,6 +92,7 @@ case "$1" in
 	masters) masters ;;
 	masters-start) masters_start ;;
 	masters-stop) masters_stop ;;
+	printer) printer ;;
 	outlook) outlook ;;
-	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|outlook>"; exit 2 ;;
+	*) echo "uso: $0 <db|stop-db|admin|sender|subscriptor|masters|masters-start|masters-stop|printer|outlook>"; exit 2 ;;
 esac
