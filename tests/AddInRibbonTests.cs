@@ -186,4 +186,81 @@ public class AddInRibbonTests : IDisposable
 			new[] { "DNI", "Cliente", "Descripción", "Producto 1", "Producto 2", "Resultado Producto 1" }.Select(f => Field(copy, f)));
 		Assert.Contains(outlook.Inspectors, i => i.Item == copy);
 	}
+
+	[Fact]
+	public void ShowsTheClientsNextAppointmentsAndOpensOne()
+	{
+		DateTime tomorrow = DateTime.Today.AddDays(1).AddHours(10);
+		OutlookAppointment appointment = Appointment(calendar, tomorrow, "DNI", "12345678Z");
+		Appointment(calendar, tomorrow.AddDays(2), "DNI", "12345678Z");
+		Appointment(calendar, tomorrow.AddDays(3), "DNI", "99999999R");
+		OutlookAppointment luis = Appointment(outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true).Calendar, tomorrow.AddDays(4), "DNI", "12345678Z");
+		Appointment(outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true).Calendar, tomorrow.AddDays(5), "DNI", "12345678Z");
+		string[] shown = null;
+		Click(appointment, "butNextClientAppointments", form =>
+		{
+			DataGridView grid = Dialogs.Find<DataGridView>(form, "dgvNextClientAppointments");
+			Func<DataGridViewRow, string> entryID = r => ((AgendaComercial_AddIn.ExtendedEntities.ExtendedAppointment)r.DataBoundItem).EntryID;
+			shown = grid.Rows.Cast<DataGridViewRow>().Select(entryID).ToArray();
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => entryID(r) == luis.EntryID).Cells["dgvNextClientAppointmentsStart"];
+			Dialogs.Find<Button>(form, "butDetail").PerformClick();
+		});
+
+		Assert.Equal(3, shown.Distinct().Count());
+		Assert.Contains(luis.EntryID, shown);
+		Assert.DoesNotContain(appointment.EntryID, shown);
+		Assert.Contains(outlook.Inspectors, i => i.Item == luis);
+	}
+
+	[Fact]
+	public void PicksAClientAndAProductIntoTheAppointment()
+	{
+		using (var connection = new MySqlConnection(ConnectionString))
+		{
+			connection.Open();
+			new MySqlCommand("DELETE FROM Clients; INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678Z', 'Pepe', 'Pérez')", connection).ExecuteNonQuery();
+		}
+		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(10));
+		OutlookInspector inspector = Click(appointment, "butSelectClient", form =>
+		{
+			Dialogs.Find<TextBox>(form, "txtDNI").Text = "12345678Z";
+			Dialogs.Find<Button>(form, "butSearch").PerformClick();
+			Dialogs.Find<Button>(form, "butSelect").PerformClick();
+		});
+		Click(appointment, "butSelectProduct", form =>
+		{
+			Dialogs.Find<MaskedTextBox>(form, "txtCode").Text = "00002";
+			Dialogs.Find<Button>(form, "butSelect").PerformClick();
+		});
+
+		Assert.Equal(new[] { "12345678Z", "Pepe Pérez", "2" }, new[] { "DNI", "Cliente", "Producto 1" }.Select(f => Field(appointment, f)));
+		Assert.True(ribbon.IsEnabled(ribbon.Load(AppointmentRibbon).Single(b => b.Id == "butNextClientAppointments"), inspector));
+	}
+
+	[Fact]
+	public void PrintsTheAppointmentDetailToThePdfPrinter()
+	{
+		string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+		System.IO.Directory.CreateDirectory(folder);
+		string[] before = System.IO.Directory.GetFiles(folder, "*.pdf");
+		OutlookAppointment appointment = Appointment(calendar, new DateTime(2030, 3, 4, 9, 30, 0), "DNI", "12345678Z", "Cliente", "Pepe Pérez",
+			"Aproximación", "1", "Producto 1", "2", "Comentarios Cita", "Llamar antes");
+		Click(appointment, "butPrintAppointment", null);
+
+		string pdf = null;
+		for (int i = 0; i < 60 && pdf == null; i++)
+		{
+			System.Threading.Thread.Sleep(500);
+			pdf = System.IO.Directory.GetFiles(folder, "*.pdf").Except(before).FirstOrDefault(f => new System.IO.FileInfo(f).Length > 0);
+		}
+		Assert.NotNull(pdf);
+		System.Threading.Thread.Sleep(500);
+		System.Diagnostics.Process text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+		string output = text.StandardOutput.ReadToEnd();
+		text.WaitForExit();
+		foreach (string expected in new[] { "Visita comercial", "04/03/2030", "09:30", "12345678Z", "Pepe Pérez", "Visita", "Tarjeta", "Llamar antes" })
+		{
+			Assert.Contains(expected, output);
+		}
+	}
 }
