@@ -107,6 +107,7 @@ public class AddInRibbonTests : IDisposable
 	readonly IEntryPoint addIn = new ThisAddIn();
 	readonly Ribbon ribbon;
 	readonly OutlookFolder calendar;
+	readonly string profile;
 
 	public AddInRibbonTests()
 	{
@@ -122,7 +123,7 @@ public class AddInRibbonTests : IDisposable
 				+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Productos', '1', 'Cuenta', '01000000000000', NULL);"
 				+ "CALL AddMastersValue('Productos', '2', 'Tarjeta', '02000000000000', NULL); CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL)", connection).ExecuteNonQuery();
 		}
-		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "addin-ribbon-" + Guid.NewGuid().ToString("N")));
+		profile = AddInProfile.Create("addin-ribbon");
 		addIn.Initialize(outlook);
 		ribbon = new Ribbon(((OutlookAddIn)addIn).RequestRibbon());
 		addIn.InitializeDataBindings();
@@ -133,6 +134,7 @@ public class AddInRibbonTests : IDisposable
 	public void Dispose()
 	{
 		addIn.OnShutdown();
+		System.IO.Directory.Delete(profile, true);
 	}
 
 	OutlookAppointment Appointment(OutlookFolder folder, DateTime start, params string[] fields)
