@@ -168,6 +168,15 @@ public class AddInRibbonTests : IDisposable
 	}
 
 	[Fact]
+	public void HidesTheCommandsOnAStandardAppointment()
+	{
+		OutlookAppointment appointment = calendar.CreateAppointment("IPM.Appointment");
+		appointment.Display(false);
+		OutlookInspector inspector = outlook.Inspectors.Single();
+		Assert.All(ribbon.Load(AppointmentRibbon), button => Assert.False(ribbon.IsVisible(button, inspector)));
+	}
+
+	[Fact]
 	public void CopiesTheAppointmentToAnotherDayKeepingTheProductCase()
 	{
 		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(16), "DNI", "12345678Z", "Cliente", "Pepe Pérez",

@@ -61,8 +61,7 @@ namespace AgendaComercial_AddIn.UI
         /// </summary>
         public bool HasClientSelected(Office.IRibbonControl control)
         {
-            Outlook.AppointmentItem appointment = GetAppointment(control);
-            return appointment != null && appointment.HasClientSelected();
+            return GetAppointment(control).HasClientSelected();
         }
 
         public void CopyAppointment_Click(Office.IRibbonControl control)
@@ -200,8 +199,7 @@ namespace AgendaComercial_AddIn.UI
         /// </summary>
         private static Outlook.AppointmentItem GetAppointment(Office.IRibbonControl control)
         {
-            Outlook.Inspector inspector = control.Context as Outlook.Inspector;
-            return inspector == null ? null : inspector.CurrentItem as Outlook.AppointmentItem;
+            return ((Outlook.Inspector)control.Context).CurrentItem as Outlook.AppointmentItem;
         }
 
         /// <summary>
