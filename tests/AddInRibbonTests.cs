@@ -11,7 +11,7 @@ using OutlookStandIn;
 using Xunit;
 
 // Ventanas modales de las pruebas: los mensajes se cierran y se anotan; las demás las maneja la prueba.
-static class Dialogs
+static class ModalForms
 {
 	public static List<string> Handle(Action action, Action<Form> drive = null)
 	{
@@ -59,7 +59,7 @@ public class CopyAppointmentFormTests
 	{
 		using (frmCopyAppointment form = new frmCopyAppointment())
 		{
-			ComboBox init = Dialogs.Find<ComboBox>(form, "cmbInit"), finish = Dialogs.Find<ComboBox>(form, "cmbFinish");
+			ComboBox init = ModalForms.Find<ComboBox>(form, "cmbInit"), finish = ModalForms.Find<ComboBox>(form, "cmbFinish");
 			init.Text = "9:00";
 			Assert.Equal(new[] { "9:00", "9:15", "9:30", "10:00" }, finish.Items.Cast<object>().Take(4).Select(i => i.ToString()));
 			Assert.Equal("20:00", finish.Items.Cast<object>().Last().ToString());
@@ -77,9 +77,9 @@ public class CopyAppointmentFormTests
 		using (frmCopyAppointment form = new frmCopyAppointment())
 		{
 			form.Show();
-			ComboBox init = Dialogs.Find<ComboBox>(form, "cmbInit"), finish = Dialogs.Find<ComboBox>(form, "cmbFinish");
-			Button accept = Dialogs.Find<Button>(form, "butAccept");
-			List<string> messages = Dialogs.Handle(() =>
+			ComboBox init = ModalForms.Find<ComboBox>(form, "cmbInit"), finish = ModalForms.Find<ComboBox>(form, "cmbFinish");
+			Button accept = ModalForms.Find<Button>(form, "butAccept");
+			List<string> messages = ModalForms.Handle(() =>
 			{
 				finish.SelectedIndex = 3;
 				init.Text = "10:00";
@@ -163,7 +163,7 @@ public class AddInRibbonTests : IDisposable
 		OutlookInspector inspector = outlook.Inspectors.Single(i => i.Item == appointment);
 		RibbonItem button = ribbon.Load(AppointmentRibbon).Single(b => b.Id == id);
 		Assert.True(ribbon.IsVisible(button, inspector));
-		Assert.Empty(Dialogs.Handle(() => ribbon.Click(button, inspector), drive));
+		Assert.Empty(ModalForms.Handle(() => ribbon.Click(button, inspector), drive));
 		return inspector;
 	}
 
@@ -184,10 +184,10 @@ public class AddInRibbonTests : IDisposable
 		DateTime day = DateTime.Today.AddDays(7);
 		Click(appointment, "butCopyProductCase", form =>
 		{
-			Dialogs.Find<DateTimePicker>(form, "dtInit").Value = day;
-			Dialogs.Find<ComboBox>(form, "cmbInit").Text = "9:00";
-			Dialogs.Find<ComboBox>(form, "cmbFinish").SelectedIndex = 4;
-			Dialogs.Find<Button>(form, "butAccept").PerformClick();
+			ModalForms.Find<DateTimePicker>(form, "dtInit").Value = day;
+			ModalForms.Find<ComboBox>(form, "cmbInit").Text = "9:00";
+			ModalForms.Find<ComboBox>(form, "cmbFinish").SelectedIndex = 4;
+			ModalForms.Find<Button>(form, "butAccept").PerformClick();
 		});
 
 		OutlookAppointment copy = calendar.Store.All.Single(a => a != appointment);
@@ -210,11 +210,11 @@ public class AddInRibbonTests : IDisposable
 		string[] shown = null;
 		Click(appointment, "butNextClientAppointments", form =>
 		{
-			DataGridView grid = Dialogs.Find<DataGridView>(form, "dgvNextClientAppointments");
+			DataGridView grid = ModalForms.Find<DataGridView>(form, "dgvNextClientAppointments");
 			Func<DataGridViewRow, string> entryID = r => ((AgendaComercial_AddIn.ExtendedEntities.ExtendedAppointment)r.DataBoundItem).EntryID;
 			shown = grid.Rows.Cast<DataGridViewRow>().Select(entryID).ToArray();
 			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => entryID(r) == luis.EntryID).Cells["dgvNextClientAppointmentsStart"];
-			Dialogs.Find<Button>(form, "butDetail").PerformClick();
+			ModalForms.Find<Button>(form, "butDetail").PerformClick();
 		});
 
 		Assert.Equal(3, shown.Distinct().Count());
@@ -234,14 +234,14 @@ public class AddInRibbonTests : IDisposable
 		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(10));
 		OutlookInspector inspector = Click(appointment, "butSelectClient", form =>
 		{
-			Dialogs.Find<TextBox>(form, "txtDNI").Text = "12345678Z";
-			Dialogs.Find<Button>(form, "butSearch").PerformClick();
-			Dialogs.Find<Button>(form, "butSelect").PerformClick();
+			ModalForms.Find<TextBox>(form, "txtDNI").Text = "12345678Z";
+			ModalForms.Find<Button>(form, "butSearch").PerformClick();
+			ModalForms.Find<Button>(form, "butSelect").PerformClick();
 		});
 		Click(appointment, "butSelectProduct", form =>
 		{
-			Dialogs.Find<MaskedTextBox>(form, "txtCode").Text = "00002";
-			Dialogs.Find<Button>(form, "butSelect").PerformClick();
+			ModalForms.Find<MaskedTextBox>(form, "txtCode").Text = "00002";
+			ModalForms.Find<Button>(form, "butSelect").PerformClick();
 		});
 
 		Assert.Equal(new[] { "12345678Z", "Pepe Pérez", "2" }, new[] { "DNI", "Cliente", "Producto 1" }.Select(f => Field(appointment, f)));
