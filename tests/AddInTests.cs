@@ -16,14 +16,6 @@ public class AddInTests
 {
 	const string ConnectionString = "Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda";
 
-	// Perfil del usuario de todas las pruebas del complemento: la ruta de la caché de maestros se fija una vez por proceso
-	internal static readonly string Profile = Path.Combine(Path.GetTempPath(), "addin-profile-" + Guid.NewGuid().ToString("N"));
-
-	static AddInTests()
-	{
-		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Profile);
-	}
-
 	internal static void Sql(string sql)
 	{
 		using (var connection = new MySqlConnection(ConnectionString))
@@ -49,6 +41,7 @@ public class AddInTests
 	// Arranque en el orden de VSTO: Initialize, la cinta, InitializeDataBindings, FinishInitialization (Startup)
 	internal static IEntryPoint Start(OutlookApplication outlook)
 	{
+		AddInProfile.Create("addin-profile");
 		IEntryPoint addIn = new ThisAddIn();
 		addIn.Initialize(outlook);
 		Assert.NotNull(((OutlookAddIn)addIn).RequestRibbon());
@@ -61,10 +54,9 @@ public class AddInTests
 	public void StartsWithUserOfficeMenuAndCachedMastersAndShutsDown()
 	{
 		Seed();
-		string profile = Profile;
-
 		OutlookApplication outlook = new OutlookApplication("ana@agenda.local", "Ana");
 		IEntryPoint addIn = Start(outlook);
+		string profile = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
 		Assert.Equal("U01", OutlookManager.CurrentUser.Code);
 		Assert.Equal("00001", OutlookManager.CurrentOffice.Code);

@@ -5,6 +5,9 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 
+// The tests share one database, one masters service and the WinForms message loop: run them one after another
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace System.Runtime.CompilerServices
 {
 	[AttributeUsage(AttributeTargets.Method)]
