@@ -19,7 +19,7 @@ public class AdminTests : IDisposable
 	{
 		RepositoryManager.AddUser(Smtp, "ADMT1", "Prueba Administrador", null, null, null);
 		RepositoryManager.AddMasterTable("Productos", new[] { new Duple { ID = "00007", Description = "Cuenta corriente" }, new Duple { ID = "00123", Description = "Hipoteca" } }, false);
-		foreach (string master in new[] { "Aproximaciones", "Motivos", "Acciones" })
+		foreach (string master in new[] { "Aproximacion", "Motivo", "Acciones" })
 			RepositoryManager.AddMasterTable(master, new[] { new Duple { ID = "1", Description = master + " 1" } }, false);
 		Sql("DELETE FROM Clients WHERE Identification = '12345678Z'; INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678Z', 'María', 'López Ruiz')");
 		form.Show();
