@@ -55,16 +55,7 @@ namespace ExchangeConnector.EWS
                 {
                     throw new ServerError("ErrorInvalidWatermark", "la marca de agua '{0}' no es válida", watermark);
                 }
-                Subscription subscription = new Subscription
-                {
-                    Id = ExchangeStore.NewKey("SB"),
-                    Mailbox = mailbox,
-                    Url = push.URL,
-                    StatusFrequency = push.StatusFrequency,
-                    Watermark = watermark
-                };
-                ExchangeStore.Subscriptions.Add(subscription.Id, subscription);
-                messages.Add(new SubscribeResponseMessageType { SubscriptionId = subscription.Id, Watermark = watermark });
+                messages.Add(new SubscribeResponseMessageType { SubscriptionId = ExchangeStore.NewKey("SB"), Watermark = watermark });
             });
         }
 
@@ -92,11 +83,7 @@ namespace ExchangeConnector.EWS
                     bool isCalendar = folder == folder.Mailbox.Folders[DistinguishedFolderIdNameType.calendar];
                     BaseFolderType result = isCalendar ? new CalendarFolderType() : new BaseFolderType();
                     result.FolderId = new FolderIdType { Id = folder.Id };
-                    if (request.FolderShape.BaseShape == DefaultShapeNamesType.AllProperties)
-                    {
-                        result.DisplayName = folder.DisplayName;
-                        result.ExtendedProperty = folder.Properties == null ? null : (ExtendedPropertyType[])folder.Properties.Clone();
-                    }
+                    result.ExtendedProperty = folder.Properties == null ? null : (ExtendedPropertyType[])folder.Properties.Clone();
                     messages.Add(new FolderInfoResponseMessageType { Folders = new BaseFolderType[] { result } });
                 }
             });
@@ -111,20 +98,9 @@ namespace ExchangeConnector.EWS
                     Folder folder = ResolveFolder((BaseFolderIdType)change.Item);
                     foreach (SetFolderFieldType update in change.Updates)
                     {
-                        PathToExtendedFieldType path = update.Item as PathToExtendedFieldType;
-                        if (path != null)
-                        {
-                            object value = ExchangeStore.ValueToSet(update.Item1.ExtendedProperty, path);
-                            folder.Properties = ExchangeStore.SetProperty(folder.Properties, path, value);
-                        }
-                        else if (((PathToUnindexedFieldType)update.Item).FieldURI == UnindexedFieldURIType.folderDisplayName)
-                        {
-                            folder.DisplayName = update.Item1.DisplayName;
-                        }
-                        else
-                        {
-                            throw new ServerError("ErrorInvalidPropertyUpdate", "la propiedad no se puede modificar en una carpeta");
-                        }
+                        PathToExtendedFieldType path = (PathToExtendedFieldType)update.Item;
+                        object value = ExchangeStore.ValueToSet(update.Item1.ExtendedProperty, path);
+                        folder.Properties = ExchangeStore.SetProperty(folder.Properties, path, value);
                     }
                     messages.Add(new FolderInfoResponseMessageType { Folders = new BaseFolderType[] { new BaseFolderType { FolderId = new FolderIdType { Id = folder.Id } } } });
                 }
@@ -155,8 +131,8 @@ namespace ExchangeConnector.EWS
                 foreach (ItemIdType itemId in request.ItemIds)
                 {
                     Folder folder;
-                    ItemType item = mailbox.FindItem(itemId.Id, out folder);
-                    messages.Add(item == null ? NotFound(itemId) : ItemInfo(Shape(item, request.ItemShape)));
+                    ItemType item = Find(mailbox, itemId, messages, out folder);
+                    if (item != null) messages.Add(ItemInfo(Shape(item, request.ItemShape)));
                 }
             });
         }
@@ -165,13 +141,12 @@ namespace ExchangeConnector.EWS
         {
             return Run<FindItemResponseType>(messages =>
             {
-                IndexedPageViewType page = request.Item as IndexedPageViewType;
+                IndexedPageViewType page = (IndexedPageViewType)request.Item;
                 foreach (BaseFolderIdType folderId in request.ParentFolderIds)
                 {
                     List<ItemType> found = ResolveFolder(folderId).Items.FindAll(i => request.Restriction == null || Matches(i, request.Restriction.Item));
-                    int offset = page != null ? Math.Min(page.Offset, found.Count) : 0;
-                    int count = found.Count - offset;
-                    if (page != null && page.MaxEntriesReturnedSpecified) count = Math.Min(count, page.MaxEntriesReturned);
+                    int offset = Math.Min(page.Offset, found.Count);
+                    int count = Math.Min(found.Count - offset, page.MaxEntriesReturned);
                     List<ItemType> items = found.GetRange(offset, count).ConvertAll(i => Shape(i, request.ItemShape));
                     messages.Add(new FindItemResponseMessageType
                     {
@@ -194,7 +169,7 @@ namespace ExchangeConnector.EWS
                 foreach (ItemType source in request.Items.Items)
                 {
                     ItemType item = ExchangeStore.Copy(source, false);
-                    if (item.ItemClass == null) item.ItemClass = item is CalendarItemType ? "IPM.Appointment" : "IPM.Item";
+                    if (item.ItemClass == null) item.ItemClass = "IPM.Appointment";
                     if (!DatesAreValid(item, messages)) continue;
                     item.ItemId = new ItemIdType { Id = ExchangeStore.NewKey("IT"), ChangeKey = ExchangeStore.NewKey("CK") };
                     folder.Add(item);
@@ -212,24 +187,12 @@ namespace ExchangeConnector.EWS
                 {
                     ItemIdType itemId = (ItemIdType)change.Item;
                     Folder folder;
-                    ItemType stored = mailbox.FindItem(itemId.Id, out folder);
-                    if (stored == null)
-                    {
-                        messages.Add(NotFound(itemId));
-                        continue;
-                    }
+                    ItemType stored = Find(mailbox, itemId, messages, out folder);
+                    if (stored == null) continue;
                     ItemType updated = ExchangeStore.Copy(stored, false);
-                    try
+                    foreach (SetItemFieldType update in change.Updates)
                     {
-                        foreach (SetItemFieldType update in change.Updates)
-                        {
-                            SetField(updated, update);
-                        }
-                    }
-                    catch (ServerError ex)
-                    {
-                        messages.Add(Error(ex.Message));
-                        continue;
+                        SetField(updated, update);
                     }
                     if (!DatesAreValid(updated, messages)) continue;
                     updated.ItemId.ChangeKey = ExchangeStore.NewKey("CK");
@@ -248,14 +211,9 @@ namespace ExchangeConnector.EWS
                 foreach (ItemIdType itemId in request.ItemIds)
                 {
                     Folder folder;
-                    ItemType item = mailbox.FindItem(itemId.Id, out folder);
-                    if (item == null)
-                    {
-                        messages.Add(NotFound(itemId));
-                        continue;
-                    }
+                    ItemType item = Find(mailbox, itemId, messages, out folder);
+                    if (item == null) continue;
                     folder.Remove(item);
-                    if (request.DeleteType == DisposalType.SoftDelete) mailbox.Recoverable.Add(item);
                     messages.Add(new ResponseMessageType());
                 }
             });
@@ -270,12 +228,8 @@ namespace ExchangeConnector.EWS
                 foreach (ItemIdType itemId in request.ItemIds)
                 {
                     Folder folder;
-                    ItemType item = mailbox.FindItem(itemId.Id, out folder);
-                    if (item == null)
-                    {
-                        messages.Add(NotFound(itemId));
-                        continue;
-                    }
+                    ItemType item = Find(mailbox, itemId, messages, out folder);
+                    if (item == null) continue;
                     folder.Remove(item);
                     // Al cambiar de carpeta el elemento recibe un id nuevo
                     item.ItemId = new ItemIdType { Id = ExchangeStore.NewKey("IT"), ChangeKey = ExchangeStore.NewKey("CK") };
@@ -511,9 +465,12 @@ namespace ExchangeConnector.EWS
             return new ResponseMessageType { ResponseClass = ResponseClassType.Error, MessageText = text };
         }
 
-        private static ResponseMessageType NotFound(ItemIdType itemId)
+        // Elemento del buzón por su id; si no está, la respuesta lleva el error ErrorItemNotFound
+        private static ItemType Find(Mailbox mailbox, ItemIdType itemId, List<ResponseMessageType> messages, out Folder folder)
         {
-            return Error("ErrorItemNotFound: el elemento '" + itemId.Id + "' no se encuentra en el almacén");
+            ItemType item = mailbox.FindItem(itemId.Id, out folder);
+            if (item == null) messages.Add(Error("ErrorItemNotFound: el elemento '" + itemId.Id + "' no se encuentra en el almacén"));
+            return item;
         }
 
         private static ItemInfoResponseMessageType ItemInfo(ItemType item)
@@ -526,16 +483,14 @@ namespace ExchangeConnector.EWS
             return new ItemType { ItemId = new ItemIdType { Id = item.ItemId.Id, ChangeKey = item.ItemId.ChangeKey } };
         }
 
-        // Forma de la respuesta: sólo el id, o todas las propiedades con las extendidas pedidas
+        // Todas las propiedades del elemento, con las extendidas pedidas
         private static ItemType Shape(ItemType item, ItemResponseShapeType shape)
         {
-            if (shape.BaseShape == DefaultShapeNamesType.IdOnly) return IdOnly(item);
             ItemType result = ExchangeStore.Copy(item, true);
             List<ExtendedPropertyType> properties = new List<ExtendedPropertyType>();
-            foreach (BasePathToElementType path in shape.AdditionalProperties ?? new BasePathToElementType[0])
+            foreach (PathToExtendedFieldType path in shape.AdditionalProperties ?? new BasePathToElementType[0])
             {
-                PathToExtendedFieldType extended = path as PathToExtendedFieldType;
-                ExtendedPropertyType property = extended == null ? null : ExchangeStore.FindProperty(item.ExtendedProperty, extended);
+                ExtendedPropertyType property = ExchangeStore.FindProperty(item.ExtendedProperty, path);
                 if (property != null) properties.Add(property);
             }
             result.ExtendedProperty = properties.Count > 0 ? properties.ToArray() : null;

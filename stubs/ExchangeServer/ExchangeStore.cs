@@ -1,5 +1,5 @@
 // Sustituto de Exchange Web Services (EWS): el almacén del servidor Exchange en memoria
-// (buzones, carpetas, elementos, marcas de agua, suscripciones y delegados). Es estático, así que
+// (buzones, carpetas, elementos, marcas de agua y delegados). Es estático, así que
 // lo comparten todas las instancias de ExchangeServiceBinding del proceso.
 using System;
 using System.Collections.Generic;
@@ -23,7 +23,6 @@ namespace ExchangeConnector.EWS
     internal class Folder
     {
         internal string Id;
-        internal string DisplayName;
         internal Mailbox Mailbox;
         internal ExtendedPropertyType[] Properties;
         internal List<ItemType> Items = new List<ItemType>();
@@ -47,8 +46,6 @@ namespace ExchangeConnector.EWS
     {
         internal string SmtpAddress;
         internal Dictionary<DistinguishedFolderIdNameType, Folder> Folders = new Dictionary<DistinguishedFolderIdNameType, Folder>();
-        // Elementos borrados con SoftDelete: quedan recuperables pero fuera de las carpetas
-        internal List<ItemType> Recoverable = new List<ItemType>();
         // Una marca de agua por cada evento del buzón, en orden
         internal List<string> Watermarks = new List<string>();
         internal Dictionary<string, DelegateUserType> Delegates = new Dictionary<string, DelegateUserType>(StringComparer.OrdinalIgnoreCase);
@@ -76,15 +73,6 @@ namespace ExchangeConnector.EWS
         }
     }
 
-    internal class Subscription
-    {
-        internal string Id;
-        internal Mailbox Mailbox;
-        internal string Url;
-        internal int StatusFrequency;
-        internal string Watermark;
-    }
-
     #endregion
 
     internal static class ExchangeStore
@@ -93,7 +81,6 @@ namespace ExchangeConnector.EWS
 
         private static long g_Counter;
         private static readonly Dictionary<string, Mailbox> g_Mailboxes = new Dictionary<string, Mailbox>(StringComparer.OrdinalIgnoreCase);
-        internal static readonly Dictionary<string, Subscription> Subscriptions = new Dictionary<string, Subscription>();
 
         // Ids, claves de cambio y marcas de agua crecen en orden ordinal
         internal static string NewKey(string prefix)
@@ -113,18 +100,17 @@ namespace ExchangeConnector.EWS
             if (!g_Mailboxes.TryGetValue(smtpAddress, out mailbox))
             {
                 mailbox = new Mailbox { SmtpAddress = smtpAddress };
-                AddFolder(mailbox, DistinguishedFolderIdNameType.calendar, "Calendario");
-                AddFolder(mailbox, DistinguishedFolderIdNameType.deleteditems, "Elementos eliminados");
-                AddFolder(mailbox, DistinguishedFolderIdNameType.tasks, "Tareas");
+                AddFolder(mailbox, DistinguishedFolderIdNameType.calendar);
+                AddFolder(mailbox, DistinguishedFolderIdNameType.deleteditems);
                 mailbox.AddEvent();
                 g_Mailboxes.Add(smtpAddress, mailbox);
             }
             return mailbox;
         }
 
-        private static void AddFolder(Mailbox mailbox, DistinguishedFolderIdNameType name, string displayName)
+        private static void AddFolder(Mailbox mailbox, DistinguishedFolderIdNameType name)
         {
-            mailbox.Folders.Add(name, new Folder { Id = NewKey("FD"), DisplayName = displayName, Mailbox = mailbox });
+            mailbox.Folders.Add(name, new Folder { Id = NewKey("FD"), Mailbox = mailbox });
         }
 
         internal static Folder FindFolder(string id)
