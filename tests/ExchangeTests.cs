@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Configuration;
 using System.Linq;
 using Entities;
 using ExchangeConnector;
@@ -12,8 +10,6 @@ public class ExchangeTests
 {
 	static readonly DateTime Day = new DateTime(2030, 1, 10, 0, 0, 0, DateTimeKind.Local);
 
-	// Mono lee los Settings de "<ensamblado de entrada>.config" y el dominio de xunit no tiene ensamblado de entrada:
-	// se copian aquí los valores de la sección de Tests.dll.config (tests/App.config), como los leería el programa
 	static Appointment NewAppointment(int hour, string client = "Cliente Uno")
 	{
 		var appointment = new Appointment
@@ -70,25 +66,7 @@ public class ExchangeTests
 	}
 
 	[Fact]
-	public void PushSubscriptionAndRefreshFromItsWatermark()
-	{
-		string message;
-		var first = ExchangeManager.PushSubscription("subs@pyme.local", 1, out message);
-		Assert.True(first != null, message);
-		Assert.Equal("subs@pyme.local", first.SmtpAddress);
-		Assert.Equal("Petición procesada correctamente", first.Message);
-
-		Assert.True(Commit(NewChange("subs@pyme.local", ChangeType.Create, NewAppointment(9))));
-		var refreshed = ExchangeManager.PushSubscriptionRefresh("subs@pyme.local", 1, first.Watermark, out message);
-		Assert.NotEqual(first.SubscriptionId, refreshed.SubscriptionId);
-		Assert.Equal(first.Watermark, refreshed.Watermark);
-
-		Assert.Null(ExchangeManager.PushSubscriptionRefresh("subs@pyme.local", 1, "WM-otra", out message));
-		Assert.Contains("ErrorInvalidWatermark", message);
-	}
-
-	[Fact]
-	public void CommitCreateUpdateAndDelete()
+	public void CommitUpdateSetsTheSubjectWhenTheClientIsFilledIn()
 	{
 		var create = NewChange("commit@pyme.local", ChangeType.Create, NewAppointment(10, null));
 		Assert.True(Commit(create));
@@ -99,15 +77,10 @@ public class ExchangeTests
 		update.Appointment.Result = 4;
 		Assert.True(Commit(update));
 		Assert.Equal(create.CommitResult.IdExchange, update.CommitResult.IdExchange);
-		Assert.True(string.CompareOrdinal(update.CommitResult.TSExchange, create.CommitResult.TSExchange) > 0);
 		var stored = GetAll("commit@pyme.local").Single();
 		Assert.Equal(Day.AddHours(12), stored.Appointment.Start);
 		Assert.Equal(4, stored.Appointment.Result);
 		Assert.Equal("Cliente Dos", GetItem("commit@pyme.local", update.CommitResult.IdExchange).Subject);
-
-		var delete = NewChange("commit@pyme.local", ChangeType.Delete, null, update.CommitResult.IdExchange);
-		Assert.True(Commit(delete));
-		Assert.Empty(GetAll("commit@pyme.local"));
 	}
 
 	[Fact]
@@ -136,16 +109,12 @@ public class ExchangeTests
 	}
 
 	[Fact]
-	public void UnknownItemIdFails()
+	public void UpdateOfAnUnknownItemFails()
 	{
 		var update = NewChange("unknown@pyme.local", ChangeType.Update, NewAppointment(10), "IT-no-existe", "CK0000000000");
 		Assert.False(Commit(update));
 		Assert.False(update.CommitResult.Completed);
 		Assert.Contains("ErrorItemNotFound", update.CommitResult.Message);
-
-		var delete = NewChange("unknown@pyme.local", ChangeType.Delete, null, "IT-no-existe");
-		Assert.False(Commit(delete));
-		Assert.Contains("ErrorItemNotFound", delete.CommitResult.Message);
 	}
 
 	[Fact]

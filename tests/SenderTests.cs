@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.ServiceProcess;
@@ -9,7 +7,6 @@ using System.Threading;
 using Entities;
 using ExchangeConnector;
 using ExchangeSender;
-using ExchangeSubscriptor;
 using MySqlConnector;
 using RepositoryConnector;
 using Xunit;
