@@ -349,14 +349,10 @@ namespace ExchangeConnector.EWS
                 foreach (DelegateUserType user in request.DelegateUsers)
                 {
                     string smtpAddress = user.UserId.PrimarySmtpAddress;
-                    if (mailbox.Delegates.ContainsKey(smtpAddress))
-                    {
-                        messages.Add(DelegateError("ErrorDelegateAlreadyExists: " + smtpAddress + " ya es delegado del buzón"));
-                        continue;
-                    }
                     ExchangeStore.GetMailbox(smtpAddress);
-                    mailbox.Delegates.Add(smtpAddress, user);
-                    messages.Add(new DelegateUserResponseMessageType());
+                    messages.Add(mailbox.Delegates.Add(smtpAddress)
+                        ? new DelegateUserResponseMessageType()
+                        : DelegateError("ErrorDelegateAlreadyExists: " + smtpAddress + " ya es delegado del buzón"));
                 }
             });
         }

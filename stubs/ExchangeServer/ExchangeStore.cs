@@ -44,11 +44,10 @@ namespace ExchangeConnector.EWS
 
     internal class Mailbox
     {
-        internal string SmtpAddress;
         internal Dictionary<DistinguishedFolderIdNameType, Folder> Folders = new Dictionary<DistinguishedFolderIdNameType, Folder>();
         // Una marca de agua por cada evento del buzón, en orden
         internal List<string> Watermarks = new List<string>();
-        internal Dictionary<string, DelegateUserType> Delegates = new Dictionary<string, DelegateUserType>(StringComparer.OrdinalIgnoreCase);
+        internal HashSet<string> Delegates = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         internal void AddEvent()
         {
@@ -99,7 +98,7 @@ namespace ExchangeConnector.EWS
             Mailbox mailbox;
             if (!g_Mailboxes.TryGetValue(smtpAddress, out mailbox))
             {
-                mailbox = new Mailbox { SmtpAddress = smtpAddress };
+                mailbox = new Mailbox();
                 AddFolder(mailbox, DistinguishedFolderIdNameType.calendar);
                 AddFolder(mailbox, DistinguishedFolderIdNameType.deleteditems);
                 mailbox.AddEvent();
