@@ -20,13 +20,13 @@ public class SenderTests
 	public void RunningServiceSendsCreateUpdateAndDeleteToExchange()
 	{
 		DateTime start = DateTime.Today.AddDays(3).AddHours(10);
-		int kept = Queue(ChangeType.Create, null, null, start);
-		int removed = Queue(ChangeType.Create, null, null, start);
+		int kept = Queue(ChangeType.Create, null, start);
+		int removed = Queue(ChangeType.Create, null, start);
 		ServiceRunner.Run<ExchangeSenderService>(() => State(removed) >= (int)ItemState.Processed);
 		object[] created = ServiceRunner.Row("SELECT IdExchange, WmExchange FROM ItemQueue WHERE Id = @p0", kept);
 
-		int update = Queue(ChangeType.Update, (string)created[0], null, start.AddHours(2));
-		int delete = Queue(ChangeType.Delete, (string)ServiceRunner.Row("SELECT IdExchange FROM ItemQueue WHERE Id = @p0", removed)[0], null, start);
+		int update = Queue(ChangeType.Update, (string)created[0], start.AddHours(2));
+		int delete = Queue(ChangeType.Delete, (string)ServiceRunner.Row("SELECT IdExchange FROM ItemQueue WHERE Id = @p0", removed)[0], start);
 		ServiceRunner.Run<ExchangeSenderService>(() => State(delete) >= (int)ItemState.Processed);
 
 		foreach (int id in new[] { kept, removed, update, delete })
@@ -49,7 +49,7 @@ public class SenderTests
 	[Fact]
 	public void FailedChangeIsMarkedErrorAndRetried()
 	{
-		int delete = Queue(ChangeType.Delete, "AAMkNoExiste", null, DateTime.Today);
+		int delete = Queue(ChangeType.Delete, "AAMkNoExiste", DateTime.Today);
 		Func<int> sent = () => Regex.Matches(File.ReadAllText(ServiceRunner.SenderLog), Regex.Escape("Enviando a Exchange la cita [" + delete + "]")).Count;
 
 		ServiceRunner.Run<ExchangeSenderService>(() => sent() >= 2);
@@ -60,11 +60,11 @@ public class SenderTests
 		Assert.True(sent() >= 2);
 	}
 
-	private int Queue(ChangeType type, string idExchange, string tsExchange, DateTime start)
+	private int Queue(ChangeType type, string idExchange, DateTime start)
 	{
 		AppointmentChange change = new AppointmentChange
 		{
-			Change = new Change { Type = type, SmtpAddress = mailbox, IdExchange = idExchange, TSExchange = tsExchange },
+			Change = new Change { Type = type, SmtpAddress = mailbox, IdExchange = idExchange },
 			Appointment = new Appointment { Ready = true, Start = start, End = start.AddHours(1), Description = "Visita", ClientCode = "C1", Source = "ADM" }
 		};
 		string message;
