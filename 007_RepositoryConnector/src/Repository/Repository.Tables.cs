@@ -101,32 +101,12 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int Item_Source {
-                get {
-                    return ((int)(this[this.tableViewAppointments.Item_SourceColumn]));
-                }
-                set {
-                    this[this.tableViewAppointments.Item_SourceColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public int Item_Action {
                 get {
                     return ((int)(this[this.tableViewAppointments.Item_ActionColumn]));
                 }
                 set {
                     this[this.tableViewAppointments.Item_ActionColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int Item_State {
-                get {
-                    return ((int)(this[this.tableViewAppointments.Item_StateColumn]));
-                }
-                set {
-                    this[this.tableViewAppointments.Item_StateColumn] = value;
                 }
             }
             
@@ -217,10 +197,6 @@ namespace RepositoryConnector {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ViewAppointmentResultsDataTable : global::System.Data.TypedTableBase<ViewAppointmentResultsRow> {
             
-            private global::System.Data.DataColumn columnIdAppointment;
-            
-            private global::System.Data.DataColumn columnSequence;
-            
             private global::System.Data.DataColumn columnCode;
             
             private global::System.Data.DataColumn columnResult;
@@ -233,20 +209,6 @@ namespace RepositoryConnector {
                 this.BeginInit();
                 this.InitClass();
                 this.EndInit();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn IdAppointmentColumn {
-                get {
-                    return this.columnIdAppointment;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public global::System.Data.DataColumn SequenceColumn {
-                get {
-                    return this.columnSequence;
-                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -271,55 +233,13 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewAppointmentResultsRow this[int index] {
-                get {
-                    return ((ViewAppointmentResultsRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewAppointmentResultsDataTable cln = ((ViewAppointmentResultsDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewAppointmentResultsDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnIdAppointment = base.Columns["IdAppointment"];
-                this.columnSequence = base.Columns["Sequence"];
-                this.columnCode = base.Columns["Code"];
-                this.columnResult = base.Columns["Result"];
-                this.columnResultCause = base.Columns["ResultCause"];
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
-                this.columnIdAppointment = new global::System.Data.DataColumn("IdAppointment", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnIdAppointment);
-                this.columnSequence = new global::System.Data.DataColumn("Sequence", typeof(int), null, global::System.Data.MappingType.Element);
-                base.Columns.Add(this.columnSequence);
                 this.columnCode = new global::System.Data.DataColumn("Code", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnCode);
                 this.columnResult = new global::System.Data.DataColumn("Result", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnResult);
                 this.columnResultCause = new global::System.Data.DataColumn("ResultCause", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnResultCause);
-                this.columnIdAppointment.AllowDBNull = false;
-                this.columnSequence.AllowDBNull = false;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -344,26 +264,6 @@ namespace RepositoryConnector {
             internal ViewAppointmentResultsRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableViewAppointmentResults = ((ViewAppointmentResultsDataTable)(this.Table));
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int IdAppointment {
-                get {
-                    return ((int)(this[this.tableViewAppointmentResults.IdAppointmentColumn]));
-                }
-                set {
-                    this[this.tableViewAppointmentResults.IdAppointmentColumn] = value;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int Sequence {
-                get {
-                    return ((int)(this[this.tableViewAppointmentResults.SequenceColumn]));
-                }
-                set {
-                    this[this.tableViewAppointmentResults.SequenceColumn] = value;
-                }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -414,18 +314,8 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetCodeNull() {
-                this[this.tableViewAppointmentResults.CodeColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsResultNull() {
                 return this.IsNull(this.tableViewAppointmentResults.ResultColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetResultNull() {
-                this[this.tableViewAppointmentResults.ResultColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -433,10 +323,6 @@ namespace RepositoryConnector {
                 return this.IsNull(this.tableViewAppointmentResults.ResultCauseColumn);
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetResultCauseNull() {
-                this[this.tableViewAppointmentResults.ResultCauseColumn] = global::System.Convert.DBNull;
-            }
         }
         
         /// <summary>
@@ -553,48 +439,6 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewUsersOfficesRow this[int index] {
-                get {
-                    return ((ViewUsersOfficesRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewUsersOfficesDataTable cln = ((ViewUsersOfficesDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewUsersOfficesDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnUserCode = base.Columns["UserCode"];
-                this.columnUserName = base.Columns["UserName"];
-                this.columnUserCodeKey = base.Columns["UserCodeKey"];
-                this.columnUserInitials = base.Columns["UserInitials"];
-                this.columnRol = base.Columns["Rol"];
-                this.columnSmtpAddress = base.Columns["SmtpAddress"];
-                this.columnOfficeCode = base.Columns["OfficeCode"];
-                this.columnOfficeName = base.Columns["OfficeName"];
-                this.columnOfficeSmtpAddress = base.Columns["OfficeSmtpAddress"];
-                this.columnidUser = base.Columns["idUser"];
-                this.columnidOffice = base.Columns["idOffice"];
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnUserCode = new global::System.Data.DataColumn("UserCode", typeof(string), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnUserCode);
@@ -702,42 +546,6 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewOfficesRow this[int index] {
-                get {
-                    return ((ViewOfficesRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewOfficesDataTable cln = ((ViewOfficesDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewOfficesDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnId = base.Columns["Id"];
-                this.columnOfficeCode = base.Columns["OfficeCode"];
-                this.columnOfficeName = base.Columns["OfficeName"];
-                this.columnOfficeSmtpAddress = base.Columns["OfficeSmtpAddress"];
-                this.columnUserCount = base.Columns["UserCount"];
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnId = new global::System.Data.DataColumn("Id", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnId);
@@ -815,32 +623,6 @@ namespace RepositoryConnector {
                 get {
                     return this.Rows.Count;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewMastersUpdateRow this[int index] {
-                get {
-                    return ((ViewMastersUpdateRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewMastersUpdateDataTable cln = ((ViewMastersUpdateDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewMastersUpdateDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnId = base.Columns["Id"];
-                this.columnName = base.Columns["Name"];
-                this.columnLastUpdate = base.Columns["LastUpdate"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -990,36 +772,6 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewMastersValueRow this[int index] {
-                get {
-                    return ((ViewMastersValueRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewMastersValueDataTable cln = ((ViewMastersValueDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewMastersValueDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnIdMaster = base.Columns["IdMaster"];
-                this.columnName = base.Columns["Name"];
-                this.columnIdValue = base.Columns["IdValue"];
-                this.columnKey = base.Columns["Key"];
-                this.columnValue = base.Columns["Value"];
-                this.columnData1 = base.Columns["Data1"];
-                this.columnData2 = base.Columns["Data2"];
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnIdMaster = new global::System.Data.DataColumn("IdMaster", typeof(int), null, global::System.Data.MappingType.Element);
                 base.Columns.Add(this.columnIdMaster);
@@ -1161,18 +913,8 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetIdMasterNull() {
-                this[this.tableViewMastersValue.IdMasterColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsNameNull() {
                 return this.IsNull(this.tableViewMastersValue.NameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetNameNull() {
-                this[this.tableViewMastersValue.NameColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1181,19 +923,10 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetData1Null() {
-                this[this.tableViewMastersValue.Data1Column] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsData2Null() {
                 return this.IsNull(this.tableViewMastersValue.Data2Column);
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetData2Null() {
-                this[this.tableViewMastersValue.Data2Column] = global::System.Convert.DBNull;
-            }
         }
         
         /// <summary>
@@ -1262,43 +995,6 @@ namespace RepositoryConnector {
                 get {
                     return this.columnRol;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewUsersRow this[int index] {
-                get {
-                    return ((ViewUsersRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewUsersDataTable cln = ((ViewUsersDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewUsersDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnSmtpAddress = base.Columns["SmtpAddress"];
-                this.columnUserCode = base.Columns["UserCode"];
-                this.columnUserName = base.Columns["UserName"];
-                this.columnUserCodeKey = base.Columns["UserCodeKey"];
-                this.columnUserInitials = base.Columns["UserInitials"];
-                this.columnRol = base.Columns["Rol"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1427,18 +1123,8 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetUserCodeKeyNull() {
-                this[this.tableViewUsers.UserCodeKeyColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsUserInitialsNull() {
                 return this.IsNull(this.tableViewUsers.UserInitialsColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetUserInitialsNull() {
-                this[this.tableViewUsers.UserInitialsColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1446,10 +1132,6 @@ namespace RepositoryConnector {
                 return this.IsNull(this.tableViewUsers.RolColumn);
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetRolNull() {
-                this[this.tableViewUsers.RolColumn] = global::System.Convert.DBNull;
-            }
         }
         
         /// <summary>
@@ -1500,41 +1182,6 @@ namespace RepositoryConnector {
                 get {
                     return this.columnAddress;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewClientsRow this[int index] {
-                get {
-                    return ((ViewClientsRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewClientsDataTable cln = ((ViewClientsDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewClientsDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnIdentification = base.Columns["Identification"];
-                this.columnName = base.Columns["Name"];
-                this.columnSurname = base.Columns["Surname"];
-                this.columnAddress = base.Columns["Address"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1636,18 +1283,8 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetNameNull() {
-                this[this.tableViewClients.NameColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsSurnameNull() {
                 return this.IsNull(this.tableViewClients.SurnameColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetSurnameNull() {
-                this[this.tableViewClients.SurnameColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1655,10 +1292,6 @@ namespace RepositoryConnector {
                 return this.IsNull(this.tableViewClients.AddressColumn);
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetAddressNull() {
-                this[this.tableViewClients.AddressColumn] = global::System.Convert.DBNull;
-            }
         }
         
         /// <summary>
@@ -1727,43 +1360,6 @@ namespace RepositoryConnector {
                 get {
                     return this.columnMessage;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public ViewSubscriptionsRow this[int index] {
-                get {
-                    return ((ViewSubscriptionsRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                ViewSubscriptionsDataTable cln = ((ViewSubscriptionsDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new ViewSubscriptionsDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnSmtpAddress = base.Columns["SmtpAddress"];
-                this.columnSubscriptionState = base.Columns["SubscriptionState"];
-                this.columnSubscriptionID = base.Columns["SubscriptionID"];
-                this.columnLastWatermark = base.Columns["LastWatermark"];
-                this.columnTimeStamp = base.Columns["TimeStamp"];
-                this.columnMessage = base.Columns["Message"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1894,18 +1490,8 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetSubscriptionIDNull() {
-                this[this.tableViewSubscriptions.SubscriptionIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsLastWatermarkNull() {
                 return this.IsNull(this.tableViewSubscriptions.LastWatermarkColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetLastWatermarkNull() {
-                this[this.tableViewSubscriptions.LastWatermarkColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1914,19 +1500,10 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetTimeStampNull() {
-                this[this.tableViewSubscriptions.TimeStampColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsMessageNull() {
                 return this.IsNull(this.tableViewSubscriptions.MessageColumn);
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetMessageNull() {
-                this[this.tableViewSubscriptions.MessageColumn] = global::System.Convert.DBNull;
-            }
         }
         
         /// <summary>
@@ -1977,41 +1554,6 @@ namespace RepositoryConnector {
                 get {
                     return this.columnHistoric;
                 }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.ComponentModel.Browsable(false)]
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public IdExchangeExistsRow this[int index] {
-                get {
-                    return ((IdExchangeExistsRow)(this.Rows[index]));
-                }
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public override global::System.Data.DataTable Clone() {
-                IdExchangeExistsDataTable cln = ((IdExchangeExistsDataTable)(base.Clone()));
-                cln.InitVars();
-                return cln;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            protected override global::System.Data.DataTable CreateInstance() {
-                return new IdExchangeExistsDataTable();
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal void InitVars() {
-                this.columnSource = base.Columns["Source"];
-                this.columnState = base.Columns["State"];
-                this.columnAction = base.Columns["Action"];
-                this.columnHistoric = base.Columns["Historic"];
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2112,18 +1654,8 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetSourceNull() {
-                this[this.tableIdExchangeExists.SourceColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsStateNull() {
                 return this.IsNull(this.tableIdExchangeExists.StateColumn);
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetStateNull() {
-                this[this.tableIdExchangeExists.StateColumn] = global::System.Convert.DBNull;
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -2132,19 +1664,10 @@ namespace RepositoryConnector {
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetActionNull() {
-                this[this.tableIdExchangeExists.ActionColumn] = global::System.Convert.DBNull;
-            }
-            
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public bool IsHistoricNull() {
                 return this.IsNull(this.tableIdExchangeExists.HistoricColumn);
             }
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetHistoricNull() {
-                this[this.tableIdExchangeExists.HistoricColumn] = global::System.Convert.DBNull;
-            }
         }
     }
 }

@@ -343,7 +343,7 @@ namespace RepositoryConnector.RepositoryTableAdapters
     {
         public ViewAppointmentResultsDataTable GetDataByIdAppointment(int idAppointment)
         {
-            return this.Fill(new ViewAppointmentResultsDataTable(), "SELECT * FROM ViewAppointmentResults WHERE IdAppointment = @IdAppointment ORDER BY Sequence",
+            return this.Fill(new ViewAppointmentResultsDataTable(), "SELECT Code, Result, ResultCause FROM ViewAppointmentResults WHERE IdAppointment = @IdAppointment ORDER BY Sequence",
                              P("IdAppointment", idAppointment));
         }
     }
