@@ -63,7 +63,6 @@ CREATE TABLE UsersOffices (
 
 -- Clientes: se cargan desde fuera (no hay alta desde la aplicación)
 CREATE TABLE Clients (
-    Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     Identification VARCHAR(10) NOT NULL,
     Name VARCHAR(80) NULL,
     Surname VARCHAR(80) NULL,
@@ -135,8 +134,6 @@ CREATE TABLE ItemQueue (
     IdAppointment INT NULL,
     Historic TINYINT(1) NOT NULL DEFAULT 0,
     Message VARCHAR(500) NULL,
-    Created DATETIME NOT NULL,
-    Updated DATETIME NULL,
     KEY IX_ItemQueue_State (State, Source, Id),
     KEY IX_ItemQueue_IdExchange (IdExchange),
     FOREIGN KEY (IdAppointment) REFERENCES Appointments (Id)
@@ -255,8 +252,8 @@ BEGIN
         IF pIdExchange IS NOT NULL THEN
             UPDATE ItemQueue SET Historic = 1 WHERE IdExchange = pIdExchange;
         END IF;
-        INSERT INTO ItemQueue (SmtpAddress, IdExchange, WmExchange, Source, Action, State, Ready, IdAppointment, Created)
-            VALUES (pSmtpAddress, pIdExchange, pWmExchange, 1, pChangeType, 1, IFNULL(pReady, 0), LAST_INSERT_ID(), NOW());
+        INSERT INTO ItemQueue (SmtpAddress, IdExchange, WmExchange, Source, Action, State, Ready, IdAppointment)
+            VALUES (pSmtpAddress, pIdExchange, pWmExchange, 1, pChangeType, 1, IFNULL(pReady, 0), LAST_INSERT_ID());
         SET pIdChange = LAST_INSERT_ID();
         SELECT 1;
     END IF;
@@ -284,7 +281,7 @@ CREATE PROCEDURE UpdateState(IN pId INT, IN pState INT, IN pIdExchange VARCHAR(2
 BEGIN
     UPDATE ItemQueue
         SET State = pState, IdExchange = IFNULL(pIdExchange, IdExchange), WmExchange = IFNULL(pWmExchange, WmExchange),
-            Message = pMessage, Updated = NOW()
+            Message = pMessage
         WHERE Id = pId;
 END //
 
