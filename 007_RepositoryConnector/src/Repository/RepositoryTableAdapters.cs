@@ -96,19 +96,6 @@ namespace RepositoryConnector.RepositoryTableAdapters
             });
         }
 
-        protected T FillProcedure<T>(T table, string procedure, params MySqlParameter[] parameters) where T : DataTable
-        {
-            return this.Run(() =>
-            {
-                using (MySqlCommand command = this.CreateCommand(procedure, CommandType.StoredProcedure, parameters))
-                using (MySqlDataAdapter adapter = new MySqlDataAdapter(command))
-                {
-                    adapter.Fill(table);
-                    return table;
-                }
-            });
-        }
-
         protected int Execute(string procedure, params MySqlParameter[] parameters)
         {
             return this.Run(() =>
@@ -292,7 +279,7 @@ namespace RepositoryConnector.RepositoryTableAdapters
     {
         public IdExchangeExistsDataTable ExchangeIdExists(string idExchange)
         {
-            return this.FillProcedure(new IdExchangeExistsDataTable(), "ExchangeIdExists", P("IdExchange", idExchange));
+            return this.Fill(new IdExchangeExistsDataTable(), "CALL ExchangeIdExists(@IdExchange)", P("IdExchange", idExchange));
         }
     }
 
