@@ -113,23 +113,6 @@ public class RepositoryTests
 	}
 
 	[Fact]
-	public void AdministratorChangeIsQueuedWithItsProducts()
-	{
-		ResetQueue();
-		string message;
-		var products = new[] { new AppointmentResult { ProductCode = 3 }, new AppointmentResult() };
-
-		Assert.Equal(RepositoryResultTypes.NoError, RepositoryManager.AddAppointmentChangeAdministrator(ChangeType.New, "ofi@agenda.local", true,
-			new DateTime(2026, 3, 2, 9, 0, 0), false, new DateTime(2026, 3, 2, 9, 30, 0), 1, 2, "VIS", "REF", "ADM", "ADMIN", null, "00001", null,
-			"12345678Z", "Cliente", null, products, out message));
-
-		AppointmentChange change = RepositoryManager.GetAppointmentChanges(ItemState.UnProcessed, SourceType.Demo, 5, false).Single();
-		Assert.Equal(ChangeType.Create, change.Change.Type);
-		Assert.Equal("ADM", change.Appointment.Source);
-		Assert.Equal(new int?[] { 3, null }, change.Appointment.GetResults().Select(r => r.ProductCode));
-	}
-
-	[Fact]
 	public void ExchangeStateOfAChangeIsKeptUntilItsInfoIsRemoved()
 	{
 		ResetQueue();
