@@ -4,7 +4,7 @@
 --   ItemQueue.Action (ChangeType): None=0, Create=1, Update=2, Delete=3, Cancellation=4
 --   ItemQueue.Source (SourceType): Demo=1
 --   ItemQueue.State (ItemState): None=0, UnProcessed=1, Processing=2, Processed=3, Error=99
---   Subscriptions.SubscriptionState (SubscriptionStates): None=0, Processing=1, Created=2, Error=3
+--   Subscriptions.SubscriptionState (SubscriptionStates): 0 = pendiente de subscribir, Processing=1, Created=2, Error=3
 
 -- ============================================================ Tablas
 
