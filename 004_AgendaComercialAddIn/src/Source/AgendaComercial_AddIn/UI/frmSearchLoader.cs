@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using AgendaComercial_AddIn.ExtendedEntities;
 using AgendaComercial_AddIn.Logs;
@@ -17,13 +15,9 @@ namespace AgendaComercial_AddIn.UI
     /// <summary>
     /// Ventana de espera que busca las citas de todos los empleados de la oficina y avisa al terminar.
     /// </summary>
-    public class frmSearchLoader : Form
+    public class frmSearchLoader : frmLoader
     {
         #region Campos
-
-        private IContainer components;
-        private Label lbWait;
-        private Timer tmrSearch;
 
         private SearchFilter filter;
 
@@ -40,50 +34,8 @@ namespace AgendaComercial_AddIn.UI
         #region Constructor
 
         public frmSearchLoader()
+            : base("Búsqueda de Citas Comerciales", "Buscando citas comerciales, espere por favor...")
         {
-            InitializeComponent();
-        }
-
-        private void InitializeComponent()
-        {
-            this.components = new Container();
-            this.lbWait = new Label();
-            this.tmrSearch = new Timer(this.components);
-            this.SuspendLayout();
-            // 
-            // lbWait
-            // 
-            this.lbWait.Dock = DockStyle.Fill;
-            this.lbWait.Font = new Font("Verdana", 9F);
-            this.lbWait.Name = "lbWait";
-            this.lbWait.Text = "Buscando citas comerciales, espere por favor...";
-            this.lbWait.TextAlign = ContentAlignment.MiddleCenter;
-            // 
-            // tmrSearch
-            // 
-            this.tmrSearch.Interval = 50;
-            this.tmrSearch.Tick += new EventHandler(this.tmrSearch_Tick);
-            // 
-            // frmSearchLoader
-            // 
-            this.ClientSize = new Size(340, 70);
-            this.ControlBox = false;
-            this.Controls.Add(this.lbWait);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Name = "frmSearchLoader";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Búsqueda de Citas Comerciales";
-            this.ResumeLayout(false);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #endregion
@@ -96,17 +48,15 @@ namespace AgendaComercial_AddIn.UI
         public DialogResult ShowDialog(IWin32Window owner, SearchFilter filter)
         {
             this.filter = filter;
-            this.tmrSearch.Start();
-            return this.ShowDialog(owner);
+            return this.ShowLoader(owner);
         }
 
         #endregion
 
-        #region Manejadores de eventos
+        #region Métodos protegidos
 
-        private void tmrSearch_Tick(object sender, EventArgs e)
+        protected override void LoadData()
         {
-            this.tmrSearch.Stop();
             SearchCompletedEventArgs result = new SearchCompletedEventArgs();
             try
             {
@@ -116,7 +66,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: frmSearchLoader.tmrSearch_Tick - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: frmSearchLoader.LoadData - " + ex.Message);
                 result.Result = false;
                 result.Message = ex.Message;
             }

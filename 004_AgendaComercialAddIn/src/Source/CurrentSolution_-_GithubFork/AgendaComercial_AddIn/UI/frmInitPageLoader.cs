@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using AgendaComercial_AddIn.ExtendedEntities;
 using AgendaComercial_AddIn.Logs;
@@ -25,13 +23,9 @@ namespace AgendaComercial_AddIn.UI
     /// <summary>
     /// Ventana de espera que carga las citas de la página de inicio y avisa al terminar.
     /// </summary>
-    public class frmInitPageLoader : Form
+    public class frmInitPageLoader : frmLoader
     {
         #region Campos
-
-        private IContainer components;
-        private Label lbWait;
-        private Timer tmrLoad;
 
         private InitPageFilterType filter;
         private Entities.User user;
@@ -49,50 +43,8 @@ namespace AgendaComercial_AddIn.UI
         #region Constructor
 
         public frmInitPageLoader()
+            : base("Página de inicio", "Cargando citas comerciales, espere por favor...")
         {
-            InitializeComponent();
-        }
-
-        private void InitializeComponent()
-        {
-            this.components = new Container();
-            this.lbWait = new Label();
-            this.tmrLoad = new Timer(this.components);
-            this.SuspendLayout();
-            // 
-            // lbWait
-            // 
-            this.lbWait.Dock = DockStyle.Fill;
-            this.lbWait.Font = new Font("Verdana", 9F);
-            this.lbWait.Name = "lbWait";
-            this.lbWait.Text = "Cargando citas comerciales, espere por favor...";
-            this.lbWait.TextAlign = ContentAlignment.MiddleCenter;
-            // 
-            // tmrLoad
-            // 
-            this.tmrLoad.Interval = 50;
-            this.tmrLoad.Tick += new EventHandler(this.tmrLoad_Tick);
-            // 
-            // frmInitPageLoader
-            // 
-            this.ClientSize = new Size(340, 70);
-            this.ControlBox = false;
-            this.Controls.Add(this.lbWait);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Name = "frmInitPageLoader";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Página de inicio";
-            this.ResumeLayout(false);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         #endregion
@@ -109,8 +61,7 @@ namespace AgendaComercial_AddIn.UI
         {
             this.filter = filter;
             this.user = user;
-            this.tmrLoad.Start();
-            return this.ShowDialog(owner);
+            return this.ShowLoader(owner);
         }
 
         #endregion
@@ -153,11 +104,10 @@ namespace AgendaComercial_AddIn.UI
 
         #endregion
 
-        #region Manejadores de eventos
+        #region Métodos protegidos
 
-        private void tmrLoad_Tick(object sender, EventArgs e)
+        protected override void LoadData()
         {
-            this.tmrLoad.Stop();
             try
             {
                 InitPageLoadCompletedEventArgs result = LoadAppointments();
@@ -168,7 +118,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: frmInitPageLoader.tmrLoad_Tick - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: frmInitPageLoader.LoadData - " + ex.Message);
             }
             finally
             {
