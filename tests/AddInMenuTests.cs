@@ -26,6 +26,21 @@ sealed class Dialogs : IDisposable
 		timer.Start();
 	}
 
+	// Ejecuta la acción contestando a los diálogos que abra y devuelve el texto de cada uno
+	public static List<string> Run(Action action, params Action<Form>[] answers)
+	{
+		using (Dialogs dialogs = new Dialogs(answers))
+		{
+			action();
+			return dialogs.Shown;
+		}
+	}
+
+	public static T Find<T>(Form form, string name) where T : Control
+	{
+		return (T)form.Controls.Find(name, true).Single();
+	}
+
 	public static Action<Form> Answer(DialogResult result)
 	{
 		return form => form.DialogResult = result;
@@ -80,10 +95,7 @@ public class AddInMenuTests : IDisposable
 	void Start(string smtp)
 	{
 		outlook = new OutlookApplication(smtp, smtp);
-		using (new Dialogs(Dialogs.Answer(DialogResult.OK)))
-		{
-			addIn = AddInTests.Start(outlook);
-		}
+		Dialogs.Run(() => addIn = AddInTests.Start(outlook), Dialogs.Answer(DialogResult.OK));
 	}
 
 	OutlookFolder Calendar
@@ -123,20 +135,7 @@ public class AddInMenuTests : IDisposable
 	// Pulsa un botón del menú PYME y contesta a los diálogos que abra
 	List<string> Click(string caption, params Action<Form>[] answers)
 	{
-		using (Dialogs dialogs = new Dialogs(answers))
-		{
-			Menu.Controls[caption].Execute();
-			return dialogs.Shown;
-		}
-	}
-
-	List<string> Do(Action action, params Action<Form>[] answers)
-	{
-		using (Dialogs dialogs = new Dialogs(answers))
-		{
-			action();
-			return dialogs.Shown;
-		}
+		return Dialogs.Run(Menu.Controls[caption].Execute, answers);
 	}
 
 	[Fact]
@@ -249,10 +248,7 @@ public class AddInMenuTests : IDisposable
 		Start("luis@agenda.local");
 		CommandBarButton north = ((CommandBarPopup)Menu.Controls["Cambiar de oficina"]).Controls.Cast<CommandBarButton>().Single(b => b.Tag == "00002");
 
-		using (new Dialogs(Dialogs.Answer(DialogResult.Yes)))
-		{
-			north.Execute();
-		}
+		Dialogs.Run(north.Execute, Dialogs.Answer(DialogResult.Yes));
 
 		Assert.Equal("00002", OutlookManager.CurrentOffice.Code);
 		Assert.Empty(OutlookManager.CurrentOfficeUsers);
@@ -284,7 +280,7 @@ public class AddInMenuTests : IDisposable
 		OutlookFolder target = SharedCalendar("luis@agenda.local");
 		outlook.Explorer.Select(new[] { Add(Calendar, 40) });
 
-		Assert.Contains("se mantiene la Fecha", Do(() => outlook.Explorer.MoveSelectionTo(target), Dialogs.Answer(DialogResult.Yes)).Single());
+		Assert.Contains("se mantiene la Fecha", Dialogs.Run(() => outlook.Explorer.MoveSelectionTo(target), Dialogs.Answer(DialogResult.Yes)).Single());
 
 		OutlookAppointment moved = target.Store.All.Single();
 		Assert.Empty(Calendar.Store.All);
@@ -302,10 +298,10 @@ public class AddInMenuTests : IDisposable
 		OutlookAppointment north = Add(Calendar, 1, Pyme, "Oficina Destino", "00002");
 
 		outlook.Explorer.Select(new[] { withResult });
-		Assert.Contains("tiene Resultado", Do(() => outlook.Explorer.MoveSelectionTo(ana)).Single());
+		Assert.Contains("tiene Resultado", Dialogs.Run(() => outlook.Explorer.MoveSelectionTo(ana)).Single());
 		outlook.Explorer.Select(new[] { north });
-		Assert.Contains("Calendario no Profesional", Do(() => outlook.Explorer.MoveSelectionTo(plain)).Single());
-		Assert.Contains("no pertenece a la oficina de destino", Do(() => outlook.Explorer.MoveSelectionTo(ana)).Single());
+		Assert.Contains("Calendario no Profesional", Dialogs.Run(() => outlook.Explorer.MoveSelectionTo(plain)).Single());
+		Assert.Contains("no pertenece a la oficina de destino", Dialogs.Run(() => outlook.Explorer.MoveSelectionTo(ana)).Single());
 		Assert.Equal(2, Calendar.Store.All.Count);
 	}
 
@@ -316,7 +312,7 @@ public class AddInMenuTests : IDisposable
 		OutlookAppointment item = Add(Calendar, 1, Pyme, "Resultado Cita", "1");
 		outlook.Explorer.Select(new[] { item });
 
-		Assert.Contains("con resultado", Do(outlook.Explorer.DeleteSelection, Dialogs.Answer(DialogResult.No)).Single());
+		Assert.Contains("con resultado", Dialogs.Run(outlook.Explorer.DeleteSelection, Dialogs.Answer(DialogResult.No)).Single());
 		Assert.Same(item, Calendar.Store.All.Single());
 	}
 

@@ -6,50 +6,8 @@ using AgendaComercial_AddIn;
 using AgendaComercial_AddIn.UI;
 using Microsoft.Office.Tools.Outlook;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
-using MySqlConnector;
 using OutlookStandIn;
 using Xunit;
-
-// Ventanas modales de las pruebas: los mensajes se cierran y se anotan; las demás las maneja la prueba.
-static class ModalForms
-{
-	public static List<string> Handle(Action action, Action<Form> drive = null)
-	{
-		List<string> messages = new List<string>();
-		Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-		Timer timer = new Timer { Interval = 200 };
-		timer.Tick += (s, e) =>
-		{
-			foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).Where(f => f.Modal).ToArray())
-			{
-				if (form.GetType().Name == "MessageBoxForm")
-				{
-					messages.Add(form.Text);
-					form.Close();
-				}
-				else if (drive != null)
-				{
-					drive(form);
-				}
-			}
-		};
-		timer.Start();
-		try
-		{
-			action();
-		}
-		finally
-		{
-			timer.Dispose();
-		}
-		return messages;
-	}
-
-	public static T Find<T>(Form form, string name) where T : Control
-	{
-		return (T)form.Controls.Find(name, true).Single();
-	}
-}
 
 // Reglas de horas de la ventana de copia de citas (frmCopyAppointment), manejada por sus propios controles.
 public class CopyAppointmentFormTests
@@ -59,7 +17,7 @@ public class CopyAppointmentFormTests
 	{
 		using (frmCopyAppointment form = new frmCopyAppointment())
 		{
-			ComboBox init = ModalForms.Find<ComboBox>(form, "cmbInit"), finish = ModalForms.Find<ComboBox>(form, "cmbFinish");
+			ComboBox init = Dialogs.Find<ComboBox>(form, "cmbInit"), finish = Dialogs.Find<ComboBox>(form, "cmbFinish");
 			init.Text = "9:00";
 			Assert.Equal(new[] { "9:00", "9:15", "9:30", "10:00" }, finish.Items.Cast<object>().Take(4).Select(i => i.ToString()));
 			Assert.Equal("20:00", finish.Items.Cast<object>().Last().ToString());
@@ -77,15 +35,15 @@ public class CopyAppointmentFormTests
 		using (frmCopyAppointment form = new frmCopyAppointment())
 		{
 			form.Show();
-			ComboBox init = ModalForms.Find<ComboBox>(form, "cmbInit"), finish = ModalForms.Find<ComboBox>(form, "cmbFinish");
-			Button accept = ModalForms.Find<Button>(form, "butAccept");
-			List<string> messages = ModalForms.Handle(() =>
+			ComboBox init = Dialogs.Find<ComboBox>(form, "cmbInit"), finish = Dialogs.Find<ComboBox>(form, "cmbFinish");
+			Button accept = Dialogs.Find<Button>(form, "butAccept");
+			List<string> messages = Dialogs.Run(() =>
 			{
 				finish.SelectedIndex = 3;
 				init.Text = "10:00";
 				accept.PerformClick();
 			});
-			Assert.Equal(new[] { "Atención" }, messages);
+			Assert.Contains("anterior a la Hora de Inicio", messages.Single());
 			Assert.Equal(DialogResult.None, form.DialogResult);
 
 			init.Text = "9:00";
@@ -100,34 +58,21 @@ public class CopyAppointmentFormTests
 [Collection("BaseDatos")]
 public class AddInRibbonTests : IDisposable
 {
-	const string ConnectionString = "Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda";
 	const string AppointmentRibbon = "Microsoft.Outlook.Appointment";
 
 	readonly OutlookApplication outlook = new OutlookApplication("ana@agenda.local", "Ana");
-	readonly IEntryPoint addIn = new ThisAddIn();
+	readonly IEntryPoint addIn;
 	readonly Ribbon ribbon;
 	readonly OutlookFolder calendar;
 	readonly string profile;
 
 	public AddInRibbonTests()
 	{
-		using (var connection = new MySqlConnection(ConnectionString))
-		{
-			connection.Open();
-			new MySqlCommand("DELETE FROM UsersOffices; DELETE FROM Users; DELETE FROM Offices; DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters;"
-				+ "CALL AddOffice('oficina1@agenda.local', '00001', 'Oficina Centro');"
-				+ "CALL AddUser('ana@agenda.local', 'U01', 'Ana', 'K01', 'AN', 1); CALL AddUser('luis@agenda.local', 'U02', 'Luis', 'K02', 'LU', 1);"
-				+ "CALL AddUserToOffice('00001', 'U01'); CALL AddUserToOffice('00001', 'U02');"
-				+ "CALL AddMastersValue('Aproximacion', '1', 'Visita', NULL, NULL); CALL AddMastersValue('Motivo', '1', 'Captación', NULL, NULL);"
-				+ "CALL AddMastersValue('ResultadoProducto', '1', 'Contratado', NULL, NULL); CALL AddMastersValue('ResultadoCita', '1', 'Realizada', NULL, NULL);"
-				+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Productos', '1', 'Cuenta', '01000000000000', NULL);"
-				+ "CALL AddMastersValue('Productos', '2', 'Tarjeta', '02000000000000', NULL); CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL)", connection).ExecuteNonQuery();
-		}
-		profile = AddInProfile.Create("addin-ribbon");
-		addIn.Initialize(outlook);
+		AddInTests.Seed();
+		AddInTests.Sql("CALL AddMastersValue('Productos', '2', 'Tarjeta', '02000000000000', NULL)");
+		addIn = AddInTests.Start(outlook);
 		ribbon = new Ribbon(((OutlookAddIn)addIn).RequestRibbon());
-		addIn.InitializeDataBindings();
-		addIn.FinishInitialization();
+		profile = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 		calendar = outlook.NameSpace.CurrentMailbox.Calendar;
 	}
 
@@ -163,7 +108,8 @@ public class AddInRibbonTests : IDisposable
 		OutlookInspector inspector = outlook.Inspectors.Single(i => i.Item == appointment);
 		RibbonItem button = ribbon.Load(AppointmentRibbon).Single(b => b.Id == id);
 		Assert.True(ribbon.IsVisible(button, inspector));
-		Assert.Empty(ModalForms.Handle(() => ribbon.Click(button, inspector), drive));
+		Action<Form>[] answers = drive == null ? new Action<Form>[0] : new[] { drive };
+		Assert.Equal(answers.Length, Dialogs.Run(() => ribbon.Click(button, inspector), answers).Count);
 		return inspector;
 	}
 
@@ -184,10 +130,10 @@ public class AddInRibbonTests : IDisposable
 		DateTime day = DateTime.Today.AddDays(7);
 		Click(appointment, "butCopyProductCase", form =>
 		{
-			ModalForms.Find<DateTimePicker>(form, "dtInit").Value = day;
-			ModalForms.Find<ComboBox>(form, "cmbInit").Text = "9:00";
-			ModalForms.Find<ComboBox>(form, "cmbFinish").SelectedIndex = 4;
-			ModalForms.Find<Button>(form, "butAccept").PerformClick();
+			Dialogs.Find<DateTimePicker>(form, "dtInit").Value = day;
+			Dialogs.Find<ComboBox>(form, "cmbInit").Text = "9:00";
+			Dialogs.Find<ComboBox>(form, "cmbFinish").SelectedIndex = 4;
+			Dialogs.Find<Button>(form, "butAccept").PerformClick();
 		});
 
 		OutlookAppointment copy = calendar.Store.All.Single(a => a != appointment);
@@ -210,11 +156,11 @@ public class AddInRibbonTests : IDisposable
 		string[] shown = null;
 		Click(appointment, "butNextClientAppointments", form =>
 		{
-			DataGridView grid = ModalForms.Find<DataGridView>(form, "dgvNextClientAppointments");
+			DataGridView grid = Dialogs.Find<DataGridView>(form, "dgvNextClientAppointments");
 			Func<DataGridViewRow, string> entryID = r => ((AgendaComercial_AddIn.ExtendedEntities.ExtendedAppointment)r.DataBoundItem).EntryID;
 			shown = grid.Rows.Cast<DataGridViewRow>().Select(entryID).ToArray();
 			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => entryID(r) == luis.EntryID).Cells["dgvNextClientAppointmentsStart"];
-			ModalForms.Find<Button>(form, "butDetail").PerformClick();
+			Dialogs.Find<Button>(form, "butDetail").PerformClick();
 		});
 
 		Assert.Equal(3, shown.Distinct().Count());
@@ -226,22 +172,18 @@ public class AddInRibbonTests : IDisposable
 	[Fact]
 	public void PicksAClientAndAProductIntoTheAppointment()
 	{
-		using (var connection = new MySqlConnection(ConnectionString))
-		{
-			connection.Open();
-			new MySqlCommand("DELETE FROM Clients; INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678Z', 'Pepe', 'Pérez')", connection).ExecuteNonQuery();
-		}
+		AddInTests.Sql("DELETE FROM Clients; INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678Z', 'Pepe', 'Pérez')");
 		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(10));
 		OutlookInspector inspector = Click(appointment, "butSelectClient", form =>
 		{
-			ModalForms.Find<TextBox>(form, "txtDNI").Text = "12345678Z";
-			ModalForms.Find<Button>(form, "butSearch").PerformClick();
-			ModalForms.Find<Button>(form, "butSelect").PerformClick();
+			Dialogs.Find<TextBox>(form, "txtDNI").Text = "12345678Z";
+			Dialogs.Find<Button>(form, "butSearch").PerformClick();
+			Dialogs.Find<Button>(form, "butSelect").PerformClick();
 		});
 		Click(appointment, "butSelectProduct", form =>
 		{
-			ModalForms.Find<MaskedTextBox>(form, "txtCode").Text = "00002";
-			ModalForms.Find<Button>(form, "butSelect").PerformClick();
+			Dialogs.Find<MaskedTextBox>(form, "txtCode").Text = "00002";
+			Dialogs.Find<Button>(form, "butSelect").PerformClick();
 		});
 
 		Assert.Equal(new[] { "12345678Z", "Pepe Pérez", "2" }, new[] { "DNI", "Cliente", "Producto 1" }.Select(f => Field(appointment, f)));

@@ -7,9 +7,7 @@ using AgendaComercial_AddIn;
 using AgendaComercial_AddIn.ExtendedEntities;
 using AgendaComercial_AddIn.Mappers;
 using AgendaComercial_AddIn.UI;
-using Microsoft.Office.Tools.Outlook;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
-using MySqlConnector;
 using OutlookStandIn;
 using Xunit;
 using Outlook = Microsoft.Office.Interop.Outlook;
@@ -21,30 +19,18 @@ public class AddInSearchFixture : IDisposable
 	public const string Field = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/";
 	public readonly OutlookApplication Outlook = new OutlookApplication("ana@agenda.local", "Ana");
 	public readonly Mailbox Luis, Office;
-	readonly IEntryPoint addIn = new ThisAddIn();
+	readonly IEntryPoint addIn;
 	readonly string profile;
 
 	public AddInSearchFixture()
 	{
-		using (var connection = new MySqlConnection("Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda"))
-		{
-			connection.Open();
-			new MySqlCommand("DELETE FROM UsersOffices; DELETE FROM Users; DELETE FROM Offices; DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters; DELETE FROM Clients;"
-				+ "CALL AddOffice('oficina1@agenda.local', '00001', 'Oficina Centro'); CALL AddUser('ana@agenda.local', 'U01', 'Ana', 'K01', 'AN', 1);"
-				+ "CALL AddUser('luis@agenda.local', 'U02', 'Luis', 'K02', 'LU', 1); CALL AddUserToOffice('00001', 'U01'); CALL AddUserToOffice('00001', 'U02');"
-				+ "CALL AddMastersValue('Aproximacion', '1', 'Visita', NULL, NULL); CALL AddMastersValue('Motivo', '1', 'Captación', NULL, NULL);"
-				+ "CALL AddMastersValue('ResultadoProducto', '1', 'Contratado', NULL, NULL); CALL AddMastersValue('ResultadoCita', '1', 'Realizada', NULL, NULL);"
-				+ "CALL AddMastersValue('CausaResultado', '1', 'Precio', NULL, NULL); CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL);"
-				+ "CALL AddMastersValue('Productos', '1', 'Cuentas', '01000000000000', NULL); CALL AddMastersValue('Productos', '2', 'Cuenta nómina', '01010000000000', NULL);"
-				+ "INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678A', 'Juan', 'Pérez'), ('87654321B', 'Juana', 'Pérez')", connection).ExecuteNonQuery();
-		}
-		profile = AddInProfile.Create("addin-search");
+		AddInTests.Seed();
+		AddInTests.Sql("CALL AddMastersValue('Productos', '2', 'Cuenta nómina', '01010000000000', NULL);"
+			+ "DELETE FROM Clients; INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678A', 'Juan', 'Pérez'), ('87654321B', 'Juana', 'Pérez')");
 		Luis = Outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true);
 		Office = Outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true);
-		addIn.Initialize(Outlook);
-		((OutlookAddIn)addIn).RequestRibbon();
-		addIn.InitializeDataBindings();
-		addIn.FinishInitialization();
+		addIn = AddInTests.Start(Outlook);
+		profile = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
 		OutlookFolder ana = Outlook.NameSpace.CurrentMailbox.Calendar;
 		Add(ana, "Visita atrasada", -3, "Hora Asignada", "True", "Motivo", "1", "DNI", "12345678A", "Producto 1", "00001", "Aproximación", "1");
@@ -99,15 +85,6 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 	static string[] Subjects(object form, string bindingSource)
 	{
 		return ((ExtendedAppointment[])Get<BindingSource>(form, bindingSource).DataSource).Select(a => a.Subject).ToArray();
-	}
-
-	// Ejecuta la acción y cierra con la función dada cada ventana modal que abra
-	static void WithDialogs(Action action, Func<Form, bool> answer)
-	{
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { if (answer(form)) { timer.Stop(); } } };
-		timer.Start();
-		try { action(); } finally { timer.Stop(); timer.Dispose(); }
 	}
 
 	static string[] Visible(Outlook.Explorer explorer)
@@ -196,23 +173,18 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 	public void ClientAndProductPickersReturnAChoiceAndUnknownDniIsReported()
 	{
 		Entities.Client client = null;
-		string reported = null;
-		WithDialogs(() => client = ShowDialogs.SelectClient(), dialog =>
+		Dialogs.Run(() => client = ShowDialogs.SelectClient(), dialog =>
 		{
-			if (dialog is frmClients)
-			{
-				dialog.Controls.Find("txtSurname", true)[0].Text = "Pér";
-				((Button)dialog.Controls.Find("butSearch", true)[0]).PerformClick();
-				DataGridView grid = (DataGridView)dialog.Controls.Find("dgvClients", true)[0];
-				grid.CurrentCell = grid.Rows[1].Cells[0];
-				((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
-				return true;
-			}
-			return false;
+			dialog.Controls.Find("txtSurname", true)[0].Text = "Pér";
+			((Button)dialog.Controls.Find("butSearch", true)[0]).PerformClick();
+			DataGridView grid = (DataGridView)dialog.Controls.Find("dgvClients", true)[0];
+			grid.CurrentCell = grid.Rows[1].Cells[0];
+			((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
 		});
 		Assert.Equal("87654321B", client.Code);
 
-		Entities.Product product = ShowDialogsSelectProduct(2);
+		Entities.Product product = null;
+		Dialogs.Run(() => product = ShowDialogs.SelectProduct(2), dialog => ((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick());
 		Assert.Equal("Cuenta nómina", product.Description);
 
 		using (Form host = new Form())
@@ -221,36 +193,18 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 			host.Controls.Add(pane);
 			host.Show();
 			Get<ClientTextBox>(pane, "txtClientCode").Text = "99999999Z";
-			WithDialogs(() => Call(pane, "txtClientCode_Leave", null, null), dialog =>
-			{
-				reported = dialog.Text;
-				dialog.Close();
-				return true;
-			});
-			Assert.Equal("Atención", reported);
+			Assert.Equal("Cliente no localizado", Dialogs.Run(() => Call(pane, "txtClientCode_Leave", null, null)).Single());
 			Assert.False(Get<ClientTextBox>(pane, "txtClientCode").NumberOk);
 
-			WithDialogs(() => Call(pane, "butSelectClient_Click", null, null), dialog =>
+			Dialogs.Run(() => Call(pane, "butSelectClient_Click", null, null), dialog =>
 			{
 				dialog.Controls.Find("txtDNI", true)[0].Text = "12345678A";
 				((Button)dialog.Controls.Find("butSearch", true)[0]).PerformClick();
 				((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
-				return true;
 			});
 			Assert.Equal("12345678A", Get<ClientTextBox>(pane, "txtClientCode").Text);
 			Assert.Equal("Juan Pérez", Get<TextBox>(pane, "txtClientName").Text);
 		}
-	}
-
-	static Entities.Product ShowDialogsSelectProduct(int code)
-	{
-		Entities.Product product = null;
-		WithDialogs(() => product = ShowDialogs.SelectProduct(code), dialog =>
-		{
-			((Button)dialog.Controls.Find("butSelect", true)[0]).PerformClick();
-			return true;
-		});
-		return product;
 	}
 
 	[Fact]
@@ -263,11 +217,10 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 			search.Filter = new SearchFilter { DateFrom = DateTime.Today.AddDays(-7), DateTo = DateTime.Today.AddDays(7) };
 			Call(search, "LaunchSearchForm");
 			PrintManager.Data = new ExtendedAppointmentReports { Start = search.Filter.DateFrom, End = search.Filter.DateTo, TargetUserDescription = "Todos Empleados" };
-			WithDialogs(() => Call(search, "butPrint_Click", null, null), dialog =>
+			Dialogs.Run(() => Call(search, "butPrint_Click", null, null), dialog =>
 			{
 				((RadioButton)dialog.Controls.Find("rbDetail", true)[0]).Checked = true;
 				((Button)dialog.Controls.Find("butAccept", true)[0]).PerformClick();
-				return true;
 			});
 		}
 		for (int i = 0; i < 100 && (Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir, "*.pdf").Length : 0) == before; i++)
