@@ -14,19 +14,13 @@ namespace AgendaComercial_AddIn.Masters
         public static Entities.Office GetOfficeByCode(string code)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetOfficeByCode {0}", code);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return OfficeMapper.Map(service.GetOfficeByCode(code));
-            }
+            return Call(service => OfficeMapper.Map(service.GetOfficeByCode(code)));
         }
 
         public static Entities.Office[] GetOfficeListByUser(string userCode)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetOfficeListByUser {0}", userCode);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return OfficeMapper.Map(service.GetOfficeListByUser(userCode));
-            }
+            return Call(service => OfficeMapper.Map(service.GetOfficeListByUser(userCode)));
         }
 
         #endregion
@@ -36,28 +30,19 @@ namespace AgendaComercial_AddIn.Masters
         public static Entities.User GetUserByCode(string code)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetUserByCode {0}", code);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return UserMapper.Map(service.GetUserByCode(code));
-            }
+            return Call(service => UserMapper.Map(service.GetUserByCode(code)));
         }
 
         public static Entities.User GetUserBySmtpAddress(string smtpAddress)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetUserBySmtpAddress {0}", smtpAddress);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return UserMapper.Map(service.GetUserBySmtpAddress(smtpAddress));
-            }
+            return Call(service => UserMapper.Map(service.GetUserBySmtpAddress(smtpAddress)));
         }
 
         public static Entities.User[] GetUserListByOffice(string officeCode)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetUserListByOffice {0}", officeCode);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return UserMapper.Map(service.GetUserListByOffice(officeCode));
-            }
+            return Call(service => UserMapper.Map(service.GetUserListByOffice(officeCode)));
         }
 
         #endregion
@@ -67,20 +52,13 @@ namespace AgendaComercial_AddIn.Masters
         public static Entities.Client GetClientByDNI(string dni)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetClientByDNI {0}", dni);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return ClientMapper.Map(service.GetClientByDNI(dni));
-            }
+            return Call(service => ClientMapper.Map(service.GetClientByDNI(dni)));
         }
-
 
         public static Entities.Client[] GetClientListByNameSurname(string name, string surname)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetClientListByNameSurname {0} {1}", name, surname);
-            using (MastersService.MastersService service = new MastersService.MastersService())
-            {
-                return ClientMapper.Map(service.GetClientListByNameSurname(name, surname));
-            }
+            return Call(service => ClientMapper.Map(service.GetClientListByNameSurname(name, surname)));
         }
 
         #endregion
@@ -93,32 +71,44 @@ namespace AgendaComercial_AddIn.Masters
         public static MasterTable GetMasterTable(string resultTable, string sourceTable, string sourceKey, bool enabledOnly, DateTime timeStamp)
         {
             LoggerProxy.WriteDebug("MastersProxy.GetMasterTable {0}", resultTable);
+            MastersService.GetMasterTableResponse response = Call(service => service.GetMasterTable(new MastersService.GetMasterTableRequest
+            {
+                TimeStamp = timeStamp,
+                Application = MastersService.ApplicationEnum.Outlook,
+                CurrentMasterName = sourceTable,
+                CurrentMasterKey = sourceKey,
+                ResultMasterName = resultTable,
+                EnabledItemsOnly = enabledOnly
+            }));
+
+            if (!response.Result)
+            {
+                return null;
+            }
+
+            return new MasterTable
+            {
+                TimeStamp = response.LastModified,
+                ResultMasterTableName = resultTable,
+                FilterMasterTableName = sourceTable,
+                FilterMasterTableKey = sourceKey,
+                FilterEnabledItemsOnly = enabledOnly,
+                Result = DupleMapper.Map(response.Values)
+            };
+        }
+
+        #endregion
+
+        #region Métodos privados
+
+        /// <summary>
+        /// Hace una llamada al servicio web de maestros.
+        /// </summary>
+        private static T Call<T>(Func<MastersService.MastersService, T> call)
+        {
             using (MastersService.MastersService service = new MastersService.MastersService())
             {
-                MastersService.GetMasterTableResponse response = service.GetMasterTable(new MastersService.GetMasterTableRequest
-                {
-                    TimeStamp = timeStamp,
-                    Application = MastersService.ApplicationEnum.Outlook,
-                    CurrentMasterName = sourceTable,
-                    CurrentMasterKey = sourceKey,
-                    ResultMasterName = resultTable,
-                    EnabledItemsOnly = enabledOnly
-                });
-
-                if (!response.Result)
-                {
-                    return null;
-                }
-
-                return new MasterTable
-                {
-                    TimeStamp = response.LastModified,
-                    ResultMasterTableName = resultTable,
-                    FilterMasterTableName = sourceTable,
-                    FilterMasterTableKey = sourceKey,
-                    FilterEnabledItemsOnly = enabledOnly,
-                    Result = DupleMapper.Map(response.Values)
-                };
+                return call(service);
             }
         }
 
