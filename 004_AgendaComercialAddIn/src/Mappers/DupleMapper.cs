@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace AgendaComercial_AddIn.Mappers
 {
     abstract class DupleMapper
@@ -19,17 +17,9 @@ namespace AgendaComercial_AddIn.Mappers
             return null;
         }
 
-        public static Entities.Duple[] Map(AgendaComercial_AddIn.MastersService.Duple[] inputList)
+        public static Entities.Duple[] Map(AgendaComercial_AddIn.MastersService.Duple[] input)
         {
-            List<Entities.Duple> ret = new List<Entities.Duple>();
-            if (inputList != null && inputList.Length > 0)
-            {
-                foreach (AgendaComercial_AddIn.MastersService.Duple item in inputList)
-                {
-                    ret.Add(Map(item));
-                }
-            }
-            return ret.ToArray();
+            return input == null ? new Entities.Duple[0] : System.Array.ConvertAll(input, Map);
         }
     }
 }

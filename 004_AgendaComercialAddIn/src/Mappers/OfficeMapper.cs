@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace AgendaComercial_AddIn.Mappers
 {
     abstract class OfficeMapper
@@ -18,17 +16,9 @@ namespace AgendaComercial_AddIn.Mappers
             return null;
         }
 
-        public static Entities.Office[] Map(AgendaComercial_AddIn.MastersService.Office[] inputList)
+        public static Entities.Office[] Map(AgendaComercial_AddIn.MastersService.Office[] input)
         {
-            List<Entities.Office> ret = new List<Entities.Office>();
-            if (inputList != null && inputList.Length > 0)
-            {
-                foreach (AgendaComercial_AddIn.MastersService.Office item in inputList)
-                {
-                    ret.Add(Map(item));
-                }
-            }
-            return ret.ToArray();
+            return input == null ? new Entities.Office[0] : System.Array.ConvertAll(input, Map);
         }
     }
 }

@@ -58,16 +58,12 @@ namespace AgendaComercial_AddIn.UI
             this.lstTargets.Items.Add(office);
             this.lstTargets.SelectedIndex = 0;
 
-            Entities.User[] users = AgendaComercial_AddIn.Masters.MastersProxy.GetUserListByOffice(office.Code);
-            if (users != null)
+            foreach (Entities.User user in AgendaComercial_AddIn.Masters.MastersProxy.GetUserListByOffice(office.Code))
             {
-                foreach (Entities.User user in users)
+                int index = this.lstTargets.Items.Add(user);
+                if (folder != null && MAPI.FolderProperties.IsOwner(folder, user))
                 {
-                    int index = this.lstTargets.Items.Add(user);
-                    if (folder != null && MAPI.FolderProperties.IsOwner(folder, user))
-                    {
-                        this.lstTargets.SelectedIndex = index;
-                    }
+                    this.lstTargets.SelectedIndex = index;
                 }
             }
         }
