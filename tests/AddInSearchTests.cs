@@ -16,7 +16,6 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 // arrancado por IEntryPoint sobre el sustituto de Outlook, el servicio de maestros y la impresora PDF de test.sh.
 public class AddInSearchFixture : IDisposable
 {
-	public const string Field = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/";
 	public readonly OutlookApplication Outlook = new OutlookApplication("ana@agenda.local", "Ana");
 	public readonly Mailbox Luis, Office;
 	readonly IEntryPoint addIn;
@@ -49,7 +48,7 @@ public class AddInSearchFixture : IDisposable
 		item.End = item.Start.AddHours(1);
 		for (int i = 0; i < fields.Length; i += 2)
 		{
-			item.PropertyAccessor.SetProperty(Field + fields[i], fields[i + 1]);
+			item.PropertyAccessor.SetProperty(Dasl.PublicStrings + fields[i], fields[i + 1]);
 		}
 		item.Save();
 		return item;
@@ -242,17 +241,17 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 		});
 		Assert.Contains("\"urn:schemas:calendar:dtstart\" >= '02/03/2026 0:00'", f);
 		Assert.Contains("\"urn:schemas:calendar:dtstart\" <= '10/03/2026 0:00'", f);
-		Assert.Contains(AddInSearchFixture.Field + "Motivo\" = '1'", f);
+		Assert.Contains(Dasl.PublicStrings + "Motivo\" = '1'", f);
 		Assert.DoesNotContain("Aproximación", f);
-		Assert.Contains(AddInSearchFixture.Field + "Resultado Cita\" is null", f);
+		Assert.Contains(Dasl.PublicStrings + "Resultado Cita\" is null", f);
 		Assert.Contains("\"urn:schemas-microsoft-com:office:office#Keywords\" = 'Cerrada'", f);
-		Assert.Contains(AddInSearchFixture.Field + "DNI\" = '12345678A'", f);
-		Assert.Contains(AddInSearchFixture.Field + "Acción\" = 'A1'", f);
-		Assert.Contains("(\"" + AddInSearchFixture.Field + "Producto 1\" = '00007' OR ", f);
+		Assert.Contains(Dasl.PublicStrings + "DNI\" = '12345678A'", f);
+		Assert.Contains(Dasl.PublicStrings + "Acción\" = 'A1'", f);
+		Assert.Contains("(\"" + Dasl.PublicStrings + "Producto 1\" = '00007' OR ", f);
 
 		string withResult = ViewManager.BuildAllAppointmensFieldsFilter(new SearchFilter { Result = new Entities.Duple { ID = "CR" }, ProductResult = new Entities.Duple { ID = "2" } });
-		Assert.Contains("not \"" + AddInSearchFixture.Field + "Resultado Cita\" is null", withResult);
-		Assert.Contains("\"" + AddInSearchFixture.Field + "Resultado Producto 5\" = '2')", withResult);
+		Assert.Contains("not \"" + Dasl.PublicStrings + "Resultado Cita\" is null", withResult);
+		Assert.Contains("\"" + Dasl.PublicStrings + "Resultado Producto 5\" = '2')", withResult);
 	}
 
 	[Fact]
