@@ -23,8 +23,7 @@ db() {
 		--port=3307 --bind-address=127.0.0.1 --user=root --log-error="$DB_DIR/error.log" &
 	for i in $(seq 60); do $SQL -e "select 1" >/dev/null 2>&1 && break; sleep 0.5; done
 	$SQL -e "CREATE DATABASE IF NOT EXISTS AgendaComercial; CREATE USER IF NOT EXISTS 'agenda'@'%' IDENTIFIED BY 'agenda'; GRANT ALL ON AgendaComercial.* TO 'agenda'@'%';"
-	local schema=007_RepositoryConnector/src/Repository/Repository.sql
-	if [ -f $schema ] && [ -z "$($SQL -N -e "show tables" AgendaComercial)" ]; then $SQL AgendaComercial < $schema; fi
+	if [ -z "$($SQL -N -e "show tables" AgendaComercial)" ]; then $SQL AgendaComercial < 007_RepositoryConnector/src/Repository/Repository.sql; fi
 	echo "MariaDB en 127.0.0.1:3307 (datos en $DB_DIR)"
 }
 
