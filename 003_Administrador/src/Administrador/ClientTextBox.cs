@@ -11,16 +11,10 @@ namespace AgendaComercial_Administrator
     {
         #region Propiedades
 
-        private String number;
-
         public String Number
         {
-            get { return number; }
-            set
-            {
-                number = value;
-                Text = value ?? String.Empty;
-            }
+            get { return IsEmpty ? null : Text.Trim(); }
+            set { Text = value ?? String.Empty; }
         }
 
         public Boolean NumberOk { get; set; }
@@ -37,7 +31,6 @@ namespace AgendaComercial_Administrator
         protected override void OnTextChanged(EventArgs e)
         {
             // Lo tecleado es el código pendiente de localizar
-            number = IsEmpty ? null : Text.Trim();
             NumberOk = !IsEmpty;
             base.OnTextChanged(e);
         }
