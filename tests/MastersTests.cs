@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Xml.Linq;
 using Entities;
-using MySqlConnector;
 using RepositoryConnector;
 using Xunit;
 
@@ -62,12 +61,8 @@ public class MastersTests
 	{
 		RepositoryManager.AddMasterTable("Productos", new[] { new Duple { ID = "00001", Description = "Cuenta" } }, false);
 		RepositoryManager.AddMasterTable("Resultados", new[] { new Duple { ID = "1", Description = "Contratado" }, new Duple { ID = "2", Description = "Rechazado" } }, false);
-		using (var connection = new MySqlConnection("Server=127.0.0.1;Port=3307;Database=AgendaComercial;User ID=agenda;Password=agenda"))
-		{
-			connection.Open();
-			new MySqlCommand("INSERT INTO MastersRelations (IdValue, IdValueRelated) SELECT p.IdValue, r.IdValue FROM ViewMastersValue p "
-				+ "JOIN ViewMastersValue r ON r.Name = 'Resultados' AND r.`Key` = '1' WHERE p.Name = 'Productos'", connection).ExecuteNonQuery();
-		}
+		AddInTests.Sql("INSERT INTO MastersRelations (IdValue, IdValueRelated) SELECT p.IdValue, r.IdValue FROM ViewMastersValue p "
+			+ "JOIN ViewMastersValue r ON r.Name = 'Resultados' AND r.`Key` = '1' WHERE p.Name = 'Productos'");
 
 		XElement all = GetMasterTable("0001-01-01T00:00:00", "Resultados").Element(Ns + "GetMasterTableResult");
 		Assert.Equal("true", all.Element(Ns + "Result").Value);
