@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Configuration;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 
@@ -21,8 +20,7 @@ internal static class TestSettings
 	[ModuleInitializer]
 	internal static void Load()
 	{
-		var sections = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Root.Element("applicationSettings");
-		foreach (var section in sections?.Elements() ?? Enumerable.Empty<XElement>())
+		foreach (var section in XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Root.Element("applicationSettings").Elements())
 		{
 			string name = section.Name.LocalName;
 			var settings = (ApplicationSettingsBase)Type.GetType(name + ", " + name.Split('.')[0], true).GetProperty("Default").GetValue(null);
