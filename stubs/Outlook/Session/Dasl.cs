@@ -24,34 +24,18 @@ namespace OutlookStandIn
         public const string EntryID = "EntryID";
         public const string ReminderSet = "ReminderSet";
         public const string ReminderMinutesBeforeStart = "ReminderMinutesBeforeStart";
-        public const string CreationTime = "CreationTime";
-        public const string LastModificationTime = "LastModificationTime";
 
         private static readonly Dictionary<string, string> aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
             { "http://schemas.microsoft.com/mapi/proptag/0x001A001E", MessageClass },
-            { "http://schemas.microsoft.com/mapi/proptag/0x001A001F", MessageClass },
             { "urn:schemas:httpmail:subject", Subject },
-            { "http://schemas.microsoft.com/mapi/proptag/0x0037001E", Subject },
-            { "http://schemas.microsoft.com/mapi/proptag/0x0037001F", Subject },
             { "urn:schemas:calendar:dtstart", Start },
-            { "http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/820D0040", Start },
-            { "http://schemas.microsoft.com/mapi/proptag/0x00600040", Start },
             { "urn:schemas:calendar:dtend", End },
-            { "http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/820E0040", End },
-            { "http://schemas.microsoft.com/mapi/proptag/0x00610040", End },
             { "urn:schemas-microsoft-com:office:office#Keywords", Categories },
-            { PublicStrings + "Keywords", Categories },
             { "urn:schemas:httpmail:importance", Importance },
-            { "http://schemas.microsoft.com/mapi/proptag/0x00170003", Importance },
-            { "http://schemas.microsoft.com/mapi/proptag/0x0FFF0102", EntryID },
             { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85030003", ReminderSet },
             { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85010003", ReminderMinutesBeforeStart },
-            { "http://schemas.microsoft.com/mapi/proptag/0x30070040", CreationTime },
-            { "http://schemas.microsoft.com/mapi/proptag/0x30080040", LastModificationTime },
         };
-
-        private static readonly string[] builtIn = { MessageClass, Subject, Start, End, Categories, Importance, EntryID, ReminderSet, ReminderMinutesBeforeStart, CreationTime, LastModificationTime };
 
         /// <summary>
         /// Clave con la que el almacén guarda la propiedad: el nombre integrado ("Start") para los nombres
@@ -65,13 +49,6 @@ namespace OutlookStandIn
             {
                 return key;
             }
-            foreach (string b in builtIn)
-            {
-                if (string.Equals(b, name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return b;
-                }
-            }
             if (name.StartsWith(PublicStrings, StringComparison.OrdinalIgnoreCase))
             {
                 return "string:" + name.Substring(PublicStrings.Length);
@@ -79,34 +56,22 @@ namespace OutlookStandIn
             return name;
         }
 
-        /// <summary>Indica si el nombre es un nombre de esquema (DASL) y no un nombre integrado de Outlook.</summary>
-        public static bool IsSchemaName(string name)
-        {
-            return name.IndexOf(':') >= 0;
-        }
-
         #endregion
 
         #region Valores
 
-        private static readonly string[] dateFormats =
-        {
-            "yyyy/MM/dd HH:mm:ss", "yyyy/MM/dd HH:mm", "yyyy/MM/dd", "dd/MM/yyyy H:mm:ss", "dd/MM/yyyy H:mm", "dd/MM/yyyy HH:mm", "dd/MM/yyyy",
-            "yyyy-MM-dd HH:mm:ss", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-dd",
-        };
+        private static readonly string[] dateFormats = { "yyyy/MM/dd HH:mm:ss", "dd/MM/yyyy H:mm" };
 
-        /// <summary>Interpreta un literal de fecha de un filtro: los formatos que construye el complemento, la cultura actual y "hoy"/"today".</summary>
-        public static bool TryParseDate(string text, out DateTime value)
+        /// <summary>Interpreta un literal de fecha de un filtro: los formatos que construye el complemento, el general ("G") de la cultura actual y "hoy".</summary>
+        private static bool TryParseDate(string text, out DateTime value)
         {
-            string trimmed = text.Trim();
-            if (string.Equals(trimmed, "hoy", StringComparison.OrdinalIgnoreCase) || string.Equals(trimmed, "today", StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(text, "hoy", StringComparison.OrdinalIgnoreCase))
             {
                 value = DateTime.Today;
                 return true;
             }
-            return DateTime.TryParseExact(trimmed, dateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out value)
-                || DateTime.TryParse(trimmed, CultureInfo.CurrentCulture, DateTimeStyles.None, out value)
-                || DateTime.TryParse(trimmed, CultureInfo.InvariantCulture, DateTimeStyles.None, out value);
+            return DateTime.TryParseExact(text, dateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out value)
+                || DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out value);
         }
 
         private static bool IsEmpty(object value)
@@ -114,27 +79,13 @@ namespace OutlookStandIn
             return value == null || (value is string && ((string)value).Length == 0) || (value is string[] && ((string[])value).Length == 0);
         }
 
-        /// <summary>Compara el valor de una propiedad con un literal: devuelve null si no son comparables.</summary>
+        /// <summary>Compara el valor de una propiedad (fecha o texto) con un literal: devuelve null si no son comparables.</summary>
         private static int? Compare(object value, string literal)
         {
             if (value is DateTime)
             {
                 DateTime date;
                 return TryParseDate(literal, out date) ? ((DateTime)value).CompareTo(date) : (int?)null;
-            }
-            if (value is bool)
-            {
-                bool flag;
-                if (bool.TryParse(literal, out flag))
-                {
-                    return ((bool)value).CompareTo(flag);
-                }
-                return literal == "1" || literal == "0" ? ((bool)value).CompareTo(literal == "1") : (int?)null;
-            }
-            if (value is int)
-            {
-                int number;
-                return int.TryParse(literal, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? ((int)value).CompareTo(number) : (int?)null;
             }
             return string.Compare(Convert.ToString(value, CultureInfo.CurrentCulture), literal, StringComparison.OrdinalIgnoreCase);
         }
@@ -144,7 +95,7 @@ namespace OutlookStandIn
         #region Filtros
 
         /// <summary>Quita el prefijo "@SQL=" de una restricción.</summary>
-        public static string StripPrefix(string filter)
+        private static string StripPrefix(string filter)
         {
             if (filter == null)
             {
@@ -160,8 +111,8 @@ namespace OutlookStandIn
 
         /// <summary>
         /// Indica si el elemento cumple la restricción DASL: comparaciones "prop" = &lt;&gt; &lt; &gt; &lt;= &gt;= 'valor',
-        /// "prop" is null, not, and, or y paréntesis. Una propiedad de varios valores (Categories) cumple "=" si
-        /// alguno de sus valores lo cumple. Una cadena vacía cuenta como nula, y una comparación con una
+        /// "prop" is null, not, and, or y paréntesis. Una propiedad de varios valores (Categories) la cumple si
+        /// alguno de sus valores la cumple. Una cadena vacía cuenta como nula, y una comparación con una
         /// propiedad nula no se cumple.
         /// </summary>
         public static bool Matches(string filter, Func<string, object> getValue)
@@ -332,12 +283,11 @@ namespace OutlookStandIn
                 object value = getValue(property.Substring(1));
                 if (Accept("IS"))
                 {
-                    bool negated = Accept("NOT");
                     if (!Accept("NULL"))
                     {
                         throw new System.Runtime.InteropServices.COMException("Se esperaba NULL");
                     }
-                    return IsEmpty(value) != negated;
+                    return IsEmpty(value);
                 }
                 string op = Next();
                 string literal = Next();
@@ -354,12 +304,7 @@ namespace OutlookStandIn
                 string[] values = value as string[];
                 if (values != null)
                 {
-                    bool any = false;
-                    foreach (string v in values)
-                    {
-                        any = any || Test(v, op, literal);
-                    }
-                    return op == "<>" ? Array.TrueForAll(values, v => Test(v, op, literal)) : any;
+                    return Array.Exists(values, v => Test(v, op, literal));
                 }
                 return Test(value, op, literal);
             }

@@ -100,12 +100,10 @@ namespace OutlookStandIn
         /// <summary>Guarda la cita: la primera vez entra en su carpeta con un EntryID nuevo (ItemAdd).</summary>
         public void Save()
         {
-            properties.Set(Dasl.LastModificationTime, DateTime.Now);
             if (!Saved)
             {
                 Saved = true;
                 properties.Set(Dasl.EntryID, Folder.Session.NewEntryID());
-                properties.Set(Dasl.CreationTime, DateTime.Now);
                 Folder.Store.Add(this);
             }
             else

@@ -12,7 +12,6 @@ namespace OutlookStandIn
     {
         /// <summary>PR_DEF_MSG_CLASS: clase de mensaje del formulario por defecto de la carpeta.</summary>
         public const string DefaultMessageClassProperty = "http://schemas.microsoft.com/mapi/proptag/0x36E5001E";
-        private const string DisplayNameProperty = "http://schemas.microsoft.com/mapi/proptag/0x3001001F";
 
         private readonly PropertyBag properties = new PropertyBag();
 
@@ -25,7 +24,6 @@ namespace OutlookStandIn
             EntryID = session.NewEntryID();
             Store = new OutlookItems(this);
             UserDefinedProperties = new OutlookUserDefinedProperties();
-            properties.Set(Dasl.Canonical(DisplayNameProperty), name);
             OutlookViews views = new OutlookViews(this);
             if (kind == Outlook.OlDefaultFolders.olFolderCalendar)
             {
@@ -85,7 +83,7 @@ namespace OutlookStandIn
         public Outlook.Table GetTable(object Filter, object TableContents)
         {
             string filter = Filter as string;
-            return new OutlookTable(Store.All.Where(item => item.Matches(filter)).ToList(), Kind == Outlook.OlDefaultFolders.olFolderCalendar);
+            return new OutlookTable(Store.All.Where(item => item.Matches(filter)).ToList());
         }
 
         #endregion

@@ -219,18 +219,9 @@ namespace OutlookStandIn
         private readonly OutlookColumns columns = new OutlookColumns();
         private int position;
 
-        internal OutlookTable(IList<OutlookAppointment> rows, bool calendar)
+        internal OutlookTable(IList<OutlookAppointment> rows)
         {
             this.rows = rows;
-            foreach (string name in new[] { Dasl.EntryID, Dasl.Subject, Dasl.CreationTime, Dasl.LastModificationTime, Dasl.MessageClass })
-            {
-                columns.Add(name);
-            }
-            if (calendar)
-            {
-                columns.Add(Dasl.Start);
-                columns.Add(Dasl.End);
-            }
         }
 
         public Outlook.Columns Columns
@@ -260,15 +251,11 @@ namespace OutlookStandIn
 
         public void Add(string Name)
         {
-            if (Names.Any(n => string.Equals(n, Name, StringComparison.OrdinalIgnoreCase)))
-            {
-                throw new COMException("La columna ya existe: " + Name);
-            }
             Names.Add(Name);
         }
     }
 
-    /// <summary>Fila de una tabla: por nombre de columna o índice desde 1. Nombres integrados en hora local, nombres de esquema en UTC.</summary>
+    /// <summary>Fila de una tabla, por nombre de columna (las fechas en hora local).</summary>
     public class OutlookRow : Outlook.Row
     {
         private readonly OutlookAppointment item;
@@ -284,14 +271,10 @@ namespace OutlookStandIn
         {
             get
             {
-                string name = Index is int ? columns.Names[(int)Index - 1] : columns.Names.FirstOrDefault(n => string.Equals(n, (string)Index, StringComparison.OrdinalIgnoreCase));
+                string name = columns.Names.FirstOrDefault(n => string.Equals(n, (string)Index, StringComparison.OrdinalIgnoreCase));
                 if (name == null)
                 {
                     throw new COMException("La columna no está en la tabla: " + Index);
-                }
-                if (Dasl.IsSchemaName(name))
-                {
-                    return item.Properties.GetBySchema(name);
                 }
                 object value = item.Properties.Get(Dasl.Canonical(name));
                 return value is string[] ? string.Join("; ", (string[])value) : value;

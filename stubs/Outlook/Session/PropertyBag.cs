@@ -77,10 +77,6 @@ namespace OutlookStandIn
         public void SetProperty(string SchemaName, object Value)
         {
             string key = Dasl.Canonical(SchemaName);
-            if (key == Dasl.EntryID)
-            {
-                throw new COMException("La propiedad \"" + SchemaName + "\" es de solo lectura.");
-            }
             if (Value is DateTime && ((DateTime)Value).Kind != DateTimeKind.Local)
             {
                 Value = DateTime.SpecifyKind((DateTime)Value, DateTimeKind.Utc).ToLocalTime();
