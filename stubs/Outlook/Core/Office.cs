@@ -9,9 +9,8 @@ namespace Microsoft.Office.Core
 
     public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton Ctrl, ref bool CancelDefault);
 
-    public interface CommandBars : IEnumerable
+    public interface CommandBars
     {
-        int Count { get; }
         CommandBar this[object Index] { get; }
         CommandBar ActiveMenuBar { get; }
         CommandBarControl FindControl(object Type, object Id, object Tag, object Visible);
@@ -19,7 +18,6 @@ namespace Microsoft.Office.Core
 
     public interface CommandBar
     {
-        string Name { get; }
         CommandBarControls Controls { get; }
         bool Visible { get; set; }
         CommandBarControl FindControl(object Type, object Id, object Tag, object Visible, object Recursive);
@@ -35,23 +33,17 @@ namespace Microsoft.Office.Core
     public interface CommandBarControl
     {
         int Id { get; }
-        MsoControlType Type { get; }
         string Caption { get; set; }
         string Tag { get; set; }
-        string Parameter { get; set; }
-        string TooltipText { get; set; }
         bool Visible { get; set; }
-        bool Enabled { get; set; }
         bool BeginGroup { get; set; }
         void Execute();
-        void Delete(object Temporary);
     }
 
     public interface CommandBarButton : CommandBarControl
     {
         MsoButtonState State { get; set; }
         MsoButtonStyle Style { get; set; }
-        int FaceId { get; set; }
         stdole.IPictureDisp Picture { get; set; }
         event _CommandBarButtonEvents_ClickEventHandler Click;
     }
@@ -72,15 +64,12 @@ namespace Microsoft.Office.Core
 
     public interface IRibbonControl
     {
-        string Id { get; }
         object Context { get; }
-        string Tag { get; }
     }
 
     public interface IRibbonUI
     {
         void Invalidate();
-        void InvalidateControl(string ControlID);
     }
 
     #endregion
@@ -89,9 +78,9 @@ namespace Microsoft.Office.Core
 
     public enum MsoControlType { msoControlButton = 1, msoControlPopup = 10 }
     public enum MsoButtonState { msoButtonUp = 0, msoButtonDown = -1 }
-    public enum MsoButtonStyle { msoButtonAutomatic = 0, msoButtonIcon = 1, msoButtonCaption = 2, msoButtonIconAndCaption = 3 }
-    public enum MsoCTPDockPosition { msoCTPDockPositionLeft = 0, msoCTPDockPositionTop = 1, msoCTPDockPositionRight = 2, msoCTPDockPositionBottom = 3, msoCTPDockPositionFloating = 4 }
-    public enum MsoCTPDockPositionRestrict { msoCTPDockPositionRestrictNone = 0, msoCTPDockPositionRestrictNoChange = 1, msoCTPDockPositionRestrictNoHorizontal = 2, msoCTPDockPositionRestrictNoVertical = 3 }
+    public enum MsoButtonStyle { msoButtonCaption = 2 }
+    public enum MsoCTPDockPosition { msoCTPDockPositionBottom = 3 }
+    public enum MsoCTPDockPositionRestrict { msoCTPDockPositionRestrictNoVertical = 3 }
 
     #endregion
 }

@@ -103,7 +103,7 @@ namespace OutlookHost
                 {
                     yield return new ToolStripSeparator();
                 }
-                ToolStripMenuItem item = new ToolStripMenuItem(control.Caption) { Enabled = control.Enabled, ToolTipText = control.TooltipText };
+                ToolStripMenuItem item = new ToolStripMenuItem(control.Caption);
                 OfficeCommandBarPopup popup = control as OfficeCommandBarPopup;
                 if (popup != null)
                 {

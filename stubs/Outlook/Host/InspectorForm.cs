@@ -18,7 +18,7 @@ namespace OutlookHost
         private readonly Ribbon ribbon;
         private readonly OutlookAppointment item;
         private readonly FlowLayoutPanel ribbonPanel = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 70, AutoScroll = true };
-        private readonly Dictionary<RibbonItem, ButtonBase> ribbonButtons = new Dictionary<RibbonItem, ButtonBase>();
+        private readonly Dictionary<RibbonItem, Button> ribbonButtons = new Dictionary<RibbonItem, Button>();
         private readonly TextBox subject = new TextBox { Width = 400 };
         private readonly DateTimePicker start = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy HH:mm", Width = 160 };
         private readonly DateTimePicker end = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy HH:mm", Width = 160 };
@@ -78,41 +78,35 @@ namespace OutlookHost
                 }
                 foreach (RibbonItem ribbonItem in group)
                 {
-                    ButtonBase button = ribbonItem.Kind == "toggleButton" ? (ButtonBase)new CheckBox { Appearance = Appearance.Button, AutoCheck = false } : new Button();
-                    button.AutoSize = true;
+                    Button button = new Button { AutoSize = true };
                     RibbonItem current = ribbonItem;
                     button.Click += (s, e) => ExplorerForm.Run(() =>
                     {
                         ApplyFields();
                         ribbon.Click(current, inspector);
                         LoadFields();
-                        RefreshRibbon(null);
+                        RefreshRibbon();
                     });
                     ribbonButtons[ribbonItem] = button;
                     ribbonPanel.Controls.Add(button);
                 }
             }
-            RefreshRibbon(null);
+            RefreshRibbon();
         }
 
-        private void Ribbon_Invalidated(object sender, string controlId)
+        private void Ribbon_Invalidated(object sender, EventArgs e)
         {
-            ExplorerForm.Run(() => RefreshRibbon(controlId));
+            ExplorerForm.Run(RefreshRibbon);
         }
 
         /// <summary>Vuelve a pedir al complemento la etiqueta y el estado de los controles.</summary>
-        private void RefreshRibbon(string controlId)
+        private void RefreshRibbon()
         {
-            foreach (KeyValuePair<RibbonItem, ButtonBase> pair in ribbonButtons.Where(p => controlId == null || p.Key.Id == controlId))
+            foreach (KeyValuePair<RibbonItem, Button> pair in ribbonButtons)
             {
-                pair.Value.Text = ribbon.GetLabel(pair.Key, inspector);
+                pair.Value.Text = ribbon.GetLabel(pair.Key);
                 pair.Value.Visible = ribbon.IsVisible(pair.Key, inspector);
                 pair.Value.Enabled = ribbon.IsEnabled(pair.Key, inspector);
-                CheckBox toggle = pair.Value as CheckBox;
-                if (toggle != null)
-                {
-                    toggle.Checked = ribbon.IsPressed(pair.Key, inspector);
-                }
             }
         }
 

@@ -41,11 +41,6 @@ namespace OutlookStandIn
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
-        public int Count
-        {
-            get { return bars.Count; }
-        }
-
         public CommandBar this[object Index]
         {
             get
@@ -67,11 +62,6 @@ namespace OutlookStandIn
         public CommandBarControl FindControl(object Type, object Id, object Tag, object Visible)
         {
             return bars.Select(b => b.FindControl(Type, Id, Tag, Visible, true)).FirstOrDefault(c => c != null);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return bars.ToArray().GetEnumerator();
         }
     }
 
@@ -96,14 +86,15 @@ namespace OutlookStandIn
             get { return ControlList; }
         }
 
+        /// <summary>Control con el identificador dado (el complemento solo busca por Id).</summary>
         public CommandBarControl FindControl(object Type, object Id, object Tag, object Visible, object Recursive)
         {
-            return ControlList.Find(Type, Id, Tag, Visible, !(Recursive is bool) || (bool)Recursive);
+            return ControlList.Find((int)Id, (bool)Recursive);
         }
 
         internal OfficeControl AddBuiltIn(MsoControlType type, int id, string caption)
         {
-            return ControlList.AddControl(type, id, caption, null);
+            return ControlList.AddControl(type, id, caption);
         }
 
         internal OfficeCommandBarPopup AddBuiltInPopup(int id, string caption)
@@ -156,62 +147,33 @@ namespace OutlookStandIn
             }
         }
 
-        /// <summary>Añade un botón o un menú emergente; con el Id de un control integrado añade ese control.</summary>
+        /// <summary>Añade al final un botón o un menú emergente propio (sin Id) del complemento.</summary>
         public CommandBarControl Add(object Type, object Id, object Parameter, object Before, object Temporary)
         {
-            MsoControlType type = Type is MsoControlType ? (MsoControlType)Type : Type is int ? (MsoControlType)(int)Type : MsoControlType.msoControlButton;
-            int id = Id is int ? (int)Id : 1;
-            string caption = string.Empty;
-            if (id > 1)
-            {
-                CommandBarControl builtIn = Bar.Explorer.CommandBars.FindControl(Missing(), id, Missing(), Missing());
-                caption = builtIn != null ? builtIn.Caption : string.Empty;
-            }
-            OfficeControl control = AddControl(type, id, caption, Before is int ? (int?)(int)Before : null);
-            if (Parameter is string)
-            {
-                control.Parameter = (string)Parameter;
-            }
-            return control;
+            return AddControl((MsoControlType)Type, 1, string.Empty);
         }
 
-        internal OfficeControl AddControl(MsoControlType type, int id, string caption, int? before)
+        internal OfficeControl AddControl(MsoControlType type, int id, string caption)
         {
             OfficeControl control = type == MsoControlType.msoControlPopup ? (OfficeControl)new OfficeCommandBarPopup(this, id) : new OfficeCommandBarButton(this, id);
             control.Caption = caption;
-            if (before.HasValue && before.Value >= 1 && before.Value <= controls.Count)
-            {
-                controls.Insert(before.Value - 1, control);
-            }
-            else
-            {
-                controls.Add(control);
-            }
+            controls.Add(control);
             Bar.OnChanged();
             return control;
         }
 
-        internal void Remove(OfficeControl control)
-        {
-            controls.Remove(control);
-            Bar.OnChanged();
-        }
-
-        internal OfficeControl Find(object type, object id, object tag, object visible, bool recursive)
+        internal OfficeControl Find(int id, bool recursive)
         {
             foreach (OfficeControl control in controls)
             {
-                if ((!(type is MsoControlType) || control.Type == (MsoControlType)type)
-                    && (!(id is int) || control.Id == (int)id)
-                    && (!(tag is string) || string.IsNullOrEmpty((string)tag) || string.Equals(control.Tag, (string)tag))
-                    && (!(visible is bool) || !(bool)visible || control.Visible))
+                if (control.Id == id)
                 {
                     return control;
                 }
                 OfficeCommandBarPopup popup = control as OfficeCommandBarPopup;
                 if (recursive && popup != null)
                 {
-                    OfficeControl found = popup.ControlList.Find(type, id, tag, visible, true);
+                    OfficeControl found = popup.ControlList.Find(id, true);
                     if (found != null)
                     {
                         return found;
@@ -219,11 +181,6 @@ namespace OutlookStandIn
                 }
             }
             return null;
-        }
-
-        private static object Missing()
-        {
-            return System.Reflection.Missing.Value;
         }
 
         public IEnumerator GetEnumerator()
@@ -236,22 +193,17 @@ namespace OutlookStandIn
     {
         private string caption = string.Empty;
         private bool visible = true;
-        private bool enabled = true;
         private bool beginGroup;
 
-        protected OfficeControl(OfficeControls owner, int id, MsoControlType type)
+        protected OfficeControl(OfficeControls owner, int id)
         {
             Owner = owner;
             Id = id;
-            Type = type;
         }
 
         internal OfficeControls Owner { get; private set; }
         public int Id { get; private set; }
-        public MsoControlType Type { get; private set; }
         public string Tag { get; set; }
-        public string Parameter { get; set; }
-        public string TooltipText { get; set; }
 
         public string Caption
         {
@@ -265,12 +217,6 @@ namespace OutlookStandIn
             set { visible = value; Owner.Bar.OnChanged(); }
         }
 
-        public bool Enabled
-        {
-            get { return enabled; }
-            set { enabled = value; Owner.Bar.OnChanged(); }
-        }
-
         public bool BeginGroup
         {
             get { return beginGroup; }
@@ -278,11 +224,6 @@ namespace OutlookStandIn
         }
 
         public abstract void Execute();
-
-        public void Delete(object Temporary)
-        {
-            Owner.Remove(this);
-        }
 
         public override string ToString()
         {
@@ -295,14 +236,13 @@ namespace OutlookStandIn
     {
         private MsoButtonState state;
 
-        internal OfficeCommandBarButton(OfficeControls owner, int id) : base(owner, id, MsoControlType.msoControlButton)
+        internal OfficeCommandBarButton(OfficeControls owner, int id) : base(owner, id)
         {
         }
 
         public event _CommandBarButtonEvents_ClickEventHandler Click;
 
         public MsoButtonStyle Style { get; set; }
-        public int FaceId { get; set; }
         public stdole.IPictureDisp Picture { get; set; }
 
         public MsoButtonState State
@@ -325,7 +265,7 @@ namespace OutlookStandIn
 
     public class OfficeCommandBarPopup : OfficeControl, CommandBarPopup
     {
-        internal OfficeCommandBarPopup(OfficeControls owner, int id) : base(owner, id, MsoControlType.msoControlPopup)
+        internal OfficeCommandBarPopup(OfficeControls owner, int id) : base(owner, id)
         {
             ControlList = new OfficeControls(owner.Bar);
         }
@@ -343,7 +283,7 @@ namespace OutlookStandIn
 
         internal OfficeControl AddBuiltIn(MsoControlType type, int id, string caption)
         {
-            return ControlList.AddControl(type, id, caption, null);
+            return ControlList.AddControl(type, id, caption);
         }
 
         internal OfficeCommandBarPopup AddBuiltInPopup(int id, string caption)

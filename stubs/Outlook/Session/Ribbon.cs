@@ -11,48 +11,37 @@ using Microsoft.Office.Core;
 
 namespace OutlookStandIn
 {
+    /// <summary>Control de la cinta que recibe una función de devolución de llamada: su contexto es la ventana del elemento.</summary>
     public class RibbonControl : IRibbonControl
     {
-        internal RibbonControl(string id, object context, string tag)
+        internal RibbonControl(object context)
         {
-            Id = id;
             Context = context;
-            Tag = tag;
         }
 
-        public string Id { get; private set; }
         public object Context { get; private set; }
-        public string Tag { get; private set; }
     }
 
     /// <summary>La cinta cargada: el complemento la invalida para que Office vuelva a pedir etiquetas y estados.</summary>
     public class RibbonUI : IRibbonUI
     {
-        /// <summary>Se lanza con el id del control invalidado, o null si se invalida toda la cinta.</summary>
-        public event EventHandler<string> Invalidated;
+        public event EventHandler Invalidated;
 
         public void Invalidate()
         {
-            Invalidated?.Invoke(this, null);
-        }
-
-        public void InvalidateControl(string ControlID)
-        {
-            Invalidated?.Invoke(this, ControlID);
+            Invalidated?.Invoke(this, EventArgs.Empty);
         }
     }
 
-    /// <summary>Botón o botón de alternar de la cinta, con los atributos de su XML.</summary>
+    /// <summary>Botón de la cinta, con los atributos de su XML.</summary>
     public class RibbonItem
     {
         internal RibbonItem(XElement element, string group)
         {
-            Kind = element.Name.LocalName;
             Group = group;
             Attributes = element.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value);
         }
 
-        public string Kind { get; private set; }
         public string Group { get; private set; }
         public IDictionary<string, string> Attributes { get; private set; }
 
@@ -93,7 +82,7 @@ namespace OutlookStandIn
                 if (!string.IsNullOrEmpty(xml))
                 {
                     XElement root = XDocument.Parse(xml).Root;
-                    foreach (XElement element in root.Descendants().Where(e => e.Name.LocalName == "button" || e.Name.LocalName == "toggleButton"))
+                    foreach (XElement element in root.Descendants().Where(e => e.Name.LocalName == "button"))
                     {
                         XElement group = element.Ancestors().FirstOrDefault(a => a.Name.LocalName == "group");
                         string groupLabel = group == null ? null : (string)group.Attribute("label");
@@ -114,59 +103,31 @@ namespace OutlookStandIn
             return items;
         }
 
-        public string GetLabel(RibbonItem item, object context)
+        public string GetLabel(RibbonItem item)
         {
-            string callback = item.Attribute("getLabel");
-            return callback != null ? (string)Invoke(callback, Control(item, context)) : (item.Attribute("label") ?? item.Id);
+            return item.Attribute("label");
         }
 
         public bool IsVisible(RibbonItem item, object context)
         {
-            return GetFlag(item, context, "visible", "getVisible", true);
+            return GetFlag(item, context, "getVisible");
         }
 
         public bool IsEnabled(RibbonItem item, object context)
         {
-            return GetFlag(item, context, "enabled", "getEnabled", true);
+            return GetFlag(item, context, "getEnabled");
         }
 
-        public bool IsPressed(RibbonItem item, object context)
-        {
-            return GetFlag(item, context, "pressed", "getPressed", false);
-        }
-
-        /// <summary>El usuario pulsa el control: onAction(control) o, en un botón de alternar, onAction(control, pulsado).</summary>
+        /// <summary>El usuario pulsa el botón: onAction(control).</summary>
         public void Click(RibbonItem item, object context)
         {
-            string callback = item.Attribute("onAction");
-            if (callback == null)
-            {
-                return;
-            }
-            if (item.Kind == "toggleButton")
-            {
-                Invoke(callback, Control(item, context), !IsPressed(item, context));
-            }
-            else
-            {
-                Invoke(callback, Control(item, context));
-            }
+            Invoke(item.Attribute("onAction"), new RibbonControl(context));
         }
 
-        private bool GetFlag(RibbonItem item, object context, string attribute, string getter, bool defaultValue)
+        private bool GetFlag(RibbonItem item, object context, string getter)
         {
             string callback = item.Attribute(getter);
-            if (callback != null)
-            {
-                return (bool)Invoke(callback, Control(item, context));
-            }
-            string value = item.Attribute(attribute);
-            return value == null ? defaultValue : bool.Parse(value);
-        }
-
-        private static IRibbonControl Control(RibbonItem item, object context)
-        {
-            return new RibbonControl(item.Id, context, item.Attribute("tag"));
+            return callback == null || (bool)Invoke(callback, new RibbonControl(context));
         }
 
         private object Invoke(string name, params object[] args)

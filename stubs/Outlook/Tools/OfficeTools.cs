@@ -12,10 +12,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
     {
         public StartupObjectAttribute(int index)
         {
-            Index = index;
         }
-
-        public int Index { get; private set; }
     }
 
     /// <summary>Lo que el runtime de VSTO llama, en este orden: Initialize, InitializeDataBindings, FinishInitialization y, al descargar, OnShutdown.</summary>
@@ -44,18 +41,16 @@ namespace Microsoft.Office.Tools
     /// <summary>Panel de tareas personalizado, acoplado a la ventana del explorador activo.</summary>
     public class CustomTaskPane : IDisposable
     {
+        private readonly OutlookStandIn.OutlookExplorer explorer;
         private bool visible;
 
-        internal CustomTaskPane(UserControl control, string title, object window)
+        internal CustomTaskPane(UserControl control, OutlookStandIn.OutlookExplorer explorer)
         {
             Control = control;
-            Title = title;
-            Window = window;
+            this.explorer = explorer;
         }
 
         public UserControl Control { get; private set; }
-        public string Title { get; private set; }
-        public object Window { get; private set; }
         public Microsoft.Office.Core.MsoCTPDockPosition DockPosition { get; set; }
         public Microsoft.Office.Core.MsoCTPDockPositionRestrict DockPositionRestrict { get; set; }
 
@@ -67,17 +62,10 @@ namespace Microsoft.Office.Tools
                 if (visible != value)
                 {
                     visible = value;
-                    VisibleChanged?.Invoke(this, EventArgs.Empty);
-                    OutlookStandIn.OutlookExplorer explorer = Window as OutlookStandIn.OutlookExplorer;
-                    if (explorer != null)
-                    {
-                        explorer.OnTaskPaneChanged(this);
-                    }
+                    explorer.OnTaskPaneChanged(this);
                 }
             }
         }
-
-        public event EventHandler VisibleChanged;
 
         public void Dispose()
         {
@@ -97,29 +85,13 @@ namespace Microsoft.Office.Tools
             this.hostContext = hostContext;
         }
 
-        public int Count
-        {
-            get { return panes.Count; }
-        }
-
+        /// <summary>Panel en el explorador activo de la aplicación del contexto del host (el título no se muestra).</summary>
         public CustomTaskPane Add(UserControl control, string title)
         {
-            object window = null;
-            Microsoft.Office.Interop.Outlook.Application application = hostContext == null ? null :
-                hostContext.GetService(typeof(Microsoft.Office.Interop.Outlook.Application)) as Microsoft.Office.Interop.Outlook.Application;
-            if (application != null)
-            {
-                window = application.ActiveExplorer();
-            }
-            CustomTaskPane pane = new CustomTaskPane(control, title, window);
+            Microsoft.Office.Interop.Outlook.Application application = (Microsoft.Office.Interop.Outlook.Application)hostContext.GetService(typeof(Microsoft.Office.Interop.Outlook.Application));
+            CustomTaskPane pane = new CustomTaskPane(control, (OutlookStandIn.OutlookExplorer)application.ActiveExplorer());
             panes.Add(pane);
             return pane;
-        }
-
-        public bool Remove(CustomTaskPane customTaskPane)
-        {
-            customTaskPane.Dispose();
-            return panes.Remove(customTaskPane);
         }
 
         public void BeginInit()
@@ -132,10 +104,11 @@ namespace Microsoft.Office.Tools
 
         public void Dispose()
         {
-            foreach (CustomTaskPane pane in panes.ToArray())
+            foreach (CustomTaskPane pane in panes)
             {
-                Remove(pane);
+                pane.Dispose();
             }
+            panes.Clear();
         }
     }
 }
