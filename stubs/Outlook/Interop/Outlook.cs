@@ -67,7 +67,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface Recipient
     {
-        string Name { get; }
         string Address { get; }
     }
 
@@ -223,8 +222,8 @@ namespace Microsoft.Office.Interop.Outlook
     public enum OlUserPropertyType { olText = 1, olFormula = 18, olCombination = 19 }
     public enum OlFormatText { olFormatTextText = 1 }
     public enum OlViewType { olTableView = 0, olCalendarView = 2 }
-    public enum OlViewSaveOption { olViewSaveOptionThisFolderEveryone = 0, olViewSaveOptionThisFolderOnlyMe = 1, olViewSaveOptionAllFoldersOfType = 2 }
-    public enum OlCalendarViewMode { olCalendarViewDay = 0, olCalendarViewWeek = 1, olCalendarViewMonth = 2 }
+    public enum OlViewSaveOption { olViewSaveOptionAllFoldersOfType = 2 }
+    public enum OlCalendarViewMode { olCalendarViewDay = 0, olCalendarViewMonth = 2 }
     public enum OlImportance { olImportanceLow = 0, olImportanceNormal = 1, olImportanceHigh = 2 }
 
     #endregion

@@ -2,7 +2,6 @@
 // fechas, categorías y propiedades con nombre.
 using System;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
@@ -148,10 +147,6 @@ namespace OutlookStandIn
         /// <summary>Elimina la cita: la lleva a Elementos eliminados del usuario, o la borra del todo si ya está allí.</summary>
         public void Delete()
         {
-            if (!Saved)
-            {
-                throw new COMException("No se puede eliminar un elemento que no se ha guardado.");
-            }
             OutlookFolder deletedItems = Folder.Session.CurrentMailbox.DeletedItems;
             if (Folder == deletedItems)
             {

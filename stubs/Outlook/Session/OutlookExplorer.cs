@@ -92,14 +92,13 @@ namespace OutlookStandIn
             set { SwitchTo((OutlookFolder)value); }
         }
 
-        /// <summary>Vista actual de la carpeta actual; se asigna con una vista o con su nombre.</summary>
+        /// <summary>Vista actual de la carpeta actual.</summary>
         public object CurrentView
         {
             get { return currentFolder.CurrentView; }
             set
             {
-                OutlookView view = value as OutlookView ?? (OutlookView)currentFolder.Views[(string)value];
-                currentFolder.CurrentView = view;
+                currentFolder.CurrentView = (OutlookView)value;
                 OnViewChanged(currentFolder);
             }
         }

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
@@ -137,13 +136,9 @@ namespace OutlookStandIn
             get { return items.ToArray(); }
         }
 
-        /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment.</summary>
+        /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment (el complemento solo añade citas).</summary>
         public object Add(object Type)
         {
-            if (Convert.ToInt32(Type) != (int)Outlook.OlItemType.olAppointmentItem)
-            {
-                throw new COMException("Tipo de elemento no admitido en esta carpeta: " + Type);
-            }
             return Folder.CreateAppointment("IPM.Appointment");
         }
 
@@ -197,19 +192,7 @@ namespace OutlookStandIn
 
         public Outlook.UserDefinedProperty this[object Index]
         {
-            get
-            {
-                if (Index is int)
-                {
-                    return fields[(int)Index - 1];
-                }
-                Outlook.UserDefinedProperty field = Find((string)Index);
-                if (field == null)
-                {
-                    throw new COMException("No se encuentra el campo " + Index);
-                }
-                return field;
-            }
+            get { return fields[(int)Index - 1]; }
         }
 
         public Outlook.UserDefinedProperty Find(string Name)
@@ -219,10 +202,6 @@ namespace OutlookStandIn
 
         public Outlook.UserDefinedProperty Add(string Name, Outlook.OlUserPropertyType Type, object DisplayFormat, object Formula)
         {
-            if (Find(Name) != null)
-            {
-                throw new COMException("Ya existe un campo con el nombre " + Name);
-            }
             OutlookUserDefinedProperty field = new OutlookUserDefinedProperty(Name, Type, Formula as string);
             fields.Add(field);
             return field;

@@ -39,10 +39,6 @@ namespace OutlookStandIn
 
         public Outlook.NameSpace GetNamespace(string Type)
         {
-            if (!string.Equals(Type, "MAPI", StringComparison.OrdinalIgnoreCase))
-            {
-                throw new COMException("Espacio de nombres no admitido: " + Type);
-            }
             return NameSpace;
         }
 
@@ -154,16 +150,14 @@ namespace OutlookStandIn
         public OutlookFolder DeletedItems { get; private set; }
     }
 
-    /// <summary>Destinatario: su dirección SMTP y su nombre (el del buzón si existe).</summary>
+    /// <summary>Destinatario: su dirección SMTP.</summary>
     public class OutlookRecipient : Outlook.Recipient
     {
-        internal OutlookRecipient(string address, string name)
+        internal OutlookRecipient(string address)
         {
             Address = address;
-            Name = name;
         }
 
-        public string Name { get; private set; }
         public string Address { get; private set; }
     }
 
@@ -200,7 +194,7 @@ namespace OutlookStandIn
     public class OutlookNameSpace : Outlook.NameSpace
     {
         /// <summary>Clase de mensaje del formulario de citas comerciales.</summary>
-        public const string CommercialMessageClass = "IPM.Appointment.PYME";
+        private const string CommercialMessageClass = "IPM.Appointment.PYME";
 
         private readonly Dictionary<string, Mailbox> mailboxes = new Dictionary<string, Mailbox>(StringComparer.OrdinalIgnoreCase);
         private readonly List<OutlookFolder> sharedCalendars = new List<OutlookFolder>();
@@ -236,11 +230,6 @@ namespace OutlookStandIn
             return mailbox;
         }
 
-        public IList<Mailbox> Mailboxes
-        {
-            get { return mailboxes.Values.ToArray(); }
-        }
-
         internal string NewEntryID()
         {
             lastEntryID++;
@@ -256,14 +245,13 @@ namespace OutlookStandIn
 
         public Outlook.Recipient CreateRecipient(string RecipientName)
         {
-            Mailbox mailbox;
-            return new OutlookRecipient(RecipientName, mailboxes.TryGetValue(RecipientName, out mailbox) ? mailbox.DisplayName : RecipientName);
+            return new OutlookRecipient(RecipientName);
         }
 
         /// <summary>El usuario de la sesión (Address es la dirección SMTP de su buzón).</summary>
         public Outlook.Recipient CurrentUser
         {
-            get { return new OutlookRecipient(CurrentMailbox.SmtpAddress, CurrentMailbox.DisplayName); }
+            get { return new OutlookRecipient(CurrentMailbox.SmtpAddress); }
         }
 
         /// <summary>Calendario de otro buzón; COMException si la dirección no es de un buzón.</summary>
@@ -273,10 +261,6 @@ namespace OutlookStandIn
             if (string.IsNullOrEmpty(address) || address.IndexOf('@') <= 0)
             {
                 throw new COMException("No se puede resolver el destinatario " + address);
-            }
-            if (FolderType != Outlook.OlDefaultFolders.olFolderCalendar)
-            {
-                throw new COMException("Solo se pueden abrir los calendarios de otros buzones.");
             }
             Mailbox mailbox;
             if (!mailboxes.TryGetValue(address, out mailbox))

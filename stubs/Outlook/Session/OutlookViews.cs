@@ -2,7 +2,6 @@
 // y Columns de Folder.GetTable, sobre las citas del almacén en memoria.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
@@ -96,7 +95,7 @@ namespace OutlookStandIn
         }
     }
 
-    /// <summary>Vista de calendario: muestra el día, la semana o el mes de la fecha actual de la vista.</summary>
+    /// <summary>Vista de calendario: muestra el día o el mes de la fecha actual de la vista.</summary>
     public class OutlookCalendarView : OutlookView, Outlook.CalendarView
     {
         internal OutlookCalendarView(OutlookFolder folder, string name) : base(folder, name)
@@ -126,10 +125,6 @@ namespace OutlookStandIn
             {
                 case Outlook.OlCalendarViewMode.olCalendarViewDay:
                     to = from.AddDays(1);
-                    break;
-                case Outlook.OlCalendarViewMode.olCalendarViewWeek:
-                    from = from.AddDays(-(((int)from.DayOfWeek + 6) % 7));
-                    to = from.AddDays(7);
                     break;
                 default:
                     from = new DateTime(from.Year, from.Month, 1);
@@ -171,13 +166,10 @@ namespace OutlookStandIn
             views.Add(view);
         }
 
+        /// <summary>Vista de tabla nueva (el complemento solo añade vistas de tabla).</summary>
         public Outlook.View Add(string Name, Outlook.OlViewType ViewType, Outlook.OlViewSaveOption SaveOption)
         {
-            if (views.Any(v => string.Equals(v.Name, Name, StringComparison.OrdinalIgnoreCase)))
-            {
-                throw new COMException("Ya existe una vista con el nombre " + Name);
-            }
-            OutlookView view = ViewType == Outlook.OlViewType.olCalendarView ? (OutlookView)new OutlookCalendarView(folder, Name) : new OutlookTableView(folder, Name);
+            OutlookView view = new OutlookTableView(folder, Name);
             views.Add(view);
             return view;
         }
