@@ -15,7 +15,7 @@ namespace OutlookHost
 {
     internal static class Program
     {
-        private static readonly string[] SettingNames = { "User", "UserName", "AddInAssembly", "AddInDirectory", "PlainCalendars", "Categories" };
+        private static readonly string[] SettingNames = { "User", "UserName", "AddInAssembly", "AddInDirectory", "Categories" };
 
         [STAThread]
         private static int Main(string[] args)
@@ -59,10 +59,6 @@ namespace OutlookHost
         private static int Run()
         {
             OutlookApplication application = new OutlookApplication(Setting("User"), Setting("UserName"));
-            foreach (string address in Split(Setting("PlainCalendars")))
-            {
-                application.NameSpace.AddMailbox(address, address, false);
-            }
             foreach (string category in Split(Setting("Categories")))
             {
                 ((OutlookCategories)application.NameSpace.Categories).Add(category);

@@ -285,10 +285,5 @@ namespace OutlookStandIn
         {
             return ControlList.AddControl(type, id, caption);
         }
-
-        internal OfficeCommandBarPopup AddBuiltInPopup(int id, string caption)
-        {
-            return (OfficeCommandBarPopup)AddBuiltIn(MsoControlType.msoControlPopup, id, caption);
-        }
     }
 }

@@ -46,11 +46,10 @@ namespace OutlookStandIn
         #region Controles integrados
 
         /// <summary>Identificador del botón integrado "Nueva cita".</summary>
-        public const int NewAppointmentId = 1106;
-        public const int CopyId = 19;
-        public const int PasteId = 22;
-        public const int DeleteId = 478;
-        public const int ExitId = 752;
+        private const int NewAppointmentId = 1106;
+        private const int CopyId = 19;
+        private const int PasteId = 22;
+        private const int DeleteId = 478;
 
         #endregion
 
@@ -75,9 +74,6 @@ namespace OutlookStandIn
 
         /// <summary>Se lanza cuando cambia lo que muestra el explorador (carpeta, vista o citas).</summary>
         public event EventHandler Changed;
-
-        /// <summary>Se lanza al cerrar el explorador (Archivo, Salir): Outlook termina y descarga el complemento.</summary>
-        public event EventHandler Closed;
 
         /// <summary>Se lanza cuando un panel de tareas se muestra u oculta.</summary>
         public event EventHandler<TaskPaneEventArgs> TaskPaneChanged;
@@ -216,12 +212,10 @@ namespace OutlookStandIn
         }
 
         /// <summary>Nueva cita en el calendario actual (o en el del usuario) con el formulario por defecto de la carpeta, y la abre.</summary>
-        public OutlookAppointment NewAppointment()
+        private void NewAppointment()
         {
             OutlookFolder folder = currentFolder.Kind == Outlook.OlDefaultFolders.olFolderCalendar ? currentFolder : application.NameSpace.CurrentMailbox.Calendar;
-            OutlookAppointment item = folder.CreateAppointment(folder.FormMessageClass);
-            item.Display(false);
-            return item;
+            folder.CreateAppointment(folder.FormMessageClass).Display(false);
         }
 
         /// <summary>Menú contextual sobre la selección: lanza ItemContextMenuDisplay con la barra que se va a mostrar.</summary>
@@ -244,22 +238,15 @@ namespace OutlookStandIn
             return bar;
         }
 
-        /// <summary>Cierra el explorador.</summary>
-        public void Close()
-        {
-            Closed?.Invoke(this, EventArgs.Empty);
-        }
-
         /// <summary>Acción de un control integrado (por su identificador); null si no tiene.</summary>
         internal Action BuiltInAction(int id)
         {
             switch (id)
             {
-                case NewAppointmentId: return () => NewAppointment();
+                case NewAppointmentId: return NewAppointment;
                 case CopyId: return () => Copy();
                 case PasteId: return () => Paste();
                 case DeleteId: return DeleteSelection;
-                case ExitId: return Close;
                 default: return null;
             }
         }
@@ -303,25 +290,14 @@ namespace OutlookStandIn
 
         #endregion
 
-        /// <summary>Barras integradas del explorador: la barra de menús, la barra estándar y la avanzada.</summary>
+        /// <summary>Barras integradas del explorador que configura el complemento: la barra de menús (Acciones), la estándar (Nuevo) y la avanzada.</summary>
         private CommandBarSet BuildCommandBars()
         {
             CommandBarSet bars = new CommandBarSet(this);
-            OfficeCommandBar menuBar = bars.AddBar("Menu Bar");
-            OfficeCommandBarPopup file = menuBar.AddBuiltInPopup(30002, "&Archivo");
-            OfficeCommandBarPopup fileNew = file.AddBuiltInPopup(30037, "&Nuevo");
-            fileNew.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Cita");
-            file.AddBuiltIn(MsoControlType.msoControlButton, ExitId, "&Salir").BeginGroup = true;
-            OfficeCommandBarPopup edit = menuBar.AddBuiltInPopup(30003, "&Edición");
-            edit.AddBuiltIn(MsoControlType.msoControlButton, CopyId, "&Copiar");
-            edit.AddBuiltIn(MsoControlType.msoControlButton, PasteId, "&Pegar");
-            edit.AddBuiltIn(MsoControlType.msoControlButton, DeleteId, "&Eliminar");
-            OfficeCommandBarPopup actions = menuBar.AddBuiltInPopup(30131, "A&cciones");
+            OfficeCommandBarPopup actions = bars.AddBar("Menu Bar").AddBuiltInPopup(30131, "A&cciones");
             actions.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Nueva cita");
-            OfficeCommandBar standard = bars.AddBar("Standard");
-            OfficeCommandBarPopup standardNew = standard.AddBuiltInPopup(30037, "&Nuevo");
+            OfficeCommandBarPopup standardNew = bars.AddBar("Standard").AddBuiltInPopup(30037, "&Nuevo");
             standardNew.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Cita");
-            standard.AddBuiltIn(MsoControlType.msoControlButton, DeleteId, "&Eliminar");
             bars.AddBar("Advanced");
             return bars;
         }
