@@ -37,6 +37,7 @@ namespace OutlookHost
             actions.Items.Add("Abrir", null, (s, e) => Run(OpenSelected));
             actions.Items.Add("Copiar", null, (s, e) => Run(() => explorer.Copy()));
             actions.Items.Add("Pegar", null, (s, e) => Run(() => explorer.Paste()));
+            actions.Items.Add("Mover a otra carpeta...", null, (s, e) => Run(MoveSelected));
             actions.Items.Add("Eliminar", null, (s, e) => Run(explorer.DeleteSelection));
             actions.Items.Add("Abrir calendario de otro buzón...", null, (s, e) => Run(OpenSharedCalendar));
 
@@ -204,6 +205,32 @@ namespace OutlookHost
             foreach (ListViewItem row in items.SelectedItems.Cast<ListViewItem>().ToArray())
             {
                 ((OutlookAppointment)row.Tag).Display(false);
+            }
+        }
+
+        private OutlookFolder ChooseFolder(string title)
+        {
+            List<OutlookFolder> list = new List<OutlookFolder> { application.NameSpace.CurrentMailbox.Calendar, application.NameSpace.CurrentMailbox.DeletedItems };
+            list.AddRange(application.NameSpace.SharedCalendars);
+            using (Form dialog = new Form { Text = title, Size = new Size(360, 300), StartPosition = FormStartPosition.CenterParent })
+            {
+                ListBox choice = new ListBox { Dock = DockStyle.Fill };
+                choice.Items.AddRange(list.ToArray());
+                Button ok = new Button { Text = "Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                dialog.Controls.Add(choice);
+                dialog.Controls.Add(ok);
+                dialog.AcceptButton = ok;
+                return dialog.ShowDialog(this) == DialogResult.OK ? choice.SelectedItem as OutlookFolder : null;
+            }
+        }
+
+        /// <summary>Lo que en Outlook es arrastrar la selección a otra carpeta.</summary>
+        private void MoveSelected()
+        {
+            OutlookFolder target = ChooseFolder("Mover a la carpeta");
+            if (target != null)
+            {
+                explorer.MoveSelectionTo(target);
             }
         }
 

@@ -159,17 +159,15 @@ namespace OutlookStandIn
             {
                 return false;
             }
-            object content = clipboard;
-            bool cancel = false;
-            BeforeItemPaste?.Invoke(ref content, currentFolder, ref cancel);
-            if (!cancel)
+            if (!RaiseBeforeItemPaste(clipboard, currentFolder))
             {
-                foreach (OutlookAppointment item in clipboard.Items.Where(i => i.Saved))
-                {
-                    item.CopyTo(currentFolder);
-                }
+                return false;
             }
-            return !cancel;
+            foreach (OutlookAppointment item in clipboard.Items.Where(i => i.Saved))
+            {
+                item.CopyTo(currentFolder);
+            }
+            return true;
         }
 
         /// <summary>Arrastrar la selección a otra carpeta: lanza BeforeItemPaste y, si no se cancela, mueve las citas.</summary>
@@ -179,17 +177,24 @@ namespace OutlookStandIn
             {
                 return false;
             }
-            object content = selection;
-            bool cancel = false;
-            BeforeItemPaste?.Invoke(ref content, target, ref cancel);
-            if (!cancel)
+            if (!RaiseBeforeItemPaste(selection, target))
             {
-                foreach (OutlookAppointment item in selection.Items.Where(i => i.Saved))
-                {
-                    item.Move(target);
-                }
-                Select(new OutlookAppointment[0]);
+                return false;
             }
+            foreach (OutlookAppointment item in selection.Items.Where(i => i.Saved))
+            {
+                item.Move(target);
+            }
+            Select(new OutlookAppointment[0]);
+            return true;
+        }
+
+        /// <summary>Lanza BeforeItemPaste: devuelve false si algún controlador lo cancela.</summary>
+        private bool RaiseBeforeItemPaste(OutlookSelection content, OutlookFolder target)
+        {
+            object clipboardContent = content;
+            bool cancel = false;
+            BeforeItemPaste?.Invoke(ref clipboardContent, target, ref cancel);
             return !cancel;
         }
 
