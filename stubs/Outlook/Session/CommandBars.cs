@@ -10,7 +10,7 @@ using Microsoft.Office.Core;
 
 namespace OutlookStandIn
 {
-    /// <summary>Barras de comandos del explorador (índices desde 1 o por nombre).</summary>
+    /// <summary>Barras de comandos del explorador (por nombre).</summary>
     public class CommandBarSet : CommandBars
     {
         private readonly List<OfficeCommandBar> bars = new List<OfficeCommandBar>();
@@ -45,7 +45,7 @@ namespace OutlookStandIn
         {
             get
             {
-                OfficeCommandBar bar = Index is int ? bars[(int)Index - 1] : bars.FirstOrDefault(b => string.Equals(b.Name, (string)Index, StringComparison.OrdinalIgnoreCase));
+                OfficeCommandBar bar = bars.FirstOrDefault(b => string.Equals(b.Name, (string)Index, StringComparison.OrdinalIgnoreCase));
                 if (bar == null)
                 {
                     throw new COMException("No se encuentra la barra de comandos " + Index);

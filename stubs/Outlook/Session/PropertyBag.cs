@@ -86,12 +86,11 @@ namespace OutlookStandIn
 
         public object GetProperties(object SchemaNames)
         {
-            object[] names = ((System.Collections.IEnumerable)SchemaNames).Cast<object>().ToArray();
+            string[] names = (string[])SchemaNames;
             object[] result = new object[names.Length];
             for (int i = 0; i < names.Length; i++)
             {
-                string key = Dasl.Canonical((string)names[i]);
-                result[i] = values.ContainsKey(key) ? GetBySchema((string)names[i]) : NotFound;
+                result[i] = values.ContainsKey(Dasl.Canonical(names[i])) ? GetBySchema(names[i]) : NotFound;
             }
             return result;
         }
