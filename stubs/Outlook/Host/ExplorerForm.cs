@@ -55,7 +55,6 @@ namespace OutlookHost
             items.MouseUp += Items_MouseUp;
             explorer.Changed += (s, e) => LoadItems();
             ((CommandBarSet)explorer.CommandBars).Changed += (s, e) => ScheduleMenu();
-            explorer.Closed += (s, e) => Close();
             explorer.TaskPaneChanged += (s, e) => ShowTaskPane(e.Pane);
             application.NameSpace.SharedCalendarsChanged += (s, e) => LoadFolders();
             application.InspectorOpened += (s, e) => ShowInspector(e.Inspector, e.Modal);
@@ -103,7 +102,7 @@ namespace OutlookHost
                 {
                     yield return new ToolStripSeparator();
                 }
-                ToolStripMenuItem item = new ToolStripMenuItem(control.Caption) { Enabled = control.Enabled, ToolTipText = control.TooltipText };
+                ToolStripMenuItem item = new ToolStripMenuItem(control.Caption);
                 OfficeCommandBarPopup popup = control as OfficeCommandBarPopup;
                 if (popup != null)
                 {
@@ -225,6 +224,7 @@ namespace OutlookHost
             }
         }
 
+        /// <summary>Lo que en Outlook es arrastrar la selección a otra carpeta.</summary>
         private void MoveSelected()
         {
             OutlookFolder target = ChooseFolder("Mover a la carpeta");

@@ -2,7 +2,6 @@
 // fechas, categorías y propiedades con nombre.
 using System;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
@@ -100,12 +99,10 @@ namespace OutlookStandIn
         /// <summary>Guarda la cita: la primera vez entra en su carpeta con un EntryID nuevo (ItemAdd).</summary>
         public void Save()
         {
-            properties.Set(Dasl.LastModificationTime, DateTime.Now);
             if (!Saved)
             {
                 Saved = true;
                 properties.Set(Dasl.EntryID, Folder.Session.NewEntryID());
-                properties.Set(Dasl.CreationTime, DateTime.Now);
                 Folder.Store.Add(this);
             }
             else
@@ -150,10 +147,6 @@ namespace OutlookStandIn
         /// <summary>Elimina la cita: la lleva a Elementos eliminados del usuario, o la borra del todo si ya está allí.</summary>
         public void Delete()
         {
-            if (!Saved)
-            {
-                throw new COMException("No se puede eliminar un elemento que no se ha guardado.");
-            }
             OutlookFolder deletedItems = Folder.Session.CurrentMailbox.DeletedItems;
             if (Folder == deletedItems)
             {

@@ -46,11 +46,10 @@ namespace OutlookStandIn
         #region Controles integrados
 
         /// <summary>Identificador del botón integrado "Nueva cita".</summary>
-        public const int NewAppointmentId = 1106;
-        public const int CopyId = 19;
-        public const int PasteId = 22;
-        public const int DeleteId = 478;
-        public const int ExitId = 752;
+        private const int NewAppointmentId = 1106;
+        private const int CopyId = 19;
+        private const int PasteId = 22;
+        private const int DeleteId = 478;
 
         #endregion
 
@@ -76,9 +75,6 @@ namespace OutlookStandIn
         /// <summary>Se lanza cuando cambia lo que muestra el explorador (carpeta, vista o citas).</summary>
         public event EventHandler Changed;
 
-        /// <summary>Se lanza al cerrar el explorador (Archivo, Salir): Outlook termina y descarga el complemento.</summary>
-        public event EventHandler Closed;
-
         /// <summary>Se lanza cuando un panel de tareas se muestra u oculta.</summary>
         public event EventHandler<TaskPaneEventArgs> TaskPaneChanged;
 
@@ -92,14 +88,13 @@ namespace OutlookStandIn
             set { SwitchTo((OutlookFolder)value); }
         }
 
-        /// <summary>Vista actual de la carpeta actual; se asigna con una vista o con su nombre.</summary>
+        /// <summary>Vista actual de la carpeta actual.</summary>
         public object CurrentView
         {
             get { return currentFolder.CurrentView; }
             set
             {
-                OutlookView view = value as OutlookView ?? (OutlookView)currentFolder.Views[(string)value];
-                currentFolder.CurrentView = view;
+                currentFolder.CurrentView = (OutlookView)value;
                 OnViewChanged(currentFolder);
             }
         }
@@ -164,17 +159,15 @@ namespace OutlookStandIn
             {
                 return false;
             }
-            object content = clipboard;
-            bool cancel = false;
-            BeforeItemPaste?.Invoke(ref content, currentFolder, ref cancel);
-            if (!cancel)
+            if (!RaiseBeforeItemPaste(clipboard, currentFolder))
             {
-                foreach (OutlookAppointment item in clipboard.Items.Where(i => i.Saved))
-                {
-                    item.CopyTo(currentFolder);
-                }
+                return false;
             }
-            return !cancel;
+            foreach (OutlookAppointment item in clipboard.Items.Where(i => i.Saved))
+            {
+                item.CopyTo(currentFolder);
+            }
+            return true;
         }
 
         /// <summary>Arrastrar la selección a otra carpeta: lanza BeforeItemPaste y, si no se cancela, mueve las citas.</summary>
@@ -184,17 +177,24 @@ namespace OutlookStandIn
             {
                 return false;
             }
-            object content = selection;
-            bool cancel = false;
-            BeforeItemPaste?.Invoke(ref content, target, ref cancel);
-            if (!cancel)
+            if (!RaiseBeforeItemPaste(selection, target))
             {
-                foreach (OutlookAppointment item in selection.Items.Where(i => i.Saved))
-                {
-                    item.Move(target);
-                }
-                Select(new OutlookAppointment[0]);
+                return false;
             }
+            foreach (OutlookAppointment item in selection.Items.Where(i => i.Saved))
+            {
+                item.Move(target);
+            }
+            Select(new OutlookAppointment[0]);
+            return true;
+        }
+
+        /// <summary>Lanza BeforeItemPaste: devuelve false si algún controlador lo cancela.</summary>
+        private bool RaiseBeforeItemPaste(OutlookSelection content, OutlookFolder target)
+        {
+            object clipboardContent = content;
+            bool cancel = false;
+            BeforeItemPaste?.Invoke(ref clipboardContent, target, ref cancel);
             return !cancel;
         }
 
@@ -217,12 +217,10 @@ namespace OutlookStandIn
         }
 
         /// <summary>Nueva cita en el calendario actual (o en el del usuario) con el formulario por defecto de la carpeta, y la abre.</summary>
-        public OutlookAppointment NewAppointment()
+        private void NewAppointment()
         {
             OutlookFolder folder = currentFolder.Kind == Outlook.OlDefaultFolders.olFolderCalendar ? currentFolder : application.NameSpace.CurrentMailbox.Calendar;
-            OutlookAppointment item = folder.CreateAppointment(folder.FormMessageClass);
-            item.Display(false);
-            return item;
+            folder.CreateAppointment(folder.FormMessageClass).Display(false);
         }
 
         /// <summary>Menú contextual sobre la selección: lanza ItemContextMenuDisplay con la barra que se va a mostrar.</summary>
@@ -245,22 +243,15 @@ namespace OutlookStandIn
             return bar;
         }
 
-        /// <summary>Cierra el explorador.</summary>
-        public void Close()
-        {
-            Closed?.Invoke(this, EventArgs.Empty);
-        }
-
         /// <summary>Acción de un control integrado (por su identificador); null si no tiene.</summary>
         internal Action BuiltInAction(int id)
         {
             switch (id)
             {
-                case NewAppointmentId: return () => NewAppointment();
+                case NewAppointmentId: return NewAppointment;
                 case CopyId: return () => Copy();
                 case PasteId: return () => Paste();
                 case DeleteId: return DeleteSelection;
-                case ExitId: return Close;
                 default: return null;
             }
         }
@@ -304,25 +295,14 @@ namespace OutlookStandIn
 
         #endregion
 
-        /// <summary>Barras integradas del explorador: la barra de menús, la barra estándar y la avanzada.</summary>
+        /// <summary>Barras integradas del explorador que configura el complemento: la barra de menús (Acciones), la estándar (Nuevo) y la avanzada.</summary>
         private CommandBarSet BuildCommandBars()
         {
             CommandBarSet bars = new CommandBarSet(this);
-            OfficeCommandBar menuBar = bars.AddBar("Menu Bar");
-            OfficeCommandBarPopup file = menuBar.AddBuiltInPopup(30002, "&Archivo");
-            OfficeCommandBarPopup fileNew = file.AddBuiltInPopup(30037, "&Nuevo");
-            fileNew.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Cita");
-            file.AddBuiltIn(MsoControlType.msoControlButton, ExitId, "&Salir").BeginGroup = true;
-            OfficeCommandBarPopup edit = menuBar.AddBuiltInPopup(30003, "&Edición");
-            edit.AddBuiltIn(MsoControlType.msoControlButton, CopyId, "&Copiar");
-            edit.AddBuiltIn(MsoControlType.msoControlButton, PasteId, "&Pegar");
-            edit.AddBuiltIn(MsoControlType.msoControlButton, DeleteId, "&Eliminar");
-            OfficeCommandBarPopup actions = menuBar.AddBuiltInPopup(30131, "A&cciones");
+            OfficeCommandBarPopup actions = bars.AddBar("Menu Bar").AddBuiltInPopup(30131, "A&cciones");
             actions.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Nueva cita");
-            OfficeCommandBar standard = bars.AddBar("Standard");
-            OfficeCommandBarPopup standardNew = standard.AddBuiltInPopup(30037, "&Nuevo");
+            OfficeCommandBarPopup standardNew = bars.AddBar("Standard").AddBuiltInPopup(30037, "&Nuevo");
             standardNew.AddBuiltIn(MsoControlType.msoControlButton, NewAppointmentId, "&Cita");
-            standard.AddBuiltIn(MsoControlType.msoControlButton, DeleteId, "&Eliminar");
             bars.AddBar("Advanced");
             return bars;
         }

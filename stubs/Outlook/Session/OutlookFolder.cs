@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
@@ -12,7 +11,6 @@ namespace OutlookStandIn
     {
         /// <summary>PR_DEF_MSG_CLASS: clase de mensaje del formulario por defecto de la carpeta.</summary>
         public const string DefaultMessageClassProperty = "http://schemas.microsoft.com/mapi/proptag/0x36E5001E";
-        private const string DisplayNameProperty = "http://schemas.microsoft.com/mapi/proptag/0x3001001F";
 
         private readonly PropertyBag properties = new PropertyBag();
 
@@ -25,7 +23,6 @@ namespace OutlookStandIn
             EntryID = session.NewEntryID();
             Store = new OutlookItems(this);
             UserDefinedProperties = new OutlookUserDefinedProperties();
-            properties.Set(Dasl.Canonical(DisplayNameProperty), name);
             OutlookViews views = new OutlookViews(this);
             if (kind == Outlook.OlDefaultFolders.olFolderCalendar)
             {
@@ -85,7 +82,7 @@ namespace OutlookStandIn
         public Outlook.Table GetTable(object Filter, object TableContents)
         {
             string filter = Filter as string;
-            return new OutlookTable(Store.All.Where(item => item.Matches(filter)).ToList(), Kind == Outlook.OlDefaultFolders.olFolderCalendar);
+            return new OutlookTable(Store.All.Where(item => item.Matches(filter)).ToList());
         }
 
         #endregion
@@ -139,13 +136,9 @@ namespace OutlookStandIn
             get { return items.ToArray(); }
         }
 
-        /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment.</summary>
+        /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment (el complemento solo añade citas).</summary>
         public object Add(object Type)
         {
-            if (Convert.ToInt32(Type) != (int)Outlook.OlItemType.olAppointmentItem)
-            {
-                throw new COMException("Tipo de elemento no admitido en esta carpeta: " + Type);
-            }
             return Folder.CreateAppointment("IPM.Appointment");
         }
 
@@ -199,19 +192,7 @@ namespace OutlookStandIn
 
         public Outlook.UserDefinedProperty this[object Index]
         {
-            get
-            {
-                if (Index is int)
-                {
-                    return fields[(int)Index - 1];
-                }
-                Outlook.UserDefinedProperty field = Find((string)Index);
-                if (field == null)
-                {
-                    throw new COMException("No se encuentra el campo " + Index);
-                }
-                return field;
-            }
+            get { return fields[(int)Index - 1]; }
         }
 
         public Outlook.UserDefinedProperty Find(string Name)
@@ -221,10 +202,6 @@ namespace OutlookStandIn
 
         public Outlook.UserDefinedProperty Add(string Name, Outlook.OlUserPropertyType Type, object DisplayFormat, object Formula)
         {
-            if (Find(Name) != null)
-            {
-                throw new COMException("Ya existe un campo con el nombre " + Name);
-            }
             OutlookUserDefinedProperty field = new OutlookUserDefinedProperty(Name, Type, Formula as string);
             fields.Add(field);
             return field;

@@ -77,10 +77,6 @@ namespace OutlookStandIn
         public void SetProperty(string SchemaName, object Value)
         {
             string key = Dasl.Canonical(SchemaName);
-            if (key == Dasl.EntryID)
-            {
-                throw new COMException("La propiedad \"" + SchemaName + "\" es de solo lectura.");
-            }
             if (Value is DateTime && ((DateTime)Value).Kind != DateTimeKind.Local)
             {
                 Value = DateTime.SpecifyKind((DateTime)Value, DateTimeKind.Utc).ToLocalTime();
@@ -90,12 +86,11 @@ namespace OutlookStandIn
 
         public object GetProperties(object SchemaNames)
         {
-            object[] names = ((System.Collections.IEnumerable)SchemaNames).Cast<object>().ToArray();
+            string[] names = (string[])SchemaNames;
             object[] result = new object[names.Length];
             for (int i = 0; i < names.Length; i++)
             {
-                string key = Dasl.Canonical((string)names[i]);
-                result[i] = values.ContainsKey(key) ? GetBySchema((string)names[i]) : NotFound;
+                result[i] = values.ContainsKey(Dasl.Canonical(names[i])) ? GetBySchema(names[i]) : NotFound;
             }
             return result;
         }
