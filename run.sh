@@ -82,7 +82,7 @@ printer() {
 }
 
 # Servicio Windows (005/006) bajo mono-service, en primer plano; se para con kill del pid del fichero de bloqueo.
-# Exchange es el sustituto en memoria (stubs/ExchangeServer), dentro del propio proceso del servicio.
+# Exchange es el sustituto (stubs/ExchangeServer), con su almacén en $AGENDA_EXCHANGE_DIR (por defecto /tmp/agendacomercial-exchange).
 run_service() {
 	build
 	db

@@ -5,8 +5,8 @@ cd "$(dirname "$0")"
 exec 9>/tmp/agendacomercial.lock
 flock 9
 dotnet build -nologo -v q AgendaComercial.sln
-export AGENDA_DB_DIR=$(mktemp -d) AGENDA_NO_BUILD=1
-trap './run.sh masters-stop; ./run.sh stop-db; rm -rf "$AGENDA_DB_DIR"' EXIT
+export AGENDA_DB_DIR=$(mktemp -d) AGENDA_EXCHANGE_DIR=$(mktemp -d) AGENDA_NO_BUILD=1
+trap './run.sh masters-stop; ./run.sh stop-db; rm -rf "$AGENDA_DB_DIR" "$AGENDA_EXCHANGE_DIR"' EXIT
 ./run.sh db
 ./run.sh printer
 ./run.sh masters-start

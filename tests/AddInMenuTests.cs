@@ -4,10 +4,12 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AgendaComercial_AddIn;
-using ExchangeConnector.EWS;
+using Entities;
+using ExchangeSender;
 using Microsoft.Office.Core;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using OutlookStandIn;
+using RepositoryConnector;
 using Xunit;
 
 // Responde a los diálogos modales (MessageBox y formularios) que abre el complemento, desde un temporizador
@@ -201,22 +203,27 @@ public class AddInMenuTests : IDisposable
 		Assert.Equal("", Field(moved, "Empleado Destino"));
 	}
 
+	// La cita que el Administrador pone en la cola de la oficina y el servicio de envío manda a Exchange es la que
+	// muestra el complemento; asignarla a un empleado que ya tiene una cita a esa hora pregunta antes
 	[Fact]
-	public void AssignToABusyUserAsksAndMarksReassigned()
+	public void AdministratorAppointmentSentToTheOfficeIsShownAndAssignedToABusyUser()
 	{
+		DateTime start = DateTime.Today.AddDays(20).AddHours(10);
+		string message;
+		RepositoryManager.AddAppointmentChangeAdministrator(ChangeType.New, "oficina1@agenda.local", true, start, false, start.AddHours(1), 1, 1, null, "", "ADM", "ADMIN", null, "99999", null,
+			"12345678A", "Juan Pérez", null, new[] { new AppointmentResult { ProductCode = 1 }, new AppointmentResult { ProductCode = 7 } }, out message);
+		ServiceRunner.Run<ExchangeSenderService>(() => (int)ServiceRunner.Row("SELECT MAX(State) FROM ItemQueue WHERE SmtpAddress = 'oficina1@agenda.local'")[0] >= (int)ItemState.Processed);
 		Start("ana@agenda.local");
-		OutlookAppointment item = Add(Calendar, 20);
-		new ExchangeServiceBinding { ExchangeImpersonation = new ExchangeImpersonationType { ConnectingSID = new ConnectingSIDType { PrimarySmtpAddress = "luis@agenda.local" } } }.CreateItem(new CreateItemType
-		{
-			SavedItemFolderId = new TargetFolderIdType { Item = new DistinguishedFolderIdType { Id = DistinguishedFolderIdNameType.calendar } },
-			Items = new NonEmptyArrayOfAllItemsType { Items = new ItemType[] { new CalendarItemType { Subject = "Ocupado", Start = item.Start.ToUniversalTime(), End = item.End.ToUniversalTime() } } }
-		});
-		outlook.Explorer.Select(new[] { item });
 
+		Click("Citas sin asignar de la oficina");
+		OutlookAppointment sent = outlook.Explorer.VisibleItems.Single();
+		Assert.Equal(new[] { "12345678A", "Juan Pérez", "1", "7" }, new[] { "DNI", "Cliente", "Producto 1", "Producto 2" }.Select(f => Field(sent, f)));
+		Add(SharedCalendar("luis@agenda.local"), 20);
+		outlook.Explorer.Select(new[] { sent });
 		List<string> shown = Click("Asignar citas", Dialogs.Choose(2), Dialogs.Answer(DialogResult.Yes));
 
 		Assert.Contains("no tiene disponibilidad", shown[1]);
-		OutlookAppointment moved = SharedCalendar("luis@agenda.local").Store.All.Single();
+		OutlookAppointment moved = SharedCalendar("luis@agenda.local").Store.All.Single(i => Field(i, "DNI") == "12345678A");
 		Assert.Equal("U02", Field(moved, "Empleado Destino"));
 		Assert.Contains("Reasignada", moved.Categories);
 	}

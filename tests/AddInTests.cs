@@ -9,8 +9,8 @@ using MySqlConnector;
 using OutlookStandIn;
 using Xunit;
 
-// Arranque del complemento 004 como lo hace VSTO (IEntryPoint) sobre la sesión en memoria del sustituto de
-// Outlook, contra el servicio de maestros que arranca test.sh (127.0.0.1:8008) y el MariaDB privado.
+// Arranque del complemento 004 como lo hace VSTO (IEntryPoint) sobre una sesión del sustituto de Outlook
+// (buzones del almacén del sustituto de Exchange que test.sh da a las pruebas), contra el servicio de maestros que arranca test.sh (127.0.0.1:8008) y el MariaDB privado.
 [Collection("BaseDatos")]
 public class AddInTests
 {
@@ -25,9 +25,10 @@ public class AddInTests
 		}
 	}
 
-	// Oficinas 00001 (Ana, Luis) y 00002 (Luis), y un valor de cada tabla maestra
+	// Exchange sin buzones, oficinas 00001 (Ana, Luis) y 00002 (Luis), y un valor de cada tabla maestra
 	internal static void Seed()
 	{
+		File.Delete(Path.Combine(Environment.GetEnvironmentVariable("AGENDA_EXCHANGE_DIR"), "store.bin"));
 		Sql("DELETE FROM UsersOffices; DELETE FROM Users; DELETE FROM Offices; DELETE FROM MastersRelations; DELETE FROM MastersValues; DELETE FROM Masters;"
 			+ "CALL AddOffice('oficina1@agenda.local', '00001', 'Oficina Centro'); CALL AddOffice('oficina2@agenda.local', '00002', 'Oficina Norte');"
 			+ "CALL AddUser('ana@agenda.local', 'U01', 'Ana', 'K01', 'AN', 1); CALL AddUser('luis@agenda.local', 'U02', 'Luis', 'K02', 'LU', 1);"

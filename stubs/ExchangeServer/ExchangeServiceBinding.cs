@@ -1,6 +1,6 @@
 // Sustituto de Exchange Web Services (EWS): ExchangeServiceBinding, el proxy SOAP de EWS.
-// No llama a ningún servidor: cada operación hace el trabajo de Exchange sobre el almacén en
-// memoria (ExchangeStore), actuando sobre el buzón suplantado (ExchangeImpersonation).
+// No llama a ningún servidor: cada operación hace el trabajo de Exchange sobre el almacén compartido
+// (ExchangeStore), actuando sobre el buzón suplantado (ExchangeImpersonation).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -55,7 +55,9 @@ namespace ExchangeConnector.EWS
                 {
                     throw new ServerError("ErrorInvalidWatermark", "la marca de agua '{0}' no es válida", watermark);
                 }
-                messages.Add(new SubscribeResponseMessageType { SubscriptionId = ExchangeStore.NewKey("SB"), Watermark = watermark });
+                string subscriptionId = ExchangeStore.NewKey("SB");
+                mailbox.Subscriptions.Add(subscriptionId, watermark);
+                messages.Add(new SubscribeResponseMessageType { SubscriptionId = subscriptionId, Watermark = watermark });
             });
         }
 
@@ -102,6 +104,7 @@ namespace ExchangeConnector.EWS
                         object value = ExchangeStore.ValueToSet(update.Item1.ExtendedProperty, path);
                         folder.Properties = ExchangeStore.SetProperty(folder.Properties, path, value);
                     }
+                    folder.Mailbox.AddEvent();
                     messages.Add(new FolderInfoResponseMessageType { Folders = new BaseFolderType[] { new BaseFolderType { FolderId = new FolderIdType { Id = folder.Id } } } });
                 }
             });
@@ -171,8 +174,7 @@ namespace ExchangeConnector.EWS
                     ItemType item = ExchangeStore.Copy(source, false);
                     if (item.ItemClass == null) item.ItemClass = "IPM.Appointment";
                     if (!DatesAreValid(item, messages)) continue;
-                    item.ItemId = new ItemIdType { Id = ExchangeStore.NewKey("IT"), ChangeKey = ExchangeStore.NewKey("CK") };
-                    folder.Add(item);
+                    folder.Save(item);
                     messages.Add(ItemInfo(IdOnly(item)));
                 }
             });
@@ -195,9 +197,7 @@ namespace ExchangeConnector.EWS
                         SetField(updated, update);
                     }
                     if (!DatesAreValid(updated, messages)) continue;
-                    updated.ItemId.ChangeKey = ExchangeStore.NewKey("CK");
-                    folder.Items[folder.Items.IndexOf(stored)] = updated;
-                    mailbox.AddEvent();
+                    folder.Save(updated);
                     messages.Add(ItemInfo(IdOnly(updated)));
                 }
             });
@@ -232,8 +232,8 @@ namespace ExchangeConnector.EWS
                     if (item == null) continue;
                     folder.Remove(item);
                     // Al cambiar de carpeta el elemento recibe un id nuevo
-                    item.ItemId = new ItemIdType { Id = ExchangeStore.NewKey("IT"), ChangeKey = ExchangeStore.NewKey("CK") };
-                    target.Add(item);
+                    item.ItemId = null;
+                    target.Save(item);
                     messages.Add(ItemInfo(IdOnly(item)));
                 }
             });
@@ -375,18 +375,20 @@ namespace ExchangeConnector.EWS
         {
             T response = new T();
             List<DelegateUserResponseMessageType> messages = new List<DelegateUserResponseMessageType>();
-            lock (ExchangeStore.Sync)
+            ExchangeStore.Use(() =>
             {
                 try
                 {
-                    operation(ExchangeStore.GetMailbox(mailboxAddress.EmailAddress), messages);
+                    Mailbox mailbox = ExchangeStore.GetMailbox(mailboxAddress.EmailAddress);
+                    operation(mailbox, messages);
+                    mailbox.AddEvent();
                 }
                 catch (ServerError ex)
                 {
                     response.ResponseClass = ResponseClassType.Error;
                     response.MessageText = ex.Message;
                 }
-            }
+            });
             response.ResponseMessages = messages.ToArray();
             return response;
         }
@@ -406,7 +408,7 @@ namespace ExchangeConnector.EWS
             DateTime from = request.FreeBusyViewOptions.TimeWindow.StartTime.ToUniversalTime();
             DateTime to = request.FreeBusyViewOptions.TimeWindow.EndTime.ToUniversalTime();
             List<FreeBusyResponseType> responses = new List<FreeBusyResponseType>();
-            lock (ExchangeStore.Sync)
+            ExchangeStore.Use(() =>
             {
                 foreach (MailboxData data in request.MailboxDataArray)
                 {
@@ -430,7 +432,7 @@ namespace ExchangeConnector.EWS
                     }
                     responses.Add(response);
                 }
-            }
+            });
             return new GetUserAvailabilityResponseType { FreeBusyResponseArray = responses.ToArray() };
         }
 
@@ -438,11 +440,11 @@ namespace ExchangeConnector.EWS
 
         #region Respuestas
 
-        // Ejecuta la operación con el almacén bloqueado; un ServerError se devuelve como mensaje de error
+        // Ejecuta la operación sobre el almacén; un ServerError se devuelve como mensaje de error
         private static T Run<T>(Action<List<ResponseMessageType>> operation) where T : BaseResponseMessageType, new()
         {
             List<ResponseMessageType> messages = new List<ResponseMessageType>();
-            lock (ExchangeStore.Sync)
+            ExchangeStore.Use(() =>
             {
                 try
                 {
@@ -452,7 +454,7 @@ namespace ExchangeConnector.EWS
                 {
                     messages.Add(Error(ex.Message));
                 }
-            }
+            });
             return new T { ResponseMessages = new ArrayOfResponseMessagesType { Items = messages.ToArray() } };
         }
 

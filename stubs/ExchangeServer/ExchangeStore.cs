@@ -1,9 +1,17 @@
-// Sustituto de Exchange Web Services (EWS): el almacén del servidor Exchange en memoria
-// (buzones, carpetas, elementos, marcas de agua y delegados). Es estático, así que
-// lo comparten todas las instancias de ExchangeServiceBinding del proceso.
+// Sustituto de Exchange Web Services (EWS): el almacén del servidor Exchange (buzones, carpetas,
+// elementos, marcas de agua, suscripciones y delegados). Vive en ficheros de la carpeta
+// $AGENDA_EXCHANGE_DIR (por defecto /tmp/agendacomercial-exchange), que se leen y se escriben con
+// un cerrojo en cada operación: lo comparten todos los procesos del sistema (servicios, host de
+// Outlook, pruebas) y sobrevive a sus reinicios. El sustituto de Outlook lo usa como su almacén.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
+
+[assembly: InternalsVisibleTo("OutlookStandIn")]
 
 namespace ExchangeConnector.EWS
 {
@@ -20,6 +28,7 @@ namespace ExchangeConnector.EWS
 
     #region Carpetas y buzones
 
+    [Serializable]
     internal class Folder
     {
         internal string Id;
@@ -27,11 +36,22 @@ namespace ExchangeConnector.EWS
         internal ExtendedPropertyType[] Properties;
         internal List<ItemType> Items = new List<ItemType>();
 
-        // Guarda el elemento en la carpeta y deja constancia del evento en el buzón
-        internal void Add(ItemType item)
+        // Guarda el elemento en la carpeta (uno nuevo, sin id, recibe id; uno que ya está se sustituye)
+        // con una clave de cambio nueva, y deja constancia del evento en el buzón
+        internal void Save(ItemType item)
         {
-            item.ParentFolderId = new FolderIdType { Id = Id };
-            Items.Add(item);
+            int index = item.ItemId == null ? -1 : Items.FindIndex(i => i.ItemId.Id == item.ItemId.Id);
+            if (index < 0)
+            {
+                item.ItemId = new ItemIdType { Id = ExchangeStore.NewKey("IT") };
+                item.ParentFolderId = new FolderIdType { Id = Id };
+                Items.Add(item);
+            }
+            else
+            {
+                Items[index] = item;
+            }
+            item.ItemId.ChangeKey = ExchangeStore.NewKey("CK");
             Mailbox.AddEvent();
         }
 
@@ -42,11 +62,14 @@ namespace ExchangeConnector.EWS
         }
     }
 
+    [Serializable]
     internal class Mailbox
     {
         internal Dictionary<DistinguishedFolderIdNameType, Folder> Folders = new Dictionary<DistinguishedFolderIdNameType, Folder>();
         // Una marca de agua por cada evento del buzón, en orden
         internal List<string> Watermarks = new List<string>();
+        // Suscripciones push del buzón: id y marca de agua desde la que se suscribió
+        internal Dictionary<string, string> Subscriptions = new Dictionary<string, string>();
         internal HashSet<string> Delegates = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         internal void AddEvent()
@@ -74,21 +97,114 @@ namespace ExchangeConnector.EWS
 
     #endregion
 
+    // Todo lo que se guarda: el contador de claves (que cambia con cada cambio) y los buzones
+    [Serializable]
+    internal class Store
+    {
+        internal long Counter;
+        internal Dictionary<string, Mailbox> Mailboxes = new Dictionary<string, Mailbox>(StringComparer.OrdinalIgnoreCase);
+    }
+
     internal static class ExchangeStore
     {
-        internal static readonly object Sync = new object();
+        // Clase de mensaje del formulario de citas comerciales, el de los calendarios de los buzones nuevos
+        internal const string CommercialMessageClass = "IPM.Appointment.PYME";
 
-        private static long g_Counter;
-        private static readonly Dictionary<string, Mailbox> g_Mailboxes = new Dictionary<string, Mailbox>(StringComparer.OrdinalIgnoreCase);
+        internal static readonly PathToExtendedFieldType DefaultMessageClass = new PathToExtendedFieldType { PropertyTag = "0x36E5", PropertyType = MapiPropertyTypeType.String };
+
+        private static readonly object Sync = new object();
+        private static readonly string g_Directory = Environment.GetEnvironmentVariable("AGENDA_EXCHANGE_DIR") ?? Path.Combine(Path.GetTempPath(), "agendacomercial-exchange");
+        private static readonly string g_File = Path.Combine(g_Directory, "store.bin");
+
+        // Copia en memoria del fichero, que se vuelve a leer cuando otro proceso lo ha cambiado
+        private static Store g_Store = new Store();
+        private static int g_Depth;
+
+        #region Fichero
+
+        // Ejecuta la operación con el almacén al día y bloqueado para los demás hilos y procesos;
+        // si ha cambiado algo, lo guarda. Una operación dentro de otra usa el mismo bloqueo.
+        internal static T Use<T>(Func<T> operation)
+        {
+            lock (Sync)
+            {
+                if (g_Depth > 0) return operation();
+                Directory.CreateDirectory(g_Directory);
+                using (FileStream lockFile = new FileStream(Path.Combine(g_Directory, "store.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    while (!TryLock(lockFile)) Thread.Sleep(10);
+                    g_Depth++;
+                    try
+                    {
+                        Load();
+                        long counter = g_Store.Counter;
+                        T result = operation();
+                        if (g_Store.Counter != counter) Save();
+                        return result;
+                    }
+                    finally
+                    {
+                        g_Depth--;
+                    }
+                }
+            }
+        }
+
+        internal static void Use(Action operation)
+        {
+            Use<object>(() => { operation(); return null; });
+        }
+
+        // Cerrojo de escritura sobre el fichero de bloqueo; se suelta al cerrarlo
+        private static bool TryLock(FileStream lockFile)
+        {
+            try
+            {
+                lockFile.Lock(0, 1);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
+        // El fichero empieza por el contador: si es el de la copia en memoria, la copia está al día
+        private static void Load()
+        {
+            if (!File.Exists(g_File))
+            {
+                if (g_Store.Counter != 0) g_Store = new Store();
+                return;
+            }
+            using (FileStream stream = File.OpenRead(g_File))
+            {
+                if (new BinaryReader(stream).ReadInt64() != g_Store.Counter)
+                {
+                    g_Store = (Store)new BinaryFormatter().Deserialize(stream);
+                }
+            }
+        }
+
+        private static void Save()
+        {
+            using (FileStream stream = File.Create(g_File))
+            {
+                new BinaryWriter(stream).Write(g_Store.Counter);
+                new BinaryFormatter().Serialize(stream, g_Store);
+            }
+        }
+
+        #endregion
 
         // Ids, claves de cambio y marcas de agua crecen en orden ordinal
         internal static string NewKey(string prefix)
         {
-            g_Counter++;
-            return prefix + g_Counter.ToString("D10", CultureInfo.InvariantCulture);
+            g_Store.Counter++;
+            return prefix + g_Store.Counter.ToString("D10", CultureInfo.InvariantCulture);
         }
 
-        // Los buzones se aprovisionan en su primer acceso, con sus carpetas por defecto
+        // Los buzones se aprovisionan en su primer acceso, con sus carpetas por defecto y el calendario comercial
         internal static Mailbox GetMailbox(string smtpAddress)
         {
             if (string.IsNullOrEmpty(smtpAddress) || smtpAddress.IndexOf('@') <= 0)
@@ -96,13 +212,15 @@ namespace ExchangeConnector.EWS
                 throw new ServerError("ErrorNonExistentMailbox", "no existe el buzón '{0}'", smtpAddress);
             }
             Mailbox mailbox;
-            if (!g_Mailboxes.TryGetValue(smtpAddress, out mailbox))
+            if (!g_Store.Mailboxes.TryGetValue(smtpAddress, out mailbox))
             {
                 mailbox = new Mailbox();
                 AddFolder(mailbox, DistinguishedFolderIdNameType.calendar);
                 AddFolder(mailbox, DistinguishedFolderIdNameType.deleteditems);
+                Folder calendar = mailbox.Folders[DistinguishedFolderIdNameType.calendar];
+                calendar.Properties = SetProperty(null, DefaultMessageClass, CommercialMessageClass);
                 mailbox.AddEvent();
-                g_Mailboxes.Add(smtpAddress, mailbox);
+                g_Store.Mailboxes.Add(smtpAddress, mailbox);
             }
             return mailbox;
         }
@@ -114,7 +232,7 @@ namespace ExchangeConnector.EWS
 
         internal static Folder FindFolder(string id)
         {
-            foreach (Mailbox mailbox in g_Mailboxes.Values)
+            foreach (Mailbox mailbox in g_Store.Mailboxes.Values)
             {
                 foreach (Folder folder in mailbox.Folders.Values)
                 {

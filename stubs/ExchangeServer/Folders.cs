@@ -4,6 +4,7 @@ namespace ExchangeConnector.EWS
 {
     #region Identificadores de carpeta
 
+    [System.Serializable]
     public abstract class BaseFolderIdType { }
 
     public enum DistinguishedFolderIdNameType { calendar, deleteditems, tasks }
@@ -14,6 +15,7 @@ namespace ExchangeConnector.EWS
         public EmailAddressType Mailbox;
     }
 
+    [System.Serializable]
     public class FolderIdType : BaseFolderIdType { public string Id; }
 
     public class EmailAddressType { public string EmailAddress; }

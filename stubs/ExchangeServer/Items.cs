@@ -1,5 +1,6 @@
 // Sustituto de Exchange Web Services (EWS): tipos del proxy SOAP para elementos, rutas de
 // propiedades, búsquedas y operaciones sobre elementos, con sólo los miembros que usa ExchangeConnector.
+// Los que guarda el almacén son serializables, como en el proxy que genera wsdl.exe.
 using System;
 
 namespace ExchangeConnector.EWS
@@ -10,12 +11,14 @@ namespace ExchangeConnector.EWS
 
     public enum ImportanceChoicesType { Low, Normal, High }
 
+    [Serializable]
     public class ItemIdType
     {
         public string Id;
         public string ChangeKey;
     }
 
+    [Serializable]
     public class ItemType
     {
         public ItemIdType ItemId;
@@ -33,6 +36,7 @@ namespace ExchangeConnector.EWS
         public ExtendedPropertyType[] ExtendedProperty;
     }
 
+    [Serializable]
     public class CalendarItemType : ItemType
     {
         public DateTime Start;
@@ -41,6 +45,7 @@ namespace ExchangeConnector.EWS
         public bool EndSpecified;
     }
 
+    [Serializable]
     public class ExtendedPropertyType
     {
         public PathToExtendedFieldType ExtendedFieldURI;
@@ -51,6 +56,7 @@ namespace ExchangeConnector.EWS
 
     #region Rutas de propiedades
 
+    [Serializable]
     public abstract class BasePathToElementType { }
 
     public enum UnindexedFieldURIType
@@ -65,6 +71,7 @@ namespace ExchangeConnector.EWS
 
     public enum MapiPropertyTypeType { String }
 
+    [Serializable]
     public class PathToExtendedFieldType : BasePathToElementType
     {
         public DistinguishedPropertySetType DistinguishedPropertySetId;

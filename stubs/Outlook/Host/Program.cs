@@ -1,4 +1,4 @@
-// Sustituye a Outlook.exe con el runtime de VSTO: abre la sesión en memoria del usuario de la configuración,
+// Sustituye a Outlook.exe con el runtime de VSTO: abre la sesión del usuario de la configuración (sobre el almacén del sustituto de Exchange),
 // carga el complemento por nombre en su propio dominio de aplicación (con su .dll.config, como VSTO),
 // lo arranca a través de IEntryPoint y muestra el explorador.
 using System;

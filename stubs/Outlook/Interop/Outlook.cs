@@ -1,5 +1,5 @@
 // Sustituye al ensamblado de interoperabilidad primario de Outlook (Microsoft.Office.Interop.Outlook):
-// solo los tipos y miembros que usa el complemento (004). Las clases de OutlookStandIn (sesión en memoria)
+// solo los tipos y miembros que usa el complemento (004). Las clases de OutlookStandIn (la sesión sobre el almacén del sustituto de Exchange)
 // los implementan.
 using System;
 using System.Collections;

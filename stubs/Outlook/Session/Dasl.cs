@@ -1,9 +1,10 @@
 // Sustituye a la resolución de nombres de propiedad MAPI/DASL y a las restricciones DASL ("@SQL=") de
-// Outlook: nombres de esquema a propiedades del almacén en memoria y evaluación de filtros sobre elementos.
+// Outlook: nombres de esquema a propiedades de las citas y del almacén de Exchange, y evaluación de filtros.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using Ews = ExchangeConnector.EWS;
 
 namespace OutlookStandIn
 {
@@ -54,6 +55,28 @@ namespace OutlookStandIn
                 return "string:" + name.Substring(PublicStrings.Length);
             }
             return name;
+        }
+
+        /// <summary>
+        /// Propiedad extendida de Exchange que guarda la propiedad: la de PublicStrings de su nombre para un campo
+        /// de usuario, la de su etiqueta para una propiedad MAPI por etiqueta ("0x36E5" para ".../proptag/0x36E5001E").
+        /// </summary>
+        internal static Ews.PathToExtendedFieldType ExtendedPath(string name)
+        {
+            const string ProptagPrefix = "http://schemas.microsoft.com/mapi/proptag/";
+            string key = Canonical(name);
+            if (key.StartsWith("string:", StringComparison.Ordinal))
+            {
+                return new Ews.PathToExtendedFieldType
+                {
+                    DistinguishedPropertySetId = Ews.DistinguishedPropertySetType.PublicStrings,
+                    DistinguishedPropertySetIdSpecified = true,
+                    PropertyName = key.Substring(7),
+                    PropertyType = Ews.MapiPropertyTypeType.String
+                };
+            }
+            string tag = key.StartsWith(ProptagPrefix, StringComparison.OrdinalIgnoreCase) ? key.Substring(ProptagPrefix.Length, 6) : key;
+            return new Ews.PathToExtendedFieldType { PropertyTag = tag, PropertyType = Ews.MapiPropertyTypeType.String };
         }
 
         #endregion

@@ -1,14 +1,26 @@
-// Sustituye al AppointmentItem de Outlook: una cita del almacén en memoria con su clase de mensaje,
-// fechas, categorías y propiedades con nombre.
+// Sustituye al AppointmentItem de Outlook: una cita de un calendario del almacén del sustituto de Exchange
+// con su clase de mensaje, fechas, categorías y propiedades con nombre (las propiedades extendidas de
+// PublicStrings del elemento de Exchange).
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using Ews = ExchangeConnector.EWS;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
 {
     public class OutlookAppointment : Outlook.AppointmentItem
     {
-        private readonly PropertyBag properties;
+        /// <summary>Las propiedades que son campos del elemento de Exchange; las demás son sus propiedades extendidas.</summary>
+        private static readonly HashSet<string> itemFields = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+        {
+            Dasl.MessageClass, Dasl.Subject, Dasl.Start, Dasl.End, Dasl.Categories, Dasl.Importance, Dasl.EntryID, Dasl.ReminderSet, Dasl.ReminderMinutesBeforeStart
+        };
+
+        private PropertyBag properties;
+        /// <summary>Clave de cambio de la versión del elemento de Exchange que tiene la cita.</summary>
+        private string changeKey;
 
         internal OutlookAppointment(OutlookFolder folder, PropertyBag properties)
         {
@@ -88,6 +100,93 @@ namespace OutlookStandIn
 
         #endregion
 
+        #region Almacén de Exchange
+
+        /// <summary>
+        /// Lee la cita del elemento de Exchange cuando es otra versión que la que tiene: así una cita conserva lo
+        /// que se le ha cambiado y aún no se ha guardado mientras nadie cambie el elemento.
+        /// </summary>
+        internal void Load(Ews.CalendarItemType stored)
+        {
+            if (stored.ItemId.ChangeKey == changeKey)
+            {
+                return;
+            }
+            PropertyBag bag = new PropertyBag();
+            bag.Set(Dasl.EntryID, stored.ItemId.Id);
+            bag.Set(Dasl.MessageClass, stored.ItemClass);
+            bag.Set(Dasl.Subject, stored.Subject ?? string.Empty);
+            bag.Set(Dasl.Start, stored.Start.ToLocalTime());
+            bag.Set(Dasl.End, stored.End.ToLocalTime());
+            bag.Set(Dasl.Categories, stored.Categories == null ? null : (string[])stored.Categories.Clone());
+            bag.Set(Dasl.Importance, stored.ImportanceSpecified ? (int)stored.Importance : (int)Outlook.OlImportance.olImportanceNormal);
+            bag.Set(Dasl.ReminderSet, stored.ReminderIsSet);
+            int minutes;
+            int.TryParse(stored.ReminderMinutesBeforeStart, NumberStyles.Integer, CultureInfo.InvariantCulture, out minutes);
+            bag.Set(Dasl.ReminderMinutesBeforeStart, minutes);
+            foreach (Ews.ExtendedPropertyType property in stored.ExtendedProperty ?? new Ews.ExtendedPropertyType[0])
+            {
+                Ews.PathToExtendedFieldType path = property.ExtendedFieldURI;
+                bag.Set(path.PropertyName != null ? Dasl.Canonical(Dasl.PublicStrings + path.PropertyName) : path.PropertyTag, property.Item);
+            }
+            properties = bag;
+            changeKey = stored.ItemId.ChangeKey;
+            Saved = true;
+        }
+
+        /// <summary>El elemento de Exchange de la cita guardada en la carpeta del almacén; null si no está.</summary>
+        private Ews.ItemType Stored(Ews.Folder storeFolder)
+        {
+            return Saved ? storeFolder.Items.Find(i => i.ItemId.Id == EntryID) : null;
+        }
+
+        /// <summary>Quita de la carpeta del almacén el elemento de la cita guardada y lo devuelve; null si no está.</summary>
+        private Ews.ItemType TakeStored()
+        {
+            Ews.Folder storeFolder = Folder.StoreFolder;
+            Ews.ItemType stored = Stored(storeFolder);
+            if (stored != null)
+            {
+                storeFolder.Remove(stored);
+            }
+            return stored;
+        }
+
+        /// <summary>
+        /// Guarda la cita en la carpeta del almacén sobre el elemento base (el que ya es, o el original de una copia o
+        /// un movimiento, cuyos demás campos conserva; o uno nuevo): el mismo elemento o, si no, uno nuevo.
+        /// </summary>
+        private void Write(Ews.Folder storeFolder, Ews.ItemType basis, bool sameItem)
+        {
+            Ews.CalendarItemType item = basis == null ? new Ews.CalendarItemType() : (Ews.CalendarItemType)Ews.ExchangeStore.Copy(basis, false);
+            if (!sameItem)
+            {
+                item.ItemId = null;
+            }
+            item.ItemClass = MessageClass;
+            item.Subject = Subject;
+            item.Start = Start.ToUniversalTime();
+            item.StartSpecified = true;
+            item.End = End.ToUniversalTime();
+            item.EndSpecified = true;
+            item.Categories = (string[])properties.Get(Dasl.Categories);
+            item.Importance = (Ews.ImportanceChoicesType)Convert.ToInt32(properties.Get(Dasl.Importance), CultureInfo.InvariantCulture);
+            item.ImportanceSpecified = true;
+            item.ReminderIsSet = Convert.ToBoolean(properties.Get(Dasl.ReminderSet), CultureInfo.InvariantCulture);
+            item.ReminderIsSetSpecified = true;
+            item.ReminderMinutesBeforeStart = Convert.ToString(properties.Get(Dasl.ReminderMinutesBeforeStart), CultureInfo.InvariantCulture);
+            foreach (string key in properties.Keys.Where(k => !itemFields.Contains(k)))
+            {
+                item.ExtendedProperty = Ews.ExchangeStore.SetProperty(item.ExtendedProperty, Dasl.ExtendedPath(key), properties.Get(key));
+            }
+            storeFolder.Save(item);
+            properties.Set(Dasl.EntryID, item.ItemId.Id);
+            changeKey = item.ItemId.ChangeKey;
+            Saved = true;
+        }
+
+        #endregion
+
         #region Métodos
 
         /// <summary>Indica si la cita cumple la restricción DASL (con o sin "@SQL="; null la cumple siempre).</summary>
@@ -96,13 +195,17 @@ namespace OutlookStandIn
             return Dasl.Matches(filter, name => properties.Get(Dasl.Canonical(name)));
         }
 
-        /// <summary>Guarda la cita: la primera vez entra en su carpeta con un EntryID nuevo (ItemAdd).</summary>
+        /// <summary>Guarda la cita en el almacén: la primera vez entra en su carpeta con el EntryID que le da Exchange (ItemAdd).</summary>
         public void Save()
         {
-            if (!Saved)
+            bool added = !Saved;
+            Ews.ExchangeStore.Use(() =>
             {
-                Saved = true;
-                properties.Set(Dasl.EntryID, Folder.Session.NewEntryID());
+                Ews.Folder storeFolder = Folder.StoreFolder;
+                Write(storeFolder, Stored(storeFolder), true);
+            });
+            if (added)
+            {
                 Folder.Store.Add(this);
             }
             else
@@ -115,12 +218,13 @@ namespace OutlookStandIn
         public object Move(Outlook.MAPIFolder DestFldr)
         {
             OutlookFolder target = (OutlookFolder)DestFldr;
+            OutlookAppointment moved = new OutlookAppointment(target, properties.Clone());
+            Ews.ExchangeStore.Use(() => moved.Write(target.StoreFolder, TakeStored(), false));
             if (Saved)
             {
                 Folder.Store.Remove(this);
             }
-            OutlookAppointment moved = new OutlookAppointment(target, properties.Clone());
-            moved.Save();
+            target.Store.Add(moved);
             return moved;
         }
 
@@ -134,7 +238,8 @@ namespace OutlookStandIn
         public OutlookAppointment CopyTo(OutlookFolder target)
         {
             OutlookAppointment copy = new OutlookAppointment(target, properties.Clone());
-            copy.Save();
+            Ews.ExchangeStore.Use(() => copy.Write(target.StoreFolder, Stored(Folder.StoreFolder), false));
+            target.Store.Add(copy);
             return copy;
         }
 
@@ -150,6 +255,7 @@ namespace OutlookStandIn
             OutlookFolder deletedItems = Folder.Session.CurrentMailbox.DeletedItems;
             if (Folder == deletedItems)
             {
+                Ews.ExchangeStore.Use(() => TakeStored());
                 Folder.Store.Remove(this);
                 Saved = false;
             }

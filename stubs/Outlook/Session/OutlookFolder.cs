@@ -1,8 +1,10 @@
 // Sustituye a las carpetas de Outlook (MAPIFolder/Folder, Items, UserDefinedProperties): el calendario y
-// Elementos eliminados de cada buzón del almacén en memoria, con sus citas, propiedades, campos y vistas.
+// Elementos eliminados de cada buzón del almacén del sustituto de Exchange, con sus citas y propiedades,
+// y los campos y vistas de la sesión.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Ews = ExchangeConnector.EWS;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
@@ -12,15 +14,13 @@ namespace OutlookStandIn
         /// <summary>PR_DEF_MSG_CLASS: clase de mensaje del formulario por defecto de la carpeta.</summary>
         public const string DefaultMessageClassProperty = "http://schemas.microsoft.com/mapi/proptag/0x36E5001E";
 
-        private readonly PropertyBag properties = new PropertyBag();
-
         internal OutlookFolder(OutlookNameSpace session, Mailbox mailbox, string name, Outlook.OlDefaultFolders kind)
         {
             Session = session;
             Mailbox = mailbox;
             Name = name;
             Kind = kind;
-            EntryID = session.NewEntryID();
+            PropertyAccessor = new FolderPropertyAccessor(this);
             Store = new OutlookItems(this);
             UserDefinedProperties = new OutlookUserDefinedProperties();
             OutlookViews views = new OutlookViews(this);
@@ -44,9 +44,24 @@ namespace OutlookStandIn
         /// <summary>Vista que la carpeta muestra en el explorador.</summary>
         public OutlookView CurrentView { get; internal set; }
 
+        /// <summary>La carpeta del almacén de Exchange (dentro de ExchangeStore.Use).</summary>
+        internal Ews.Folder StoreFolder
+        {
+            get
+            {
+                return Ews.ExchangeStore.GetMailbox(Mailbox.SmtpAddress).Folders[Kind == Outlook.OlDefaultFolders.olFolderCalendar
+                    ? Ews.DistinguishedFolderIdNameType.calendar : Ews.DistinguishedFolderIdNameType.deleteditems];
+            }
+        }
+
         #region MAPIFolder
 
-        public string EntryID { get; private set; }
+        /// <summary>El id de la carpeta en el almacén de Exchange.</summary>
+        public string EntryID
+        {
+            get { return Ews.ExchangeStore.Use(() => StoreFolder.Id); }
+        }
+
         public string Name { get; private set; }
 
         public string FullFolderPath
@@ -62,10 +77,7 @@ namespace OutlookStandIn
         public Outlook.Views Views { get; private set; }
         public Outlook.UserDefinedProperties UserDefinedProperties { get; private set; }
 
-        public Outlook.PropertyAccessor PropertyAccessor
-        {
-            get { return properties; }
-        }
+        public Outlook.PropertyAccessor PropertyAccessor { get; private set; }
 
         /// <summary>Clase de mensaje base de los elementos de la carpeta.</summary>
         public string DefaultMessageClass
@@ -90,7 +102,7 @@ namespace OutlookStandIn
         /// <summary>Clase de mensaje con la que el formulario por defecto crea citas nuevas en la carpeta.</summary>
         public string FormMessageClass
         {
-            get { return (properties.Get(Dasl.Canonical(DefaultMessageClassProperty)) as string) ?? DefaultMessageClass; }
+            get { return (((FolderPropertyAccessor)PropertyAccessor).Get(DefaultMessageClassProperty) as string) ?? DefaultMessageClass; }
         }
 
         /// <summary>Cita nueva sin guardar, de la clase de mensaje dada.</summary>
@@ -114,10 +126,51 @@ namespace OutlookStandIn
         }
     }
 
+    /// <summary>Propiedades MAPI de una carpeta: las propiedades extendidas de su carpeta del almacén de Exchange.</summary>
+    public class FolderPropertyAccessor : Outlook.PropertyAccessor
+    {
+        private readonly OutlookFolder folder;
+
+        internal FolderPropertyAccessor(OutlookFolder folder)
+        {
+            this.folder = folder;
+        }
+
+        /// <summary>Valor de la propiedad; null si no existe.</summary>
+        internal object Get(string schemaName)
+        {
+            return Ews.ExchangeStore.Use(() =>
+            {
+                Ews.ExtendedPropertyType property = Ews.ExchangeStore.FindProperty(folder.StoreFolder.Properties, Dasl.ExtendedPath(schemaName));
+                return property == null ? null : property.Item;
+            });
+        }
+
+        public object GetProperty(string SchemaName)
+        {
+            return Get(SchemaName) ?? throw PropertyBag.NotFoundError(SchemaName);
+        }
+
+        public void SetProperty(string SchemaName, object Value)
+        {
+            Ews.ExchangeStore.Use(() =>
+            {
+                Ews.Folder storeFolder = folder.StoreFolder;
+                storeFolder.Properties = Ews.ExchangeStore.SetProperty(storeFolder.Properties, Dasl.ExtendedPath(SchemaName), Value);
+                storeFolder.Mailbox.AddEvent();
+            });
+        }
+
+        public object GetProperties(object SchemaNames)
+        {
+            return Array.ConvertAll((string[])SchemaNames, name => Get(name) ?? PropertyBag.NotFound);
+        }
+    }
+
     /// <summary>Citas de una carpeta.</summary>
     public class OutlookItems : Outlook.Items
     {
-        private readonly List<OutlookAppointment> items = new List<OutlookAppointment>();
+        private List<OutlookAppointment> items = new List<OutlookAppointment>();
 
         internal OutlookItems(OutlookFolder folder)
         {
@@ -131,9 +184,22 @@ namespace OutlookStandIn
         /// <summary>Se lanza cuando entra, sale o cambia una cita de la carpeta.</summary>
         public event EventHandler Changed;
 
+        /// <summary>Las citas de la carpeta en el almacén, cada una siempre con el mismo objeto.</summary>
         public IList<OutlookAppointment> All
         {
-            get { return items.ToArray(); }
+            get
+            {
+                Ews.ExchangeStore.Use(() =>
+                {
+                    items = Folder.StoreFolder.Items.OfType<Ews.CalendarItemType>().Select(stored =>
+                    {
+                        OutlookAppointment item = items.FirstOrDefault(i => i.EntryID == stored.ItemId.Id) ?? new OutlookAppointment(Folder, null);
+                        item.Load(stored);
+                        return item;
+                    }).ToList();
+                });
+                return items.ToArray();
+            }
         }
 
         /// <summary>Cita nueva (sin guardar) de clase IPM.Appointment (el complemento solo añade citas).</summary>

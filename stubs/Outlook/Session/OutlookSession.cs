@@ -1,5 +1,6 @@
-// Sustituye a Outlook.Application y al espacio de nombres MAPI (NameSpace): una sesión en memoria del
-// usuario con su buzón, los buzones de los demás (por dirección SMTP), las categorías y las ventanas abiertas.
+// Sustituye a Outlook.Application y al espacio de nombres MAPI (NameSpace): una sesión del usuario con su
+// buzón y los de los demás (por dirección SMTP), que son los del almacén del sustituto de Exchange, las
+// categorías y las ventanas abiertas.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -129,19 +130,15 @@ namespace OutlookStandIn
         }
     }
 
-    /// <summary>Buzón de Exchange: su dirección, su calendario y sus elementos eliminados.</summary>
+    /// <summary>Buzón de Exchange abierto en la sesión: su dirección, su calendario y sus elementos eliminados.</summary>
     public class Mailbox
     {
-        internal Mailbox(OutlookNameSpace session, string smtpAddress, string displayName, string calendarMessageClass)
+        internal Mailbox(OutlookNameSpace session, string smtpAddress, string displayName)
         {
             SmtpAddress = smtpAddress;
             DisplayName = displayName;
             Calendar = new OutlookFolder(session, this, "Calendario", Outlook.OlDefaultFolders.olFolderCalendar);
             DeletedItems = new OutlookFolder(session, this, "Elementos eliminados", Outlook.OlDefaultFolders.olFolderDeletedItems);
-            if (calendarMessageClass != null)
-            {
-                Calendar.PropertyAccessor.SetProperty(OutlookFolder.DefaultMessageClassProperty, calendarMessageClass);
-            }
         }
 
         public string SmtpAddress { get; private set; }
@@ -193,18 +190,14 @@ namespace OutlookStandIn
     /// <summary>El espacio de nombres MAPI: el buzón del usuario y los de los demás, que se abren por dirección SMTP.</summary>
     public class OutlookNameSpace : Outlook.NameSpace
     {
-        /// <summary>Clase de mensaje del formulario de citas comerciales.</summary>
-        private const string CommercialMessageClass = "IPM.Appointment.PYME";
-
         private readonly Dictionary<string, Mailbox> mailboxes = new Dictionary<string, Mailbox>(StringComparer.OrdinalIgnoreCase);
         private readonly List<OutlookFolder> sharedCalendars = new List<OutlookFolder>();
         private readonly OutlookCategories categories = new OutlookCategories();
-        private int lastEntryID;
 
         internal OutlookNameSpace(OutlookApplication application, string userSmtpAddress, string userDisplayName)
         {
             Application = application;
-            CurrentMailbox = AddMailbox(userSmtpAddress, userDisplayName, true);
+            CurrentMailbox = OpenMailbox(userSmtpAddress, userDisplayName);
         }
 
         public OutlookApplication Application { get; private set; }
@@ -220,20 +213,29 @@ namespace OutlookStandIn
         public event EventHandler SharedCalendarsChanged;
 
         /// <summary>
-        /// Da de alta un buzón en la organización. Su calendario es comercial (formulario IPM.Appointment.PYME)
-        /// o normal. Un buzón que no se ha dado de alta se crea, con calendario comercial, la primera vez que se abre.
+        /// Da de alta un buzón en la organización con su nombre. Su calendario es comercial (formulario
+        /// IPM.Appointment.PYME) o normal. Un buzón que no se ha dado de alta se crea en el almacén de Exchange,
+        /// con calendario comercial, la primera vez que se usa.
         /// </summary>
         public Mailbox AddMailbox(string smtpAddress, string displayName, bool commercialCalendar)
         {
-            Mailbox mailbox = new Mailbox(this, smtpAddress, displayName ?? smtpAddress, commercialCalendar ? CommercialMessageClass : null);
+            Mailbox mailbox = new Mailbox(this, smtpAddress, displayName ?? smtpAddress);
             mailboxes[smtpAddress] = mailbox;
+            mailbox.Calendar.PropertyAccessor.SetProperty(OutlookFolder.DefaultMessageClassProperty,
+                commercialCalendar ? ExchangeConnector.EWS.ExchangeStore.CommercialMessageClass : mailbox.Calendar.DefaultMessageClass);
             return mailbox;
         }
 
-        internal string NewEntryID()
+        /// <summary>El buzón de la dirección, que se abre en la sesión la primera vez.</summary>
+        private Mailbox OpenMailbox(string smtpAddress, string displayName)
         {
-            lastEntryID++;
-            return "00000000" + Guid.NewGuid().ToString("N").ToUpperInvariant().Substring(0, 16) + lastEntryID.ToString("X8");
+            Mailbox mailbox;
+            if (!mailboxes.TryGetValue(smtpAddress, out mailbox))
+            {
+                mailbox = new Mailbox(this, smtpAddress, displayName);
+                mailboxes.Add(smtpAddress, mailbox);
+            }
+            return mailbox;
         }
 
         #region NameSpace
@@ -262,11 +264,7 @@ namespace OutlookStandIn
             {
                 throw new COMException("No se puede resolver el destinatario " + address);
             }
-            Mailbox mailbox;
-            if (!mailboxes.TryGetValue(address, out mailbox))
-            {
-                mailbox = AddMailbox(address, address, true);
-            }
+            Mailbox mailbox = OpenMailbox(address, address);
             if (mailbox != CurrentMailbox && !sharedCalendars.Contains(mailbox.Calendar))
             {
                 sharedCalendars.Add(mailbox.Calendar);

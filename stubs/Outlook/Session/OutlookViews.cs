@@ -1,5 +1,5 @@
 // Sustituye a las vistas de carpeta de Outlook (Views, TableView, CalendarView) y a los objetos Table, Row
-// y Columns de Folder.GetTable, sobre las citas del almacén en memoria.
+// y Columns de Folder.GetTable, sobre las citas del almacén del sustituto de Exchange.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Sustituye al PropertyAccessor de Outlook (propiedades MAPI de elementos y carpetas por nombre de esquema),
-// sobre un diccionario en memoria.
+// Sustituye al PropertyAccessor de Outlook (propiedades MAPI de las citas por nombre de esquema), sobre un
+// diccionario en memoria que la cita lee de su elemento del almacén de Exchange y guarda en él.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,11 +8,17 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
 {
-    /// <summary>Propiedades de un elemento o carpeta. Las fechas se guardan en hora local y se dan en UTC por nombre de esquema, como MAPI.</summary>
+    /// <summary>Propiedades de una cita. Las fechas se guardan en hora local y se dan en UTC por nombre de esquema, como MAPI.</summary>
     public class PropertyBag : Outlook.PropertyAccessor
     {
         /// <summary>MAPI_E_NOT_FOUND: el valor de error de una propiedad que no existe.</summary>
         public const int NotFound = -2147221233;
+
+        /// <summary>El error de Outlook al leer una propiedad que no existe.</summary>
+        internal static COMException NotFoundError(string schemaName)
+        {
+            return new COMException(string.Format("La propiedad \"{0}\" es desconocida o no se encuentra.", schemaName), NotFound);
+        }
 
         private readonly Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -69,7 +75,7 @@ namespace OutlookStandIn
             string key = Dasl.Canonical(SchemaName);
             if (!values.ContainsKey(key))
             {
-                throw new COMException(string.Format("La propiedad \"{0}\" es desconocida o no se encuentra.", SchemaName), NotFound);
+                throw NotFoundError(SchemaName);
             }
             return GetBySchema(SchemaName);
         }
