@@ -43,6 +43,7 @@ public class SenderTests
 		string message;
 		Assert.True(ExchangeManager.GetAllAppointments(mailbox, out inExchange, out message));
 		Assert.Equal(start.AddHours(2), Assert.Single(inExchange).Appointment.Start);
+		Assert.Equal(0, inExchange[0].Appointment.ReminderMinutesBeforeStart);   // sin minutos de aviso, Exchange guarda 0
 		Assert.Contains("Enviando a Exchange la cita [" + delete + "]", File.ReadAllText(ServiceRunner.SenderLog));
 	}
 

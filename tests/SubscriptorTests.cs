@@ -31,6 +31,12 @@ public class SubscriptorTests
 	{
 		string message;
 		PushSubscriptionInfo old = ExchangeManager.PushSubscription(mailbox, 1, out message);
+		// una cita nueva en el buzón: una suscripción nueva ya empezaría en otra marca de agua
+		ExchangeManager.CommitAppointmentChange(new AppointmentChange
+		{
+			Change = new Change { Type = ChangeType.Create, SmtpAddress = mailbox },
+			Appointment = new Appointment { Start = DateTime.Today.AddHours(10), End = DateTime.Today.AddHours(11) }
+		}, out message);
 		RepositoryManager.StartSubscription(mailbox, "Pendiente");
 		RepositoryManager.UpdatePushSubscription(mailbox, old.SubscriptionId, SubscriptionStates.Created, old.Watermark, DateTime.Now.AddHours(-1), null);
 

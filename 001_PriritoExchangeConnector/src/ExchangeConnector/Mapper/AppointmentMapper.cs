@@ -117,7 +117,7 @@ namespace ExchangeConnector.Mapper
                 ImportanceSpecified = true,
                 ReminderIsSet = appointment.ReminderIsSet.GetValueOrDefault(),
                 ReminderIsSetSpecified = true,
-                ReminderMinutesBeforeStart = Convert.ToString(appointment.ReminderMinutesBeforeStart, Culture),
+                ReminderMinutesBeforeStart = Convert.ToString(appointment.ReminderMinutesBeforeStart.GetValueOrDefault(), Culture),
                 Categories = appointment.Categories
             };
 
