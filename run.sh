@@ -97,7 +97,7 @@ outlook() {
 	masters_start
 	trap masters_stop EXIT
 	printer
-	if [ -n "$DISPLAY" ]; then mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; else xvfb-run -a mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; fi
+	if [ -n "$DISPLAY" ]; then mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; else xvfb-run -a -s "-screen 0 1600x1200x24" mono stubs/Outlook/Host/bin/Debug/net48/OutlookHost.exe; fi
 }
 
 case "$1" in

@@ -312,15 +312,22 @@ public class AddInMenuTests : IDisposable
 		Assert.Equal(2, Calendar.Store.All.Count);
 	}
 
+	// Avisa al eliminarla de la lista, pero no mientras está abierta en su ventana
 	[Fact]
-	public void DeletingACommercialAppointmentWithResultsWarns()
+	public void DeletingACommercialAppointmentWithResultsWarnsUnlessItIsOpen()
 	{
 		Start("ana@agenda.local");
 		OutlookAppointment item = Add(Calendar, 1, Pyme, "Resultado Cita", "1");
 		outlook.Explorer.Select(new[] { item });
+		item.Display(false);
+		outlook.Inspectors.Single().Close();
 
 		Assert.Contains("con resultado", Dialogs.Run(outlook.Explorer.DeleteSelection, Dialogs.Answer(DialogResult.No)).Single());
 		Assert.Same(item, Calendar.Store.All.Single());
+		item.Display(false);
+		Assert.Empty(Dialogs.Run(outlook.Explorer.DeleteSelection));
+		outlook.Inspectors.Single().Close();
+		Assert.Empty(Calendar.Store.All);
 	}
 
 	[Fact]

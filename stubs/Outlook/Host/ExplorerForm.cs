@@ -31,7 +31,8 @@ namespace OutlookHost
             this.ribbon = ribbon;
             explorer = application.Explorer;
             Text = "Outlook - " + application.NameSpace.CurrentMailbox.DisplayName;
-            Size = new Size(1100, 700);
+            // Lo bastante grande para el panel de búsqueda de citas entero junto a la lista de carpetas
+            Size = new Size(1440, 900);
 
             ToolStrip actions = new ToolStrip();
             actions.Items.Add("Abrir", null, (s, e) => Run(OpenSelected));
@@ -62,6 +63,8 @@ namespace OutlookHost
             LoadFolders();
             LoadItems();
             LoadMenu();
+            // Outlook se abre en el calendario como si el usuario hubiera ido a él
+            Shown += (s, e) => Run(explorer.ShowCurrentFolder);
         }
 
         #region Menús de las barras de comandos

@@ -15,6 +15,8 @@ namespace Microsoft.Office.Interop.Outlook
     public delegate void ExplorerEvents_10_BeforeItemPasteEventHandler(ref object ClipboardContent, MAPIFolder Target, ref bool Cancel);
     public delegate void ExplorerEvents_10_BeforeItemCopyEventHandler(ref bool Cancel);
     public delegate void ItemEvents_10_BeforeDeleteEventHandler(object Item, ref bool Cancel);
+    public delegate void ItemEvents_10_CloseEventHandler(ref bool Cancel);
+    public delegate void InspectorsEvents_NewInspectorEventHandler(Inspector Inspector);
     public delegate void ItemsEvents_ItemAddEventHandler(object Item);
 
     #endregion
@@ -26,6 +28,7 @@ namespace Microsoft.Office.Interop.Outlook
         Explorer ActiveExplorer();
         NameSpace GetNamespace(string Type);
         NameSpace Session { get; }
+        Inspectors Inspectors { get; }
         event ApplicationEvents_11_ItemContextMenuDisplayEventHandler ItemContextMenuDisplay;
         event ApplicationEvents_11_ViewContextMenuDisplayEventHandler ViewContextMenuDisplay;
     }
@@ -90,7 +93,7 @@ namespace Microsoft.Office.Interop.Outlook
         object GetProperties(object SchemaNames);
     }
 
-    public interface AppointmentItem
+    public interface AppointmentItem : ItemEvents_10_Event
     {
         string Subject { get; set; }
         string Categories { get; set; }
@@ -112,10 +115,22 @@ namespace Microsoft.Office.Interop.Outlook
     {
     }
 
+    /// <summary>Eventos de un elemento; el de cerrar su ventana choca en AppointmentItem con su método Close y se pide por esta interfaz.</summary>
+    public interface ItemEvents_10_Event
+    {
+        event ItemEvents_10_CloseEventHandler Close;
+    }
+
     /// <summary>Ventana de un elemento abierto (el contexto de los controles de la cinta).</summary>
     public interface Inspector
     {
         object CurrentItem { get; }
+    }
+
+    /// <summary>Las ventanas de elementos: NewInspector se lanza al abrir una.</summary>
+    public interface Inspectors
+    {
+        event InspectorsEvents_NewInspectorEventHandler NewInspector;
     }
 
     #endregion

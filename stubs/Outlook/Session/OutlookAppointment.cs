@@ -35,6 +35,7 @@ namespace OutlookStandIn
         public bool Saved { get; private set; }
 
         public event Outlook.ItemEvents_10_BeforeDeleteEventHandler BeforeDelete;
+        public event Outlook.ItemEvents_10_CloseEventHandler Close;
 
         #region Propiedades
 
@@ -271,6 +272,13 @@ namespace OutlookStandIn
             bool cancel = false;
             BeforeDelete?.Invoke(this, ref cancel);
             return !cancel;
+        }
+
+        /// <summary>Lanza Close, como Outlook cuando se cierra la ventana de la cita.</summary>
+        internal void RaiseClose()
+        {
+            bool cancel = false;
+            Close?.Invoke(ref cancel);
         }
 
         #endregion

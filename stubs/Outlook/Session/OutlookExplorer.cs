@@ -127,10 +127,16 @@ namespace OutlookStandIn
                 currentFolder = folder;
                 Watch(folder);
                 selection = new OutlookSelection(new OutlookAppointment[0]);
-                FolderSwitch?.Invoke();
-                SelectionChange?.Invoke();
-                OnChanged();
+                ShowCurrentFolder();
             }
+        }
+
+        /// <summary>Muestra la carpeta actual como cuando el usuario va a ella: lanza FolderSwitch y SelectionChange.</summary>
+        public void ShowCurrentFolder()
+        {
+            FolderSwitch?.Invoke();
+            SelectionChange?.Invoke();
+            OnChanged();
         }
 
         /// <summary>Selecciona citas de la carpeta actual y lanza SelectionChange.</summary>

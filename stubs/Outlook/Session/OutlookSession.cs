@@ -10,8 +10,11 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookStandIn
 {
-    /// <summary>La aplicación Outlook de la sesión. Es también el contexto (IServiceProvider) que el host da al complemento.</summary>
-    public class OutlookApplication : Outlook.Application, IServiceProvider
+    /// <summary>
+    /// La aplicación Outlook de la sesión. Es también su colección de ventanas de elementos (Inspectors) y el contexto
+    /// (IServiceProvider) que el host da al complemento.
+    /// </summary>
+    public class OutlookApplication : Outlook.Application, Outlook.Inspectors, IServiceProvider
     {
         private readonly List<OutlookInspector> inspectors = new List<OutlookInspector>();
 
@@ -31,6 +34,8 @@ namespace OutlookStandIn
         /// <summary>Se lanza cuando se abre la ventana de un elemento.</summary>
         public event EventHandler<InspectorEventArgs> InspectorOpened;
 
+        public event Outlook.InspectorsEvents_NewInspectorEventHandler NewInspector;
+
         #region Application
 
         public Outlook.Explorer ActiveExplorer()
@@ -46,6 +51,11 @@ namespace OutlookStandIn
         public Outlook.NameSpace Session
         {
             get { return NameSpace; }
+        }
+
+        Outlook.Inspectors Outlook.Application.Inspectors
+        {
+            get { return this; }
         }
 
         public object GetService(Type serviceType)
@@ -70,6 +80,7 @@ namespace OutlookStandIn
             {
                 inspector = new OutlookInspector(this, item);
                 inspectors.Add(inspector);
+                NewInspector?.Invoke(inspector);
             }
             InspectorOpened?.Invoke(this, new InspectorEventArgs(inspector, modal));
         }
@@ -77,6 +88,7 @@ namespace OutlookStandIn
         internal void CloseInspector(OutlookInspector inspector)
         {
             inspectors.Remove(inspector);
+            inspector.Item.RaiseClose();
         }
 
         internal void RaiseItemContextMenuDisplay(Microsoft.Office.Core.CommandBar commandBar, Outlook.Selection selection)

@@ -56,6 +56,7 @@ namespace AgendaComercial_AddIn
                 CurrentExplorer_EventsOnly.BeforeItemCopy += Explorer_BeforeItemCopy;
                 Application.ItemContextMenuDisplay += Application_ItemContextMenuDisplay;
                 Application.ViewContextMenuDisplay += Application_ViewContextMenuDisplay;
+                Application.Inspectors.NewInspector += Inspectors_NewInspector;
             }
             catch (Exception ex)
             {
@@ -83,6 +84,7 @@ namespace AgendaComercial_AddIn
                     CurrentExplorer_EventsOnly.BeforeItemCopy -= Explorer_BeforeItemCopy;
                     Application.ItemContextMenuDisplay -= Application_ItemContextMenuDisplay;
                     Application.ViewContextMenuDisplay -= Application_ViewContextMenuDisplay;
+                    Application.Inspectors.NewInspector -= Inspectors_NewInspector;
                     CurrentExplorer_EventsOnly = null;
                 }
                 SetSelection(null);
@@ -119,6 +121,23 @@ namespace AgendaComercial_AddIn
                 Properties.Settings.Default.MasterTableNameActions })
             {
                 OutlookManager.MasterTableList.GetTable(masterTableName, string.Empty, string.Empty);
+            }
+        }
+
+        #endregion
+
+        #region Citas abiertas
+
+        /// <summary>
+        /// Una cita que se abre en una ventana queda en OpenedItems hasta que se cierra la ventana.
+        /// </summary>
+        private void Inspectors_NewInspector(Outlook.Inspector inspector)
+        {
+            Outlook.AppointmentItem appointment = inspector.CurrentItem as Outlook.AppointmentItem;
+            if (appointment != null)
+            {
+                OpenedItems.Add(appointment);
+                ((Outlook.ItemEvents_10_Event)appointment).Close += (ref bool cancel) => OpenedItems.Remove(appointment);
             }
         }
 
