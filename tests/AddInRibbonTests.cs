@@ -69,7 +69,7 @@ public class AddInRibbonTests : IDisposable
 	public AddInRibbonTests()
 	{
 		AddInTests.Seed();
-		AddInTests.Sql("CALL AddMastersValue('Productos', '2', 'Tarjeta', '02000000000000', NULL)");
+		AddInTests.Sql("CALL AddMastersValue('Productos', '00002', 'Tarjeta', '02000000000000', NULL)");
 		addIn = AddInTests.Start(outlook);
 		ribbon = new Ribbon(((OutlookAddIn)addIn).RequestRibbon());
 		profile = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
@@ -186,7 +186,7 @@ public class AddInRibbonTests : IDisposable
 			Dialogs.Find<Button>(form, "butSelect").PerformClick();
 		});
 
-		Assert.Equal(new[] { "12345678Z", "Pepe Pérez", "2" }, new[] { "DNI", "Cliente", "Producto 1" }.Select(f => Field(appointment, f)));
+		Assert.Equal(new[] { "12345678Z", "Pepe Pérez", "00002" }, new[] { "DNI", "Cliente", "Producto 1" }.Select(f => Field(appointment, f)));
 		Assert.True(ribbon.IsEnabled(ribbon.Load(AppointmentRibbon).Single(b => b.Id == "butNextClientAppointments"), inspector));
 	}
 

@@ -159,7 +159,7 @@ namespace AgendaComercial_AddIn.UI
                 if (product != null)
                 {
                     LoggerProxy.WriteDebug("Asignar el producto a la cita");
-                    appointment.SetUserPropertyValue("Producto 1", product.Code);
+                    appointment.SetUserPropertyValue("Producto 1", product.Code.Value.ToString("00000"));
                 }
             }
             catch (Exception ex)
