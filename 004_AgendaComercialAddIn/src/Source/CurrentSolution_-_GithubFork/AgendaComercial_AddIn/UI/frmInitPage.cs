@@ -155,7 +155,7 @@ namespace AgendaComercial_AddIn.UI
 
         private void LoadInitialData()
         {
-            lbOffice.Text = "Oficina de pruebas 1";
+            lbOffice.Text = OutlookManager.CurrentOffice.Name;
             lbEmployee.Text = OutlookManager.CurrentUser.Name;
 
             var usersInOffice = OutlookManager.OfficeUsers;
