@@ -116,7 +116,9 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 			Assert.Equal(new[] { "Luis atrasada", "Visita atrasada" }, Subjects(form, "appointmentsOutDatedOffice"));
 			Assert.Equal("LU", officeGrid.Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedOfficeTargetEmployeeCode").Index].FormattedValue);
 
+			tabs.SelectedTab = Get<TabPage>(form, "tpEmployeeAppointmentsTasks");
 			ComboBox employees = Get<ComboBox>(form, "cbEmployees");
+			Assert.True(employees.Created);
 			employees.SelectedItem = OutlookManager.CurrentOfficeUsers.Single(u => u.Code == "U02");
 			Assert.Equal(new[] { "Luis atrasada" }, Subjects(form, "appointmentsOutDatedEmployee"));
 			Assert.Equal(new[] { "Luis sin hora" }, Subjects(form, "appointmentsToAssignHourEmployee"));

@@ -160,7 +160,7 @@ namespace AgendaComercial_AddIn.UI
 
             var usersInOffice = OutlookManager.OfficeUsers;
             List<Entities.User> _users = new List<Entities.User>();
-            _users.Add(new Entities.User());
+            _users.Add(Entities.User.Empty);
             _users.AddRange(OutlookManager.CurrentOfficeUsers);
             cbEmployees.DataSource = _users;
 
