@@ -155,12 +155,12 @@ namespace AgendaComercial_AddIn.UI
 
         private void LoadInitialData()
         {
-            lbOffice.Text = "Oficina de pruebas 1";
+            lbOffice.Text = OutlookManager.CurrentOffice.Name;
             lbEmployee.Text = OutlookManager.CurrentUser.Name;
 
             var usersInOffice = OutlookManager.OfficeUsers;
             List<Entities.User> _users = new List<Entities.User>();
-            _users.Add(new Entities.User());
+            _users.Add(Entities.User.Empty);
             _users.AddRange(OutlookManager.CurrentOfficeUsers);
             cbEmployees.DataSource = _users;
 
