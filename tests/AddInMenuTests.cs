@@ -11,6 +11,7 @@ using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using OutlookStandIn;
 using RepositoryConnector;
 using Xunit;
+using static AddInTests;
 
 // Responde a los diálogos modales (MessageBox y formularios) que abre el complemento, desde un temporizador
 // del bucle de mensajes del diálogo, y guarda el texto de cada uno.
@@ -79,7 +80,6 @@ sealed class Dialogs : IDisposable
 [Collection("BaseDatos")]
 public class AddInMenuTests : IDisposable
 {
-	const string Pyme = "IPM.Appointment.PYME";
 	OutlookApplication outlook;
 	IEntryPoint addIn;
 
@@ -108,25 +108,6 @@ public class AddInMenuTests : IDisposable
 	OutlookFolder SharedCalendar(string smtp)
 	{
 		return (OutlookFolder)outlook.NameSpace.GetSharedDefaultFolder(outlook.NameSpace.CreateRecipient(smtp), Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderCalendar);
-	}
-
-	// Cita guardada a las 10:00 del día dado (relativo a hoy), con campos de usuario (nombre, valor, ...)
-	static OutlookAppointment Add(OutlookFolder folder, int day, string messageClass = Pyme, params string[] fields)
-	{
-		OutlookAppointment item = folder.CreateAppointment(messageClass);
-		item.Start = DateTime.Today.AddDays(day).AddHours(10);
-		item.End = item.Start.AddHours(1);
-		for (int i = 0; i < fields.Length; i += 2)
-		{
-			item.PropertyAccessor.SetProperty(Dasl.PublicStrings + fields[i], fields[i + 1]);
-		}
-		item.Save();
-		return item;
-	}
-
-	static string Field(OutlookAppointment item, string name)
-	{
-		return (string)item.Properties.Get(Dasl.Canonical(Dasl.PublicStrings + name));
 	}
 
 	CommandBarPopup Menu
@@ -171,12 +152,12 @@ public class AddInMenuTests : IDisposable
 	public void ViewButtonsShowTheirAppointments()
 	{
 		Start("ana@agenda.local");
-		OutlookAppointment today = Add(Calendar, 0, Pyme, "Hora Asignada", "True");
-		OutlookAppointment late = Add(Calendar, -1, Pyme, "Hora Asignada", "True");
-		Add(Calendar, -1, Pyme, "Hora Asignada", "True", "Resultado Cita", "1");
-		OutlookAppointment withoutHour = Add(Calendar, 2, Pyme, "Hora Asignada", "False");
-		Add(Calendar, -1, "IPM.Appointment");
-		OutlookAppointment office = Add(SharedCalendar("oficina1@agenda.local"), 3);
+		OutlookAppointment today = Add(Calendar, 0, Pyme, null, "Hora Asignada", "True");
+		OutlookAppointment late = Add(Calendar, -1, Pyme, null, "Hora Asignada", "True");
+		Add(Calendar, -1, Pyme, null, "Hora Asignada", "True", "Resultado Cita", "1");
+		OutlookAppointment withoutHour = Add(Calendar, 2, Pyme, null, "Hora Asignada", "False");
+		Add(Calendar, -1, "IPM.Appointment", null);
+		OutlookAppointment office = Add(SharedCalendar("oficina1@agenda.local"), 3, Pyme, null);
 
 		Click("Hoy");
 		Assert.Equal(new[] { today }, outlook.Explorer.VisibleItems);
@@ -193,7 +174,7 @@ public class AddInMenuTests : IDisposable
 	public void AssignToTheOfficeMovesToItsCalendar()
 	{
 		Start("ana@agenda.local");
-		OutlookAppointment item = Add(Calendar, 1, Pyme, "Empleado Destino", "U01");
+		OutlookAppointment item = Add(Calendar, 1, Pyme, null, "Empleado Destino", "U01");
 		outlook.Explorer.Select(new[] { item });
 
 		Click("Asignar citas", Dialogs.Choose(0));
@@ -217,8 +198,8 @@ public class AddInMenuTests : IDisposable
 
 		Click("Citas sin asignar de la oficina");
 		OutlookAppointment sent = outlook.Explorer.VisibleItems.Single();
-		Assert.Equal(new[] { "12345678A", "Juan Pérez", "1", "7" }, new[] { "DNI", "Cliente", "Producto 1", "Producto 2" }.Select(f => Field(sent, f)));
-		Add(SharedCalendar("luis@agenda.local"), 20);
+		Assert.Equal(new[] { "12345678A", "Juan Pérez", "00001", "00007" }, new[] { "DNI", "Cliente", "Producto 1", "Producto 2" }.Select(f => Field(sent, f)));
+		Add(SharedCalendar("luis@agenda.local"), 20, Pyme, null);
 		outlook.Explorer.Select(new[] { sent });
 		List<string> shown = Click("Asignar citas", Dialogs.Choose(2), Dialogs.Answer(DialogResult.Yes));
 
@@ -232,7 +213,7 @@ public class AddInMenuTests : IDisposable
 	public void AssignRefusesAppointmentsWithResults()
 	{
 		Start("ana@agenda.local");
-		OutlookAppointment item = Add(Calendar, 1, Pyme, "Resultado Cita", "1");
+		OutlookAppointment item = Add(Calendar, 1, Pyme, null, "Resultado Cita", "1");
 		outlook.Explorer.Select(new[] { item });
 
 		Assert.Contains("cerrada", Click("Asignar citas").Single());
@@ -243,7 +224,7 @@ public class AddInMenuTests : IDisposable
 	public void AssignRefusesAppointmentsOfDifferentOffices()
 	{
 		Start("luis@agenda.local");
-		outlook.Explorer.Select(new[] { Add(Calendar, 1, Pyme, "Oficina Destino", "00001"), Add(Calendar, 1, Pyme, "Oficina Destino", "00002") });
+		outlook.Explorer.Select(new[] { Add(Calendar, 1, Pyme, null, "Oficina Destino", "00001"), Add(Calendar, 1, Pyme, null, "Oficina Destino", "00002") });
 
 		Assert.Contains("distintas oficinas", Click("Asignar citas").Single());
 		Assert.Equal(2, Calendar.Store.All.Count);
@@ -268,7 +249,7 @@ public class AddInMenuTests : IDisposable
 	public void PasteInTheSameCalendarClearsTheUnassignedHour()
 	{
 		Start("ana@agenda.local");
-		OutlookAppointment item = Add(Calendar, 1, Pyme, "Hora Asignada", "False");
+		OutlookAppointment item = Add(Calendar, 1, Pyme, null, "Hora Asignada", "False");
 		item.Categories = "Sin Asignar Hora";
 		outlook.Explorer.Select(new[] { item });
 
@@ -285,7 +266,7 @@ public class AddInMenuTests : IDisposable
 	{
 		Start("ana@agenda.local");
 		OutlookFolder target = SharedCalendar("luis@agenda.local");
-		outlook.Explorer.Select(new[] { Add(Calendar, 40) });
+		outlook.Explorer.Select(new[] { Add(Calendar, 40, Pyme, null) });
 
 		Assert.Contains("se mantiene la Fecha", Dialogs.Run(() => outlook.Explorer.MoveSelectionTo(target), Dialogs.Answer(DialogResult.Yes)).Single());
 
@@ -301,8 +282,8 @@ public class AddInMenuTests : IDisposable
 		Start("luis@agenda.local");
 		OutlookFolder plain = outlook.NameSpace.AddMailbox("plain@agenda.local", "Normal", false).Calendar;
 		OutlookFolder ana = SharedCalendar("ana@agenda.local");
-		OutlookAppointment withResult = Add(Calendar, 1, Pyme, "Resultado Cita", "1");
-		OutlookAppointment north = Add(Calendar, 1, Pyme, "Oficina Destino", "00002");
+		OutlookAppointment withResult = Add(Calendar, 1, Pyme, null, "Resultado Cita", "1");
+		OutlookAppointment north = Add(Calendar, 1, Pyme, null, "Oficina Destino", "00002");
 
 		outlook.Explorer.Select(new[] { withResult });
 		Assert.Contains("tiene Resultado", Dialogs.Run(() => outlook.Explorer.MoveSelectionTo(ana)).Single());
@@ -317,7 +298,7 @@ public class AddInMenuTests : IDisposable
 	public void DeletingACommercialAppointmentWithResultsWarnsUnlessItIsOpen()
 	{
 		Start("ana@agenda.local");
-		OutlookAppointment item = Add(Calendar, 1, Pyme, "Resultado Cita", "1");
+		OutlookAppointment item = Add(Calendar, 1, Pyme, null, "Resultado Cita", "1");
 		outlook.Explorer.Select(new[] { item });
 		item.Display(false);
 		outlook.Inspectors.Single().Close();
@@ -334,7 +315,7 @@ public class AddInMenuTests : IDisposable
 	public void ContextMenusOfACommercialCalendar()
 	{
 		Start("ana@agenda.local");
-		outlook.Explorer.Select(new[] { Add(Calendar, 1) });
+		outlook.Explorer.Select(new[] { Add(Calendar, 1, Pyme, null) });
 
 		CommandBar itemMenu = outlook.Explorer.ShowItemContextMenu();
 		Assert.Equal("Asignar citas", itemMenu.Controls[3].Caption);

@@ -8,6 +8,7 @@ using Microsoft.Office.Tools.Outlook;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using OutlookStandIn;
 using Xunit;
+using static AddInTests;
 
 // Reglas de horas de la ventana de copia de citas (frmCopyAppointment), manejada por sus propios controles.
 public class CopyAppointmentFormTests
@@ -82,25 +83,6 @@ public class AddInRibbonTests : IDisposable
 		System.IO.Directory.Delete(profile, true);
 	}
 
-	OutlookAppointment Appointment(OutlookFolder folder, DateTime start, params string[] fields)
-	{
-		OutlookAppointment appointment = folder.CreateAppointment("IPM.Appointment.PYME");
-		appointment.Subject = "Visita comercial";
-		appointment.Start = start;
-		appointment.End = start.AddHours(1);
-		for (int i = 0; i < fields.Length; i += 2)
-		{
-			appointment.PropertyAccessor.SetProperty(Dasl.PublicStrings + fields[i], fields[i + 1]);
-		}
-		appointment.Save();
-		return appointment;
-	}
-
-	static string Field(OutlookAppointment appointment, string name)
-	{
-		return Convert.ToString(appointment.Properties.Get("string:" + name));
-	}
-
 	// Abre la cita y pulsa el botón de la cinta de su ventana
 	OutlookInspector Click(OutlookAppointment appointment, string id, Action<Form> drive)
 	{
@@ -125,7 +107,7 @@ public class AddInRibbonTests : IDisposable
 	[Fact]
 	public void CopiesTheAppointmentToAnotherDayKeepingTheProductCase()
 	{
-		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(16), "DNI", "12345678Z", "Cliente", "Pepe Pérez",
+		OutlookAppointment appointment = Add(calendar, 1, Pyme, "Visita comercial", "DNI", "12345678Z", "Cliente", "Pepe Pérez",
 			"Descripción", "Seguimiento", "Producto 1", "1", "Resultado Producto 1", "1", "Producto 2", "2");
 		DateTime day = DateTime.Today.AddDays(7);
 		Click(appointment, "butCopyProductCase", form =>
@@ -147,12 +129,11 @@ public class AddInRibbonTests : IDisposable
 	[Fact]
 	public void ShowsTheClientsNextAppointmentsAndOpensOne()
 	{
-		DateTime tomorrow = DateTime.Today.AddDays(1).AddHours(10);
-		OutlookAppointment appointment = Appointment(calendar, tomorrow, "DNI", "12345678Z");
-		Appointment(calendar, tomorrow.AddDays(2), "DNI", "12345678Z");
-		Appointment(calendar, tomorrow.AddDays(3), "DNI", "99999999R");
-		OutlookAppointment luis = Appointment(outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true).Calendar, tomorrow.AddDays(4), "DNI", "12345678Z");
-		Appointment(outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true).Calendar, tomorrow.AddDays(5), "DNI", "12345678Z");
+		OutlookAppointment appointment = Add(calendar, 1, Pyme, "Visita comercial", "DNI", "12345678Z");
+		Add(calendar, 3, Pyme, "Visita comercial", "DNI", "12345678Z");
+		Add(calendar, 4, Pyme, "Visita comercial", "DNI", "99999999R");
+		OutlookAppointment luis = Add(outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true).Calendar, 5, Pyme, "Visita comercial", "DNI", "12345678Z");
+		Add(outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true).Calendar, 6, Pyme, "Visita comercial", "DNI", "12345678Z");
 		string[] shown = null;
 		Click(appointment, "butNextClientAppointments", form =>
 		{
@@ -173,7 +154,7 @@ public class AddInRibbonTests : IDisposable
 	public void PicksAClientAndAProductIntoTheAppointment()
 	{
 		AddInTests.Sql("DELETE FROM Clients; INSERT INTO Clients (Identification, Name, Surname) VALUES ('12345678Z', 'Pepe', 'Pérez')");
-		OutlookAppointment appointment = Appointment(calendar, DateTime.Today.AddDays(1).AddHours(10));
+		OutlookAppointment appointment = Add(calendar, 1, Pyme, "Visita comercial");
 		OutlookInspector inspector = Click(appointment, "butSelectClient", form =>
 		{
 			Dialogs.Find<TextBox>(form, "txtDNI").Text = "12345678Z";
@@ -196,7 +177,7 @@ public class AddInRibbonTests : IDisposable
 		string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 		System.IO.Directory.CreateDirectory(folder);
 		string[] before = System.IO.Directory.GetFiles(folder, "*.pdf");
-		OutlookAppointment appointment = Appointment(calendar, new DateTime(2030, 3, 4, 9, 30, 0), "DNI", "12345678Z", "Cliente", "Pepe Pérez",
+		OutlookAppointment appointment = Add(calendar, 30, Pyme, "Visita comercial", "DNI", "12345678Z", "Cliente", "Pepe Pérez",
 			"Aproximación", "1", "Producto 1", "2", "Comentarios Cita", "Llamar antes");
 		Click(appointment, "butPrintAppointment", null);
 
@@ -211,7 +192,7 @@ public class AddInRibbonTests : IDisposable
 		System.Diagnostics.Process text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
 		string output = text.StandardOutput.ReadToEnd();
 		text.WaitForExit();
-		foreach (string expected in new[] { "Visita comercial", "04/03/2030", "09:30", "12345678Z", "Pepe Pérez", "Visita", "Tarjeta", "Llamar antes" })
+		foreach (string expected in new[] { "Visita comercial", DateTime.Today.AddDays(30).ToString("dd/MM/yyyy"), "10:00", "12345678Z", "Pepe Pérez", "Visita", "Tarjeta", "Llamar antes" })
 		{
 			Assert.Contains(expected, output);
 		}

@@ -10,6 +10,7 @@ using AgendaComercial_AddIn.UI;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using OutlookStandIn;
 using Xunit;
+using static AddInTests;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
 // Página de inicio, búsqueda de citas, selectores e impresión del complemento 004 (issue 12), con el complemento
@@ -32,26 +33,12 @@ public class AddInSearchFixture : IDisposable
 		profile = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
 		OutlookFolder ana = Outlook.NameSpace.CurrentMailbox.Calendar;
-		Add(ana, "Visita atrasada", -3, "Hora Asignada", "True", "Motivo", "1", "DNI", "12345678A", "Producto 1", "00001", "Aproximación", "1");
-		Add(ana, "Sin hora", 2, "Hora Asignada", "False", "Motivo", "1");
-		Add(ana, "Cerrada", -5, "Hora Asignada", "True", "Resultado Cita", "1");
-		Add(Luis.Calendar, "Luis atrasada", -1, "Hora Asignada", "True", "Motivo", "1");
-		Add(Luis.Calendar, "Luis sin hora", 1, "Hora Asignada", "False");
-		Add(Office.Calendar, "Sin asignar", 3);
-	}
-
-	public static OutlookAppointment Add(OutlookFolder calendar, string subject, int days, params string[] fields)
-	{
-		OutlookAppointment item = calendar.CreateAppointment("IPM.Appointment.PYME");
-		item.Subject = subject;
-		item.Start = DateTime.Today.AddDays(days).AddHours(10);
-		item.End = item.Start.AddHours(1);
-		for (int i = 0; i < fields.Length; i += 2)
-		{
-			item.PropertyAccessor.SetProperty(Dasl.PublicStrings + fields[i], fields[i + 1]);
-		}
-		item.Save();
-		return item;
+		Add(ana, -3, Pyme, "Visita atrasada", "Hora Asignada", "True", "Motivo", "1", "DNI", "12345678A", "Producto 1", "00001", "Aproximación", "1");
+		Add(ana, 2, Pyme, "Sin hora", "Hora Asignada", "False", "Motivo", "1");
+		Add(ana, -5, Pyme, "Cerrada", "Hora Asignada", "True", "Resultado Cita", "1");
+		Add(Luis.Calendar, -1, Pyme, "Luis atrasada", "Hora Asignada", "True", "Motivo", "1");
+		Add(Luis.Calendar, 1, Pyme, "Luis sin hora", "Hora Asignada", "False");
+		Add(Office.Calendar, 3, Pyme, "Sin asignar");
 	}
 
 	public void Dispose()
@@ -260,7 +247,7 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 	public void TableRowsMapToExtendedAppointments()
 	{
 		OutlookFolder calendar = fixture.Outlook.NameSpace.AddMailbox("mapa@agenda.local", "Mapa", true).Calendar;
-		OutlookAppointment item = AddInSearchFixture.Add(calendar, "Fila", 4, "Motivo", "1", "Hora Asignada", "False", "Producto 1", "00002", "Resultado Producto 1", "1",
+		OutlookAppointment item = Add(calendar, 4, Pyme, "Fila", "Motivo", "1", "Hora Asignada", "False", "Producto 1", "00002", "Resultado Producto 1", "1",
 			"Resultado Cita", "1", "Empleado Destino", "", "Oficina Origen", "00001", "Cliente", "Juan Pérez");
 		item.PropertyAccessor.SetProperty("urn:schemas:httpmail:importance", 2);
 		item.Categories = "Cerrada; Reasignada";

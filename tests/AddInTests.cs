@@ -39,6 +39,28 @@ public class AddInTests
 			+ "CALL AddMastersValue('Acciones', 'A1', 'Llamada', NULL, NULL)");
 	}
 
+	internal const string Pyme = "IPM.Appointment.PYME";
+
+	// Cita guardada de una hora, a las 10:00 del día dado (relativo a hoy), con campos de usuario (nombre, valor, ...)
+	internal static OutlookAppointment Add(OutlookFolder folder, int day, string messageClass, string subject, params string[] fields)
+	{
+		OutlookAppointment item = folder.CreateAppointment(messageClass);
+		item.Subject = subject;
+		item.Start = DateTime.Today.AddDays(day).AddHours(10);
+		item.End = item.Start.AddHours(1);
+		for (int i = 0; i < fields.Length; i += 2)
+		{
+			item.PropertyAccessor.SetProperty(Dasl.PublicStrings + fields[i], fields[i + 1]);
+		}
+		item.Save();
+		return item;
+	}
+
+	internal static string Field(OutlookAppointment item, string name)
+	{
+		return Convert.ToString(item.Properties.Get(Dasl.Canonical(Dasl.PublicStrings + name)));
+	}
+
 	// Arranque en el orden de VSTO: Initialize, la cinta, InitializeDataBindings, FinishInitialization (Startup)
 	internal static IEntryPoint Start(OutlookApplication outlook)
 	{

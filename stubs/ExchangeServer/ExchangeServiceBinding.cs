@@ -174,6 +174,7 @@ namespace ExchangeConnector.EWS
                     ItemType item = ExchangeStore.Copy(source, false);
                     if (item.ItemClass == null) item.ItemClass = "IPM.Appointment";
                     if (!DatesAreValid(item, messages)) continue;
+                    item.ItemId = null;
                     folder.Save(item);
                     messages.Add(ItemInfo(IdOnly(item)));
                 }

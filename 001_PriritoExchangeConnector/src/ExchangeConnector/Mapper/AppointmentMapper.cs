@@ -144,7 +144,8 @@ namespace ExchangeConnector.Mapper
             for (int i = 0; i < 5; i++)
             {
                 AppointmentResult productResult = (results != null && i < results.Length) ? results[i] : null;
-                SetText(result, "Producto " + (i + 1), productResult == null ? null : productResult.ProductCode);
+                //El código de producto con 5 cifras, como lo buscan los filtros del complemento
+                SetText(result, "Producto " + (i + 1), productResult == null || productResult.ProductCode == null ? null : productResult.ProductCode.Value.ToString("00000", Culture));
                 SetText(result, "Resultado Producto " + (i + 1), productResult == null ? null : productResult.ResultCode);
                 SetText(result, "Causa Resultado Producto " + (i + 1), productResult == null ? null : productResult.ResultCauseCode);
             }
