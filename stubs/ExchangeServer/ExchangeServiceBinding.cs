@@ -101,10 +101,8 @@ namespace ExchangeConnector.EWS
                     foreach (SetFolderFieldType update in change.Updates)
                     {
                         PathToExtendedFieldType path = (PathToExtendedFieldType)update.Item;
-                        object value = ExchangeStore.ValueToSet(update.Item1.ExtendedProperty, path);
-                        folder.Properties = ExchangeStore.SetProperty(folder.Properties, path, value);
+                        folder.SetProperty(path, ExchangeStore.ValueToSet(update.Item1.ExtendedProperty, path));
                     }
-                    folder.Mailbox.AddEvent();
                     messages.Add(new FolderInfoResponseMessageType { Folders = new BaseFolderType[] { new BaseFolderType { FolderId = new FolderIdType { Id = folder.Id } } } });
                 }
             });

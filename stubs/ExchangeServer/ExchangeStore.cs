@@ -60,6 +60,13 @@ namespace ExchangeConnector.EWS
             Items.Remove(item);
             Mailbox.AddEvent();
         }
+
+        // Cambia una propiedad extendida de la carpeta y deja constancia del evento en el buzón
+        internal void SetProperty(PathToExtendedFieldType path, object value)
+        {
+            Properties = ExchangeStore.SetProperty(Properties, path, value);
+            Mailbox.AddEvent();
+        }
     }
 
     [Serializable]
@@ -217,8 +224,7 @@ namespace ExchangeConnector.EWS
                 mailbox = new Mailbox();
                 AddFolder(mailbox, DistinguishedFolderIdNameType.calendar);
                 AddFolder(mailbox, DistinguishedFolderIdNameType.deleteditems);
-                Folder calendar = mailbox.Folders[DistinguishedFolderIdNameType.calendar];
-                calendar.Properties = SetProperty(null, DefaultMessageClass, CommercialMessageClass);
+                mailbox.Folders[DistinguishedFolderIdNameType.calendar].Properties = SetProperty(null, DefaultMessageClass, CommercialMessageClass);
                 mailbox.AddEvent();
                 g_Store.Mailboxes.Add(smtpAddress, mailbox);
             }

@@ -153,12 +153,7 @@ namespace OutlookStandIn
 
         public void SetProperty(string SchemaName, object Value)
         {
-            Ews.ExchangeStore.Use(() =>
-            {
-                Ews.Folder storeFolder = folder.StoreFolder;
-                storeFolder.Properties = Ews.ExchangeStore.SetProperty(storeFolder.Properties, Dasl.ExtendedPath(SchemaName), Value);
-                storeFolder.Mailbox.AddEvent();
-            });
+            Ews.ExchangeStore.Use(() => folder.StoreFolder.SetProperty(Dasl.ExtendedPath(SchemaName), Value));
         }
 
         public object GetProperties(object SchemaNames)
