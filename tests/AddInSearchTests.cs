@@ -106,9 +106,18 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 			tabs.SelectedTab = Get<TabPage>(form, "tpEmployeeAppointmentsTasks");
 			ComboBox employees = Get<ComboBox>(form, "cbEmployees");
 			Assert.True(employees.Created);
-			employees.SelectedItem = OutlookManager.CurrentOfficeUsers.Single(u => u.Code == "U02");
+			Entities.User luis = OutlookManager.CurrentOfficeUsers.Single(u => u.Code == "U02");
+			employees.SelectedItem = luis;
 			Assert.Equal(new[] { "Luis atrasada" }, Subjects(form, "appointmentsOutDatedEmployee"));
 			Assert.Equal(new[] { "Luis sin hora" }, Subjects(form, "appointmentsToAssignHourEmployee"));
+			DataGridView employeeGrid = Get<DataGridView>(form, "dgvAppointmentsOutDatedEmployee");
+			Assert.Equal("Luis atrasada", employeeGrid.Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedEmployeeSubject").Index].FormattedValue);
+			Assert.Equal("Captación", employeeGrid.Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsOutDatedEmployeeObjective").Index].FormattedValue);
+			Assert.Equal("Luis sin hora", Get<DataGridView>(form, "dgvAppointmentsToAssignHourEmployee").Rows[0].Cells[Get<DataGridViewColumn>(form, "dgvAppointmentsToAssignHourEmployeeSubject").Index].FormattedValue);
+			employees.SelectedIndex = 0;   // la entrada en blanco vacía las dos listas
+			Assert.Empty(Subjects(form, "appointmentsOutDatedEmployee"));
+			Assert.Empty(Subjects(form, "appointmentsToAssignHourEmployee"));
+			employees.SelectedItem = luis;
 
 			Call(form, "lkManageAppointmentsToAssignHourUser_LinkClicked", null, null);
 			Outlook.Explorer explorer = fixture.Outlook.ActiveExplorer();

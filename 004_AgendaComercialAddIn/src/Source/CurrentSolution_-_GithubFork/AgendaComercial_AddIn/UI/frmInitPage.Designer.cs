@@ -1325,7 +1325,6 @@ namespace AgendaComercial_AddIn.UI
             this.cbEmployees.DataSource = this.employeeBindingSource;
             this.cbEmployees.DisplayMember = "Name";
             this.cbEmployees.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbEmployees.ItemHeight = 13;
             this.cbEmployees.Location = new System.Drawing.Point(410, 63);
             this.cbEmployees.MaxDropDownItems = 16;
             this.cbEmployees.Name = "cbEmployees";

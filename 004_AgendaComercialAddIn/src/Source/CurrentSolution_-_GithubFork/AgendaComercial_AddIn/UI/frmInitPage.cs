@@ -238,9 +238,9 @@ namespace AgendaComercial_AddIn.UI
         private void ClearUserTabData()
         {
             gbAppointmentsToAssignHourEmployee.Text = "Citas Comerciales sin Hora (0)";
-            appointmentsToAssignHourEmployee.DataSource = null;
+            appointmentsToAssignHourEmployee.DataSource = new ExtendedAppointment[0];
             gbAppointmentsOutDatedEmployee.Text = "Citas Comerciales Atrasadas (0)";
-            appointmentsOutDatedEmployee.DataSource = null;
+            appointmentsOutDatedEmployee.DataSource = new ExtendedAppointment[0];
         }
 
         private void LoadMyData(ExtendedAppointment[] appointmentsToAssignHour, ExtendedAppointment[] appointmentsOutDated)
