@@ -55,9 +55,7 @@ namespace ExchangeConnector.EWS
                 {
                     throw new ServerError("ErrorInvalidWatermark", "la marca de agua '{0}' no es válida", watermark);
                 }
-                string subscriptionId = ExchangeStore.NewKey("SB");
-                mailbox.Subscriptions.Add(subscriptionId, watermark);
-                messages.Add(new SubscribeResponseMessageType { SubscriptionId = subscriptionId, Watermark = watermark });
+                messages.Add(new SubscribeResponseMessageType { SubscriptionId = ExchangeStore.NewKey("SB"), Watermark = watermark });
             });
         }
 

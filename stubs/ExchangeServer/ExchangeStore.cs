@@ -1,5 +1,5 @@
 // Sustituto de Exchange Web Services (EWS): el almacén del servidor Exchange (buzones, carpetas,
-// elementos, marcas de agua, suscripciones y delegados). Vive en ficheros de la carpeta
+// elementos, marcas de agua y delegados). Vive en ficheros de la carpeta
 // $AGENDA_EXCHANGE_DIR (por defecto /tmp/agendacomercial-exchange), que se leen y se escriben con
 // un cerrojo en cada operación: lo comparten todos los procesos del sistema (servicios, host de
 // Outlook, pruebas) y sobrevive a sus reinicios. El sustituto de Outlook lo usa como su almacén.
@@ -75,8 +75,6 @@ namespace ExchangeConnector.EWS
         internal Dictionary<DistinguishedFolderIdNameType, Folder> Folders = new Dictionary<DistinguishedFolderIdNameType, Folder>();
         // Una marca de agua por cada evento del buzón, en orden
         internal List<string> Watermarks = new List<string>();
-        // Suscripciones push del buzón: id y marca de agua desde la que se suscribió
-        internal Dictionary<string, string> Subscriptions = new Dictionary<string, string>();
         internal HashSet<string> Delegates = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         internal void AddEvent()
