@@ -84,17 +84,20 @@ public class ExchangeTests
 	}
 
 	[Fact]
-	public void UpdateIsSkippedWhenTheStoredChangeKeyIsNewer()
+	public void UpdateIsSkippedWhenExchangeHoldsAnotherVersion()
 	{
 		var create = NewChange("newer@pyme.local", ChangeType.Create, NewAppointment(10));
 		Commit(create);
+		var modified = NewChange("newer@pyme.local", ChangeType.Update, NewAppointment(12), create.CommitResult.IdExchange, create.CommitResult.TSExchange);
+		Commit(modified);
 
-		var update = NewChange("newer@pyme.local", ChangeType.Update, NewAppointment(15), create.CommitResult.IdExchange, "CK9999999999");
+		// el cambio se hizo sobre la versión de la creación; Exchange ya tiene una posterior
+		var update = NewChange("newer@pyme.local", ChangeType.Update, NewAppointment(15), create.CommitResult.IdExchange, create.CommitResult.TSExchange);
 		Assert.True(Commit(update));
 		Assert.True(update.CommitResult.Completed);
-		Assert.Equal(create.CommitResult.TSExchange, update.CommitResult.TSExchange);
+		Assert.Equal(modified.CommitResult.TSExchange, update.CommitResult.TSExchange);
 		Assert.StartsWith("Existe una versión más actual", update.CommitResult.Message);
-		Assert.Equal(Day.AddHours(10), GetAll("newer@pyme.local").Single().Appointment.Start);
+		Assert.Equal(Day.AddHours(12), GetAll("newer@pyme.local").Single().Appointment.Start);
 	}
 
 	[Fact]

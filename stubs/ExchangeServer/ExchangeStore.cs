@@ -277,8 +277,13 @@ namespace ExchangeConnector.EWS
             return property.Item;
         }
 
+        // Una propiedad por etiqueta no lleva conjunto de propiedades: Exchange rechaza esa combinación
         internal static ExtendedPropertyType[] SetProperty(ExtendedPropertyType[] properties, PathToExtendedFieldType path, object value)
         {
+            if (path.PropertyTag != null && path.DistinguishedPropertySetIdSpecified)
+            {
+                throw new ServerError("ErrorInvalidExtendedProperty", "la combinación de atributos de la propiedad extendida {0} no es válida", path.PropertyTag);
+            }
             List<ExtendedPropertyType> result = new List<ExtendedPropertyType>(properties ?? new ExtendedPropertyType[0]);
             result.RemoveAll(p => SameProperty(p.ExtendedFieldURI, path));
             result.Add(new ExtendedPropertyType { ExtendedFieldURI = path, Item = value });

@@ -635,7 +635,7 @@ namespace ExchangeConnector
             //Una cita no se debe actualizar cuando ya existe una versión más actualizada en Exchange.
             //La cita cuyo cambio en EXC no se haya actualizado no se toca (Resolución -> Do nothing),
             //el ciclo de replicación debe tomar este cambio y actualizarlo 
-            if (String.Compare(calendarItem.ItemId.ChangeKey, appointmentChange.Change.TSExchange, StringComparison.Ordinal) < 0)
+            if (appointmentChange.Change.TSExchange != null && !String.Equals(calendarItem.ItemId.ChangeKey, appointmentChange.Change.TSExchange, StringComparison.Ordinal))
             {
                 appointmentChange.CommitResult = new CommitResult()
                 {
@@ -1038,8 +1038,6 @@ namespace ExchangeConnector
             //Preparar la propiedad que se quiere establecer
             PathToExtendedFieldType propertyPath = new PathToExtendedFieldType()
             {
-                DistinguishedPropertySetId = DistinguishedPropertySetType.PublicStrings,
-                DistinguishedPropertySetIdSpecified = true,
                 PropertyType = MapiPropertyTypeType.String,
                 PropertyTag = "0x36E5"
             };

@@ -332,7 +332,8 @@ namespace ExchangeConnector.EWS
 
                 if (ValidateResponse(re, out message))
                 {
-                    ItemInfoResponseMessageType res = re.ResponseMessages.Items[0] as ItemInfoResponseMessageType;
+                    //Cada cambio guarda el elemento: la clave de cambio vigente es la del último
+                    ItemInfoResponseMessageType res = re.ResponseMessages.Items[re.ResponseMessages.Items.Length - 1] as ItemInfoResponseMessageType;
                     if (res != null)
                     {
                         idExchange = res.Items.Items[0].ItemId.Id;
@@ -676,7 +677,7 @@ namespace ExchangeConnector.EWS
             SerializableTimeZone timeZone = new SerializableTimeZone
             {
                 Bias = -60,
-                DaylightTime = new SerializableTimeZoneTime
+                StandardTime = new SerializableTimeZoneTime
                 {
                     Bias = 0,
                     DayOfWeek = DayOfWeek.Sunday.ToString(),
@@ -684,11 +685,11 @@ namespace ExchangeConnector.EWS
                     Month = 10,
                     Time = "03:00:00"
                 },
-                StandardTime = new SerializableTimeZoneTime
+                DaylightTime = new SerializableTimeZoneTime
                 {
-                    Bias = 60,
+                    Bias = -60,
                     DayOfWeek = DayOfWeek.Sunday.ToString(),
-                    DayOrder = 4,
+                    DayOrder = 5,
                     Month = 3,
                     Time = "02:00:00"
                 }
