@@ -133,12 +133,12 @@ public class AddInRibbonTests : IDisposable
 		Add(calendar, 3, Pyme, "Visita comercial", "DNI", "12345678Z");
 		Add(calendar, 4, Pyme, "Visita comercial", "DNI", "99999999R");
 		OutlookAppointment luis = Add(outlook.NameSpace.AddMailbox("luis@agenda.local", "Luis", true).Calendar, 5, Pyme, "Visita comercial", "DNI", "12345678Z");
-		Add(outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true).Calendar, 6, Pyme, "Visita comercial", "DNI", "12345678Z");
+		OutlookAppointment office = Add(outlook.NameSpace.AddMailbox("oficina1@agenda.local", "Oficina Centro", true).Calendar, 6, Pyme, "Visita comercial", "DNI", "12345678Z");
 		string[] shown = null;
+		Func<DataGridViewRow, string> entryID = r => ((AgendaComercial_AddIn.ExtendedEntities.ExtendedAppointment)r.DataBoundItem).EntryID;
 		Click(appointment, "butNextClientAppointments", form =>
 		{
 			DataGridView grid = Dialogs.Find<DataGridView>(form, "dgvNextClientAppointments");
-			Func<DataGridViewRow, string> entryID = r => ((AgendaComercial_AddIn.ExtendedEntities.ExtendedAppointment)r.DataBoundItem).EntryID;
 			shown = grid.Rows.Cast<DataGridViewRow>().Select(entryID).ToArray();
 			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => entryID(r) == luis.EntryID).Cells["dgvNextClientAppointmentsStart"];
 			Dialogs.Find<Button>(form, "butDetail").PerformClick();
@@ -148,6 +148,16 @@ public class AddInRibbonTests : IDisposable
 		Assert.Contains(luis.EntryID, shown);
 		Assert.DoesNotContain(appointment.EntryID, shown);
 		Assert.Contains(outlook.Inspectors, i => i.Item == luis);
+
+		// Sin oficina actual se buscan las del usuario y las de los empleados
+		OutlookManager.CurrentOffice = null;
+		Click(appointment, "butNextClientAppointments", form =>
+		{
+			shown = Dialogs.Find<DataGridView>(form, "dgvNextClientAppointments").Rows.Cast<DataGridViewRow>().Select(entryID).ToArray();
+			form.DialogResult = DialogResult.Cancel;
+		});
+		Assert.Contains(luis.EntryID, shown);
+		Assert.DoesNotContain(office.EntryID, shown);
 	}
 
 	[Fact]

@@ -201,6 +201,14 @@ public class AddInSearchTests : IClassFixture<AddInSearchFixture>
 			});
 			Assert.Equal("12345678A", Get<ClientTextBox>(pane, "txtClientCode").Text);
 			Assert.Equal("Juan Pérez", Get<TextBox>(pane, "txtClientName").Text);
+
+			// Un resultado de cita que no es "Sin Resultado" quita el producto elegido de la búsqueda
+			Get<TextBox>(pane, "txtProductCode").Text = "00001";
+			Assert.Equal("Cuenta", Get<TextBox>(pane, "txtProductDescription").Text);
+			Get<ComboBox>(pane, "cmbProductResult").SelectedIndex = 1;
+			Get<ComboBox>(pane, "cmbResult").SelectedIndex = 2;
+			Assert.Equal("", Get<TextBox>(pane, "txtProductDescription").Text);
+			Assert.Null(pane.GetType().GetProperty("Product", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane));
 		}
 	}
 

@@ -226,7 +226,7 @@ namespace AgendaComercial_AddIn
                     string categories = appointment.Categories;
                     if (!string.IsNullOrEmpty(categories))
                     {
-                        if (categories.IndexOf(category) < 0)
+                        if (Array.IndexOf(Array.ConvertAll(categories.Split(';'), c => c.Trim()), category) < 0)
                         {
                             //unique
                             categories = category + ";" + categories;
@@ -250,11 +250,7 @@ namespace AgendaComercial_AddIn
                     string categories = appointment.Categories;
                     if (!string.IsNullOrEmpty(categories))
                     {
-                        int i = categories.IndexOf(category);
-                        if (i >= 0)
-                        {
-                            categories = categories.Remove(i, category.Length);
-                        }
+                        categories = string.Join("; ", Array.FindAll(Array.ConvertAll(categories.Split(';'), c => c.Trim()), c => c != category));
                     }
                     appointment.Categories = categories;
                 }

@@ -34,7 +34,7 @@ namespace OutlookStandIn
             { "urn:schemas:calendar:dtend", End },
             { "urn:schemas-microsoft-com:office:office#Keywords", Categories },
             { "urn:schemas:httpmail:importance", Importance },
-            { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85030003", ReminderSet },
+            { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/8503000B", ReminderSet },
             { "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85010003", ReminderMinutesBeforeStart },
         };
 

@@ -31,8 +31,9 @@ namespace AgendaComercial_AddIn.Properties
         private static Bitmap GetImage(string name)
         {
             using (Stream stream = typeof(Resources).Assembly.GetManifestResourceStream("AgendaComercial_AddIn.Resources." + name + ".png"))
+            using (Bitmap image = new Bitmap(stream))
             {
-                return new Bitmap(new Bitmap(stream));
+                return new Bitmap(image);
             }
         }
     }

@@ -207,6 +207,8 @@ namespace AgendaComercial_AddIn.UI
             catch (Exception ex)
             {
                 LoggerProxy.WriteError("ERROR: frmClients.butSearch_Click - " + ex.Message);
+                this.dgvClients.DataSource = new Client[0];
+                MessageBox.Show("No se han podido buscar los clientes." + Environment.NewLine + ex.Message, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -56,7 +56,8 @@ namespace AgendaComercial_AddIn
                 CurrentExplorer_EventsOnly.BeforeItemCopy += Explorer_BeforeItemCopy;
                 Application.ItemContextMenuDisplay += Application_ItemContextMenuDisplay;
                 Application.ViewContextMenuDisplay += Application_ViewContextMenuDisplay;
-                Application.Inspectors.NewInspector += Inspectors_NewInspector;
+                Inspectors_EventsOnly = Application.Inspectors;
+                Inspectors_EventsOnly.NewInspector += Inspectors_NewInspector;
             }
             catch (Exception ex)
             {
@@ -84,7 +85,7 @@ namespace AgendaComercial_AddIn
                     CurrentExplorer_EventsOnly.BeforeItemCopy -= Explorer_BeforeItemCopy;
                     Application.ItemContextMenuDisplay -= Application_ItemContextMenuDisplay;
                     Application.ViewContextMenuDisplay -= Application_ViewContextMenuDisplay;
-                    Application.Inspectors.NewInspector -= Inspectors_NewInspector;
+                    Inspectors_EventsOnly.NewInspector -= Inspectors_NewInspector;
                     CurrentExplorer_EventsOnly = null;
                 }
                 SetSelection(null);
@@ -185,6 +186,7 @@ namespace AgendaComercial_AddIn
                 assignButton.Caption = AssignSelectedAppointmentsButton.Caption;
                 assignButton.BeginGroup = true;
                 assignButton.Click += AssignSelectedAppointmentsButton_Click;
+                ContextMenuAssignButton = assignButton;
             }
         }
 

@@ -28,11 +28,13 @@ namespace AgendaComercial_AddIn
         private bool viewsInitialized = false;
 
         private Outlook.Explorer CurrentExplorer_EventsOnly = null;
+        private Outlook.Inspectors Inspectors_EventsOnly = null;
         private Outlook.AppointmentItem[] SelectedAppointments;
         private Outlook.TaskItem[] SelectedTasks;
 
         private AgendaComercial_AddIn.UI.AddInMainMenu PYMEMenu;
         private Microsoft.Office.Core.CommandBarButton AssignSelectedAppointmentsButton;
+        private Microsoft.Office.Core.CommandBarButton ContextMenuAssignButton;
         private Microsoft.Office.Tools.CustomTaskPane AppointmentsSearch;
 
         private Outlook.AppointmentItem[] SelectedForCopy;
@@ -463,6 +465,7 @@ namespace AgendaComercial_AddIn
             }
             catch (Exception ex)
             {
+                cancel = true;
                 Logs.LoggerProxy.WriteError("ERROR: Explorer_BeforeItemPaste - " + ex.Message);
             }
             finally
@@ -896,6 +899,11 @@ namespace AgendaComercial_AddIn
                             Logs.LoggerProxy.WriteDebug("Cambio a la oficina {0}", newOfficeCode);
 
                             Entities.Office office = AgendaComercial_AddIn.Masters.MastersProxy.GetOfficeByCode(newOfficeCode);
+                            if (office == null)
+                            {
+                                MessageBox.Show(string.Format("No se encuentra la Oficina {0}.", newOfficeCode), "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                return;
+                            }
 
                             OutlookManager.CurrentOffice = office;
 

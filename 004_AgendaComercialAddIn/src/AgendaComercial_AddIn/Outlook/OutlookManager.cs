@@ -249,6 +249,10 @@ namespace AgendaComercial_AddIn
                             assignedAppointmentItem.Save();
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show(message, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
             finally
@@ -350,6 +354,10 @@ namespace AgendaComercial_AddIn
                             LoggerProxy.WriteError("ERROR: AssignAppointmentsToUser - No se puede obtener el calendario principal de la cuenta actual");
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show(message, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
             finally
@@ -380,7 +388,7 @@ namespace AgendaComercial_AddIn
                             appointment.TargetUserCode = user.Code;
                         }
 
-                        if (appointment.TargetOfficeCode == null)
+                        if (appointment.TargetOfficeCode == null && office != null)
                         {
                             appointment.TargetOfficeCode = office.Code;
                         }
@@ -555,8 +563,11 @@ namespace AgendaComercial_AddIn
                     appointmentsList.AddRange(GetUserAppointments(g_CurrentOffice, g_CurrentUser, filter));
                 }
 
-                LoggerProxy.WriteDebug("Citas del calendario de la oficina");
-                appointmentsList.AddRange(GetOfficeAppointments(g_CurrentOffice, filter));
+                if (g_CurrentOffice != null)
+                {
+                    LoggerProxy.WriteDebug("Citas del calendario de la oficina");
+                    appointmentsList.AddRange(GetOfficeAppointments(g_CurrentOffice, filter));
+                }
 
                 LoggerProxy.WriteDebug("Citas del calendario de todos los usuarios de la oficina excepto el actual");
                 //Obtener el calendario del resto de usuarios de la oficina

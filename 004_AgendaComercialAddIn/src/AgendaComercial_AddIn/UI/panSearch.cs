@@ -880,6 +880,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
+                this.Client = null;
                 LoggerProxy.WriteError("ERROR: txtClientCode_Leave - " + ex.Message);
             }
             finally
@@ -1145,6 +1146,8 @@ namespace AgendaComercial_AddIn.UI
                     {
                         this.cmbProductResult.SelectedIndex = 0;
                         this.txtProductCode.Text = null;
+                        this.txtProductDescription.Text = string.Empty;
+                        this.Product = null;
                     }
                 }
 

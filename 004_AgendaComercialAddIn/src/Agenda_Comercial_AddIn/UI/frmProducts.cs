@@ -126,7 +126,7 @@ namespace AgendaComercial_AddIn.UI
                 string lastTwoKeysCode = string.Empty;
                 foreach (var product in tempDictionary.Keys)
                 {
-                    int newLevel = product.Level;
+                    int newLevel = tempDictionary[product];
                     var currentKeyCode = product.KeyCode;
                     var currentTwoKeysCode = product.TreeCode.Substring(0, 13);
                     if (currentKeyCode == "00")
@@ -221,9 +221,14 @@ namespace AgendaComercial_AddIn.UI
                 if (product.Code == code)
                 {
                     SelectProductInCombo(product);
-                    break;
+                    return;
                 }
             }
+
+            // Ningún producto tiene el código tecleado: no queda ninguno elegido
+            this.cbDescription.SelectedItem = null;
+            this.tvProducts.SelectedNode = null;
+            this.butSelect.Enabled = false;
         }
 
         /// <summary>

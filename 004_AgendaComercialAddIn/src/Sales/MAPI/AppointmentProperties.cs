@@ -14,7 +14,7 @@ namespace AgendaComercial_AddIn.MAPI
         public static readonly string Start = "urn:schemas:calendar:dtstart";
         public static readonly string End = "urn:schemas:calendar:dtend";
         public static readonly string Importance = "urn:schemas:httpmail:importance";
-        public static readonly string ReminderIsSet = "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85030003";
+        public static readonly string ReminderIsSet = "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/8503000B";
         public static readonly string ReminderMinutesBeforeStart = "http://schemas.microsoft.com/mapi/id/{00062008-0000-0000-C000-000000000046}/85010003";
         public static readonly string Categories = "urn:schemas-microsoft-com:office:office#Keywords";
 

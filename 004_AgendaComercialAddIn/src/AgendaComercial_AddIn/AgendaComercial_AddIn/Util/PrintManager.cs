@@ -84,6 +84,7 @@ namespace AgendaComercial_AddIn
 
         private static PrintType printType;
         private static int line = 0;
+        private static int headLine = 0;
         private static float lineHeightHeader;
         private static float lineHeightTable;
         private static float linePositionY;
@@ -146,6 +147,7 @@ namespace AgendaComercial_AddIn
         private static void PrintDoc_BeginPrint(object sender, PrintEventArgs e)
         {
             line = 0;
+            headLine = 0;
         }
 
         private static void PrintDoc_PrintPage(object sender, PrintPageEventArgs e)
@@ -156,8 +158,15 @@ namespace AgendaComercial_AddIn
                 lineHeightTable = PrintManagerConstants.Font.GetHeight(e.Graphics);
                 linePositionY = 20;
 
-                for (int i = 0; i < headLines.Count; i++)
+                for (int i = headLine; i < headLines.Count; i++)
                 {
+                    if (linePositionY >= 1109 && printType == PrintType.AppointmentDetail)
+                    {
+                        // El detalle de la cita sigue en la página siguiente
+                        headLine = i;
+                        e.HasMorePages = true;
+                        return;
+                    }
                     if (linePositionY < 1109)
                     {
                         if (headLinesWithBold.Contains(i))

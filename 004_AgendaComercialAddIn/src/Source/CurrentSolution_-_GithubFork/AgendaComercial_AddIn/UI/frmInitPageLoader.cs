@@ -119,6 +119,7 @@ namespace AgendaComercial_AddIn.UI
             catch (Exception ex)
             {
                 LoggerProxy.WriteError("ERROR: frmInitPageLoader.LoadData - " + ex.Message);
+                MessageBox.Show("No se han podido cargar las citas comerciales." + Environment.NewLine + ex.Message, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
