@@ -1055,6 +1055,7 @@ namespace AgeComAdministrador
         private void btCancel_Click(object sender, EventArgs e)
         {
             DisableAppointment();
+            cmbMailbox.SelectedIndex = -1;
         }
 
         private void btAccept_Click(object sender, EventArgs e)
@@ -1149,6 +1150,15 @@ namespace AgeComAdministrador
                     if (result == RepositoryResultTypes.NoError)
                     {
                         DisableAppointment();
+                        cmbMailbox.SelectedIndex = -1;
+                    }
+                    else
+                    {
+                        MessageBox.Show(
+                            String.Format(
+                            "Error realizando el alta de cita." + Environment.NewLine + "[{0}]",
+                            messageID), "Atención",
+                            MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else

@@ -93,7 +93,8 @@ namespace ExchangeSender
             {
                 EventLog.WriteEntry("Agenda Comercial. Servicio de envío a Exchange apagado",
                     EventLogEntryType.Information, EventIdClosed);
-                this.Logger.WriteLog(LogMessageType.Information, "Fin del servicio de envío");
+                if (this.Logger != null)
+                    this.Logger.WriteLog(LogMessageType.Information, "Fin del servicio de envío");
             }
         }
 

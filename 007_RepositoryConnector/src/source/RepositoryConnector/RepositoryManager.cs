@@ -18,8 +18,14 @@ namespace RepositoryConnector
         {
             if (!string.IsNullOrEmpty(tableName) && masterValues != null && masterValues.Length > 0)
             {
+                using (SqlConnection connection = new SqlConnection(Properties.Settings.Default.ConnectionString))
                 using (QueriesAdapter queries = new QueriesAdapter())
                 {
+                    //Todo el maestro o nada: sin confirmar, la conexión deshace los cambios al cerrarse
+                    connection.Open();
+                    queries.Connection = connection;
+                    queries.Transaction = connection.BeginTransaction();
+
                     if (!append)
                     {
                         queries.RemoveMaster(tableName);
@@ -30,6 +36,7 @@ namespace RepositoryConnector
                         queries.AddMastersValue(tableName, duple.ID, duple.Description, duple.Data1, duple.Data2);
                     }
 
+                    queries.Transaction.Commit();
                     return true;
                 }
             }

@@ -134,7 +134,8 @@ namespace ExchangeSubscriptor
                     "Agenda Comercial. Servicio de subscripciones a Exchange apagado",
                     EventLogEntryType.Information,
                     EventIdClosed);
-                this.Logger.WriteLog(LogMessageType.Information, "Fin del servicio de subscripciones");
+                if (this.Logger != null)
+                    this.Logger.WriteLog(LogMessageType.Information, "Fin del servicio de subscripciones");
             }
         }
 
