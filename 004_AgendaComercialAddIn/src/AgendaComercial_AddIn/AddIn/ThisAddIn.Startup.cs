@@ -50,13 +50,13 @@ namespace AgendaComercial_AddIn
 
                 Logs.LoggerProxy.WriteDebug("Suscribir los eventos del explorador y de la aplicación");
                 CurrentExplorer_EventsOnly = explorer;
+                Inspectors_EventsOnly = Application.Inspectors;
                 CurrentExplorer_EventsOnly.FolderSwitch += Explorer_FolderSwitch;
                 CurrentExplorer_EventsOnly.SelectionChange += Explorer_SelectionChange;
                 CurrentExplorer_EventsOnly.BeforeItemPaste += Explorer_BeforeItemPaste;
                 CurrentExplorer_EventsOnly.BeforeItemCopy += Explorer_BeforeItemCopy;
                 Application.ItemContextMenuDisplay += Application_ItemContextMenuDisplay;
                 Application.ViewContextMenuDisplay += Application_ViewContextMenuDisplay;
-                Inspectors_EventsOnly = Application.Inspectors;
                 Inspectors_EventsOnly.NewInspector += Inspectors_NewInspector;
             }
             catch (Exception ex)
