@@ -226,7 +226,7 @@ namespace AgendaComercial_AddIn
                     string categories = appointment.Categories;
                     if (!string.IsNullOrEmpty(categories))
                     {
-                        if (Array.IndexOf(Array.ConvertAll(categories.Split(';'), c => c.Trim()), category) < 0)
+                        if (!Array.Exists(categories.Split(';'), c => c.Trim() == category))
                         {
                             //unique
                             categories = category + ";" + categories;

@@ -160,13 +160,6 @@ namespace AgendaComercial_AddIn
 
                 for (int i = headLine; i < headLines.Count; i++)
                 {
-                    if (linePositionY >= 1109 && printType == PrintType.AppointmentDetail)
-                    {
-                        // El detalle de la cita sigue en la página siguiente
-                        headLine = i;
-                        e.HasMorePages = true;
-                        return;
-                    }
                     if (linePositionY < 1109)
                     {
                         if (headLinesWithBold.Contains(i))
@@ -186,6 +179,13 @@ namespace AgendaComercial_AddIn
                         {
                             linePositionY += lineHeightHeader;
                         }
+                    }
+                    else if (printType == PrintType.AppointmentDetail)
+                    {
+                        // El detalle de la cita sigue en la página siguiente
+                        headLine = i;
+                        e.HasMorePages = true;
+                        return;
                     }
                 }
 
