@@ -191,7 +191,7 @@ namespace ExchangeConnector
 
         internal static Object GetCalendarItemPropertyValue(CalendarItemType calendarItem, PathToExtendedFieldType property)
         {
-            return PropertyManager.GetExtendedPropertyValue((ItemType)calendarItem, property.PropertyName);
+            return PropertyManager.GetExtendedPropertyValue(calendarItem, property.PropertyName);
         }
 
 
@@ -269,7 +269,7 @@ namespace ExchangeConnector
         internal static void SetCalendarItemPropertyValue(CalendarItemType calendarItem, PathToExtendedFieldType property, Object propertyValue)
         {
             PropertyManager.SetExtendedPropertyValue(
-                (ItemType)calendarItem,
+                calendarItem,
                 property.PropertyName,
                 Convert.ToString(propertyValue, CultureInfo.InvariantCulture)
                 );

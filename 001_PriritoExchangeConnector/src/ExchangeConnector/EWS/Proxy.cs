@@ -586,8 +586,7 @@ namespace ExchangeConnector.EWS
             }
             else
             {
-                string msg = "La respuesta de Exchange tiene un formato no válido y no se puede procesar.";
-                throw new ExchangeConnectorException(msg);
+                throw new ExchangeConnectorException("La respuesta de Exchange tiene un formato no válido y no se puede procesar.");
             }
         }
 
@@ -617,8 +616,7 @@ namespace ExchangeConnector.EWS
             }
             else
             {
-                string msg = "La respuesta de Exchange tiene un formato no válido y no se puede procesar.";
-                throw new ExchangeConnectorException(msg);
+                throw new ExchangeConnectorException("La respuesta de Exchange tiene un formato no válido y no se puede procesar.");
             }
         }
 
@@ -674,7 +672,7 @@ namespace ExchangeConnector.EWS
 
         internal static SerializableTimeZone GetLocalTimeZone()
         {
-            SerializableTimeZone timeZone = new SerializableTimeZone
+            return new SerializableTimeZone
             {
                 Bias = -60,
                 StandardTime = new SerializableTimeZoneTime
@@ -694,8 +692,6 @@ namespace ExchangeConnector.EWS
                     Time = "02:00:00"
                 }
             };
-
-            return timeZone;
         }
 
         public void Dispose()
