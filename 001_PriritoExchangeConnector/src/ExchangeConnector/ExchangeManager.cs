@@ -993,7 +993,7 @@ namespace ExchangeConnector
                     SensitivitySpecified = true
                 },
             };
-            UpdateItemType updateRequest = new UpdateItemType()
+            return new UpdateItemType()
             {
                 ItemChanges = new ItemChangeType[]
                 {
@@ -1007,7 +1007,6 @@ namespace ExchangeConnector
                 SendMeetingInvitationsOrCancellations = CalendarItemUpdateOperationType.SendToNone,
                 SendMeetingInvitationsOrCancellationsSpecified = true
             };
-            return updateRequest;
         }
 
         public static bool PrepareCalendarFolder(string smtpAddress, out string message)
@@ -1062,11 +1061,10 @@ namespace ExchangeConnector
             };
 
             //Preparar la petición
-            UpdateFolderType updateFolderRequest = new UpdateFolderType()
+            return new UpdateFolderType()
             {
                 FolderChanges = new FolderChangeType[] { folderChange }
             };
-            return updateFolderRequest;
         }
 
         public static bool SetExtendedPropertiesToCalendarFolder(string smtpAddress, out string message)
@@ -1116,11 +1114,10 @@ namespace ExchangeConnector
                 foldersToChange.Add(folderChange);
             }
             //Preparar la petición
-            UpdateFolderType updateFolderRequest = new UpdateFolderType()
+            return new UpdateFolderType()
             {
                 FolderChanges = foldersToChange.ToArray()
             };
-            return updateFolderRequest;
         }
 
         //Obtener la carpeta calendario del buzón definido por el smtpAddress
@@ -1600,11 +1597,10 @@ namespace ExchangeConnector
                     isProdOpt2Closed, isProdOpt3Closed, isProdOpt4Closed, isProdOpt5Closed
                 }
             };
-            RestrictionType restriction = new RestrictionType()
+            return new RestrictionType()
             {
                 Item = and
             };
-            return restriction;
         }
 
         public static bool ManagePermissions(string smtpAddress, string[] delegateSmtpAddresses, 
@@ -1685,7 +1681,7 @@ namespace ExchangeConnector
             }
 
             //Preparar la petición
-            RemoveDelegateType removeDelegateRequest = new RemoveDelegateType()
+            return new RemoveDelegateType()
             {
                 Mailbox = new EmailAddressType()
                 {
@@ -1693,7 +1689,6 @@ namespace ExchangeConnector
                 },
                 UserIds = userIds.ToArray()
             };
-            return removeDelegateRequest;
         }
 
         private static AddDelegateType CreateAddDelegateRequest(string smtpAddress, string[] delegateSmtpAddresses, 
@@ -1741,7 +1736,7 @@ namespace ExchangeConnector
             }
 
             //Preparar la petición
-            AddDelegateType addDelegateRequest = new AddDelegateType()
+            return new AddDelegateType()
             {
                 Mailbox = new EmailAddressType()
                 {
@@ -1750,7 +1745,6 @@ namespace ExchangeConnector
                 DelegateUsers = delegatedUsers.ToArray(),
                 DeliverMeetingRequestsSpecified = false
             };
-            return addDelegateRequest;
         }
 
         private static DelegateFolderPermissionLevelType Convert(UserPermission permission)
