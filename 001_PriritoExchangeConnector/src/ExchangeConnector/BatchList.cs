@@ -4,7 +4,7 @@ namespace ExchangeConnector
 {
     internal class BatchList<T> : List<T[]>
     {
-        public static BatchList<T> Batch(T[] list, int groupNumber)
+        public static BatchList<T> Batch(T[] list, int batchSize)
         {
             BatchList<T> bl = new BatchList<T>();
 
@@ -13,7 +13,7 @@ namespace ExchangeConnector
             while (processed < count)
             {
                 List<T> buffer = new List<T>();
-                for (int k = 0; k < groupNumber; k++)
+                for (int k = 0; k < batchSize; k++)
                 {
                     if (processed + k < count)
                     {

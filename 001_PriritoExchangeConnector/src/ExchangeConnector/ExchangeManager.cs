@@ -590,15 +590,15 @@ namespace ExchangeConnector
             string idExchange = null;
             string tsExchange = null;
             //La operación create devuelve el identificador único de EXC y el timeStamp asignado al elemento 
-            bool isSucces = proxy.CreateItem(createItemRequest, out idExchange, out tsExchange, out message);
+            bool isSuccess = proxy.CreateItem(createItemRequest, out idExchange, out tsExchange, out message);
             appointmentChange.CommitResult = new CommitResult()
             {
-                Completed = isSucces,
+                Completed = isSuccess,
                 IdExchange = idExchange,
                 TSExchange = tsExchange,
                 Message = message
             };
-            return isSucces;
+            return isSuccess;
         }
 
         //Modificación de una cita
@@ -686,8 +686,8 @@ namespace ExchangeConnector
                 
                 if (extendedProperty.PropertyName == "Cliente")
                 {
-                    var s = AppointmentAdditionalProperties.GetCalendarItemPropertyValue(calendarItem, extendedProperty);
-                    if (String.IsNullOrEmpty(s.ToString()) && !String.IsNullOrEmpty(propertyValue.ToString()))
+                    var currentClient = AppointmentAdditionalProperties.GetCalendarItemPropertyValue(calendarItem, extendedProperty);
+                    if (String.IsNullOrEmpty(currentClient.ToString()) && !String.IsNullOrEmpty(propertyValue.ToString()))
                     {
                         isNeedChangeSubject = true;
                     }
@@ -775,10 +775,10 @@ namespace ExchangeConnector
         }
 
         //Mover una cita de un buzón para buzón
-        private static bool MoveAppointments(Proxy proxy, string targetSmtpAddress, ItemIdType[] itemId,
-            out string[] message, out int errorCount)
+        private static bool MoveAppointments(Proxy proxy, string targetSmtpAddress, ItemIdType[] itemIds,
+            out string[] messages, out int errorCount)
         {
-            message = null;
+            messages = null;
             errorCount = 0;
 
             //Preparar el contenido de la petición
@@ -798,12 +798,12 @@ namespace ExchangeConnector
             //Preparar la petición
             MoveItemType moveItemRequest = new MoveItemType()
             {
-                ItemIds = itemId,
+                ItemIds = itemIds,
                 ToFolderId = targetFolderId
             };
 
             //Hacer la petición a Exchange
-            return proxy.MoveItem(moveItemRequest, out message, out errorCount);
+            return proxy.MoveItem(moveItemRequest, out messages, out errorCount);
         }
 
         //Méetodo auxiliar para preparar la petición de actualización de un elemento del tipo ExtendedFieldURI
@@ -1212,9 +1212,9 @@ namespace ExchangeConnector
                     if (targetItems.Count > 0)
                     {
                         //Batelada de deleteOperation
-                        bool isSucces = true;
-                        int it = targetItems.Count;
-                        int it2 = 0;
+                        bool isSuccess = true;
+                        int totalCount = targetItems.Count;
+                        int deletedCount = 0;
                         BatchList<ItemIdType> batchItems = BatchList<ItemIdType>.Batch(targetItems.ToArray(), 50);
                         for (int i = 0; i < batchItems.Count; i++)
                         {
@@ -1222,24 +1222,24 @@ namespace ExchangeConnector
                             DeleteItemType deleteRequest = CreateDeleteRequest(idList);
                             if (!proxy.DeleteItem(deleteRequest, out message))
                             {
-                                isSucces = false;
+                                isSuccess = false;
                             }
                             else
                             {
-                                it2 = it2 + idList.Length;
+                                deletedCount = deletedCount + idList.Length;
                             }
                         }
-                        if (isSucces)
+                        if (isSuccess)
                         {
                             message = String.Format(CultureInfo.CurrentCulture, "Borrado OK. Se han borrado {0} de {1} citas",
-                                it2, it);
+                                deletedCount, totalCount);
                         }
                         else
                         {
                             message = String.Format(CultureInfo.CurrentCulture, "Se ha producido un error. Se han borrado {0} de {1} citas",
-                                it2, it);
+                                deletedCount, totalCount);
                         }
-                        return isSucces;
+                        return isSuccess;
                     }
                     else
                     {
@@ -1286,10 +1286,10 @@ namespace ExchangeConnector
 
                     if (targetItems.Count > 0)
                     {
-                        bool isSucces = true;
+                        bool isSuccess = true;
                         //Batelada de moveOperation
-                        int it = targetItems.Count;
-                        int it2 = 0;
+                        int totalCount = targetItems.Count;
+                        int movedCount = 0;
                         BatchList<ItemType> batchItems = BatchList<ItemType>.Batch(targetItems.ToArray(), 50);
                         for (int i = 0; i < batchItems.Count; i++)
                         {
@@ -1302,31 +1302,31 @@ namespace ExchangeConnector
                                 MoveItemType moveItemRequest = CreateMoveItemsRequest(targetSmtpAddress, items);
                                 if (proxy.MoveItem(moveItemRequest, out message))
                                 { 
-                                    it2 = it2 + items.Length;
+                                    movedCount = movedCount + items.Length;
                                 }
                                 else
                                 {
-                                    isSucces = false;
+                                    isSuccess = false;
                                 } 
                             }
                             else
                             {
-                                isSucces = false;
+                                isSuccess = false;
                             }
                         }
-                        if (isSucces)
+                        if (isSuccess)
                         {
                             message = String.Format(CultureInfo.CurrentCulture, 
                                 "Reasignado OK. Se han reasignado {0} de {1} citas",
-                                it2, it);
+                                movedCount, totalCount);
                         }
                         else
                         {
                             message = String.Format(CultureInfo.CurrentCulture,
                                 "Se ha producido un error. Se han reasignado {0} de {1} citas",
-                                it2, it);
+                                movedCount, totalCount);
                         }
-                        return isSucces;
+                        return isSuccess;
                     }
                     else
                     {
@@ -1485,7 +1485,7 @@ namespace ExchangeConnector
                 FieldURI = UnindexedFieldURIType.itemItemClass
             };
 
-            var value1 = new FieldURIOrConstantType()
+            var fieldConstantItemClass = new FieldURIOrConstantType()
             {
                 Item = new ConstantValueType()
                 {
@@ -1496,7 +1496,7 @@ namespace ExchangeConnector
             IsEqualToType isAppointmentComercial = new IsEqualToType()
             {
                 Item = itemItemClass,
-                FieldURIOrConstant = value1
+                FieldURIOrConstant = fieldConstantItemClass
             };
 
             // la cita no está cerrada
@@ -1507,7 +1507,7 @@ namespace ExchangeConnector
                     Value = ""
                 }
             };
-            IsEqualToType isAppointmentClosed = new IsEqualToType()
+            IsEqualToType isAppointmentOpen = new IsEqualToType()
             {
                 Item = PropertyManager.CreateDefault("Resultado Cita"),
                 FieldURIOrConstant = fieldConstantResultCita,
@@ -1522,7 +1522,7 @@ namespace ExchangeConnector
                 }
             };
 
-            IsEqualToType isProdOpt1Closed = new IsEqualToType()
+            IsEqualToType isProdOpt1Open = new IsEqualToType()
             {
                 Item = PropertyManager.CreateDefault("Resultado Producto 1"),
                 FieldURIOrConstant = fieldConstantResPrdOp1,
@@ -1537,7 +1537,7 @@ namespace ExchangeConnector
                 }
             };
 
-            IsEqualToType isProdOpt2Closed = new IsEqualToType()
+            IsEqualToType isProdOpt2Open = new IsEqualToType()
             {
                 Item = PropertyManager.CreateDefault("Resultado Producto 2"),
                 FieldURIOrConstant = fieldConstantResPrdOp2,
@@ -1552,7 +1552,7 @@ namespace ExchangeConnector
                 }
             };
 
-            IsEqualToType isProdOpt3Closed = new IsEqualToType()
+            IsEqualToType isProdOpt3Open = new IsEqualToType()
             {
                 Item = PropertyManager.CreateDefault("Resultado Producto 3"),
                 FieldURIOrConstant = fieldConstantResPrdOp3,
@@ -1567,7 +1567,7 @@ namespace ExchangeConnector
                 }
             };
 
-            IsEqualToType isProdOpt4Closed = new IsEqualToType()
+            IsEqualToType isProdOpt4Open = new IsEqualToType()
             {
                 Item = PropertyManager.CreateDefault("Resultado Producto 4"),
                 FieldURIOrConstant = fieldConstantResPrdOp4,
@@ -1582,7 +1582,7 @@ namespace ExchangeConnector
                 }
             };
 
-            IsEqualToType isProdOpt5Closed = new IsEqualToType()
+            IsEqualToType isProdOpt5Open = new IsEqualToType()
             {
                 Item = PropertyManager.CreateDefault("Resultado Producto 5"),
                 FieldURIOrConstant = fieldConstantResPrdOp5,
@@ -1593,8 +1593,8 @@ namespace ExchangeConnector
             {
                 Items = new SearchExpressionType[] 
                 { 
-                    isAppointmentComercial, isAppointmentClosed, isProdOpt1Closed,
-                    isProdOpt2Closed, isProdOpt3Closed, isProdOpt4Closed, isProdOpt5Closed
+                    isAppointmentComercial, isAppointmentOpen, isProdOpt1Open,
+                    isProdOpt2Open, isProdOpt3Open, isProdOpt4Open, isProdOpt5Open
                 }
             };
             return new RestrictionType()
