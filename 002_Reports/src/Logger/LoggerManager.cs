@@ -58,8 +58,7 @@ namespace Logger
 						intervalText = String.Format(CultureInfo.CurrentCulture, "{0:yyyy}", DateTime.Now);
 					}
 
-					string logPath = Path.Combine(logFolder, logName + "." + intervalText + logExtension);
-					return logPath;
+					return Path.Combine(logFolder, logName + "." + intervalText + logExtension);
 				} else {
 					return logFilePath;
 				}
