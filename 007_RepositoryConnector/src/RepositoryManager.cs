@@ -66,11 +66,11 @@ namespace RepositoryConnector
                 {
                     if (table.Rows.Count == 1)
                     {
-                        DateTime? masterTable = MasterTableMapper.Map(table.Rows[0] as ViewMastersUpdateRow);
+                        DateTime? lastUpdate = MasterTableMapper.Map(table.Rows[0] as ViewMastersUpdateRow);
 
-                        if (masterTable.HasValue)
+                        if (lastUpdate.HasValue)
                         {
-                            return masterTable.Value;
+                            return lastUpdate.Value;
                         }
 
                         return DateTime.MinValue;
@@ -258,7 +258,7 @@ namespace RepositoryConnector
             }
         }
 
-        static void AddAppointmentResuls(ref ViewAppointmentsAdapter adapter, int idChange, AppointmentResult[] appointmentResults)
+        static void AddAppointmentResults(ref ViewAppointmentsAdapter adapter, int idChange, AppointmentResult[] appointmentResults)
         {
             if (appointmentResults != null && appointmentResults.Length > 0)
             {
@@ -293,8 +293,6 @@ namespace RepositoryConnector
 
                 if (change != null)
                 {
-                    RepositoryResultTypes result = RepositoryResultTypes.NoError;
-
                     bool? ready = null;
                     string description = null;
                     DateTime? start = null;
@@ -415,9 +413,7 @@ namespace RepositoryConnector
                         }
                     }
 
-                    result = AddAppointmentChange(change.Type, change.SmtpAddress, change.IdExchange, change.TSExchange, ready, description, start, startAssigned, end, aproximation, objective, action, resultCode, resultCauseCode, reference, comments, appendix, reminderIsSet, reminderMinutesBeforeStart, importance, source, sourceUserCode, targetUserCode, sourceOfficeCode, targetOfficeCode, clientCode, clientName, initialCategory, expirationDate, appointmentResults, out message);
-
-                    return result;
+                    return AddAppointmentChange(change.Type, change.SmtpAddress, change.IdExchange, change.TSExchange, ready, description, start, startAssigned, end, aproximation, objective, action, resultCode, resultCauseCode, reference, comments, appendix, reminderIsSet, reminderMinutesBeforeStart, importance, source, sourceUserCode, targetUserCode, sourceOfficeCode, targetOfficeCode, clientCode, clientName, initialCategory, expirationDate, appointmentResults, out message);
                 }
                 else
                 {
@@ -520,7 +516,7 @@ namespace RepositoryConnector
                             {
                                 if (changeType != ChangeType.Cancellation)
                                 {
-                                    AddAppointmentResuls(ref adapter, idChange.Value, results);
+                                    AddAppointmentResults(ref adapter, idChange.Value, results);
                                 }
 
                                 message = string.Format(CultureInfo.CurrentCulture, "El cambio sobre cita ha sido añadido con Id {0}", idChange.Value);
@@ -645,7 +641,7 @@ namespace RepositoryConnector
                             {
                                 if (changeType != ChangeType.Cancellation)
                                 {
-                                    AddAppointmentResuls(ref adapter, idChange.Value, results);
+                                    AddAppointmentResults(ref adapter, idChange.Value, results);
                                 }
 
                                 message = string.Format(CultureInfo.CurrentCulture, "El cambio sobre cita ha sido añadido con Id {0}", idChange.Value);
@@ -730,9 +726,9 @@ namespace RepositoryConnector
 
                         if (!row.IsItem_IdAppointmentNull())
                         {
-                            using (ViewAppointmentResultsDataTable idDataTable = appointmentResultsAdapter.GetDataByIdAppointment(row.Item_IdAppointment))
+                            using (ViewAppointmentResultsDataTable resultsTable = appointmentResultsAdapter.GetDataByIdAppointment(row.Item_IdAppointment))
                             {
-                                AppointmentResult[] appointmentResults = AppointmentResultMapper.Map(idDataTable);
+                                AppointmentResult[] appointmentResults = AppointmentResultMapper.Map(resultsTable);
 
                                 appointment.SetResults(appointmentResults);
                             }
@@ -1042,11 +1038,11 @@ namespace RepositoryConnector
             }
         }
 
-        public static User GetUserBySmtpAddress(string smptAddress)
+        public static User GetUserBySmtpAddress(string smtpAddress)
         {
             using (ViewUsersAdapter adapter = new ViewUsersAdapter())
             {
-                using (ViewUsersDataTable userTable = adapter.GetUserBySmtpAddress(smptAddress))
+                using (ViewUsersDataTable userTable = adapter.GetUserBySmtpAddress(smtpAddress))
                 {
                     if (userTable.Rows.Count == 1)
                     {
@@ -1136,7 +1132,7 @@ namespace RepositoryConnector
             {
                 using (ViewSubscriptionsAdapter adapter = new ViewSubscriptionsAdapter())
                 {
-                    using (ViewSubscriptionsDataTable subscriptionTable = adapter.GetSubcriptionsBySmtpAddress(smtpAddress))
+                    using (ViewSubscriptionsDataTable subscriptionTable = adapter.GetSubscriptionsBySmtpAddress(smtpAddress))
                     {
                         if (subscriptionTable.Rows.Count == 1)
                         {

@@ -441,7 +441,7 @@ namespace RepositoryConnector.RepositoryTableAdapters
     {
         const string Select = "SELECT SmtpAddress, SubscriptionState, SubscriptionID, LastWatermark, TimeStamp, Message FROM ViewSubscriptions";
 
-        public ViewSubscriptionsDataTable GetSubcriptionsBySmtpAddress(string smtpAddress)
+        public ViewSubscriptionsDataTable GetSubscriptionsBySmtpAddress(string smtpAddress)
         {
             return this.Fill(new ViewSubscriptionsDataTable(), Select + " WHERE SmtpAddress = @SmtpAddress", P("SmtpAddress", smtpAddress));
         }
