@@ -21,13 +21,13 @@ namespace RepositoryConnector.Mappers
         }
         public static AppointmentResult[] Map(ViewAppointmentResultsDataTable resultsTable)
         {
-            List<AppointmentResult> e = new List<AppointmentResult>();
+            List<AppointmentResult> ret = new List<AppointmentResult>();
             if (resultsTable != null && resultsTable.Rows.Count > 0)
             {
                 foreach (ViewAppointmentResultsRow row in resultsTable.Rows)
-                    e.Add(Map(row));
+                    ret.Add(Map(row));
             }
-            return e.ToArray();
+            return ret.ToArray();
         }
     }
 }

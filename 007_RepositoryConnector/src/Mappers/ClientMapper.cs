@@ -22,13 +22,13 @@ namespace RepositoryConnector.Mappers
         }
         public static Client[] Map(ViewClientsDataTable table)
         {
-            List<Client> e = new List<Client>();
+            List<Client> ret = new List<Client>();
             if (table != null)
             {
                 foreach (ViewClientsRow row in table.Rows)
-                    e.Add(Map(row));
+                    ret.Add(Map(row));
             }
-            return e.ToArray();
+            return ret.ToArray();
         }
     }
 }

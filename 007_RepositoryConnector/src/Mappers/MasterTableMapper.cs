@@ -28,8 +28,7 @@ namespace RepositoryConnector.Mappers
             {
                 foreach (Repository.ViewMastersValueRow row in table.Rows)
                 {
-                    var item = Map(row);
-                    ret.Add(item);
+                    ret.Add(Map(row));
                 }
             }
             return ret.ToArray();

@@ -21,13 +21,13 @@ namespace RepositoryConnector.Mappers
         }
         public static Office[] Map(ViewOfficesDataTable table)
         {
-            List<Office> e = new List<Office>();
+            List<Office> ret = new List<Office>();
             if (table != null)
             {
                 foreach (ViewOfficesRow row in table.Rows)
-                    e.Add(Map(row));
+                    ret.Add(Map(row));
             }
-            return e.ToArray();
+            return ret.ToArray();
         }
     }
 }

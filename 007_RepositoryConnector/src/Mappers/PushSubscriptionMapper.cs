@@ -25,13 +25,13 @@ namespace RepositoryConnector.Mappers
         }
         public static PushSubscriptionInfo[] Map(ViewSubscriptionsDataTable table)
         {
-            List<PushSubscriptionInfo> e = new List<PushSubscriptionInfo>();
+            List<PushSubscriptionInfo> ret = new List<PushSubscriptionInfo>();
             if (table != null)
             {
                 foreach (ViewSubscriptionsRow row in table.Rows)
-                    e.Add(Map(row));
+                    ret.Add(Map(row));
             }
-            return e.ToArray();
+            return ret.ToArray();
         }
     }
 }

@@ -29,8 +29,7 @@ namespace RepositoryConnector.Mappers
             {
                 foreach (Repository.ViewUsersOfficesRow row in table.Rows)
                 {
-                    var user = Map(row);
-                    ret.Add(user);
+                    ret.Add(Map(row));
                 }
             }
             return ret.ToArray();
@@ -60,8 +59,7 @@ namespace RepositoryConnector.Mappers
             {
                 foreach (Repository.ViewUsersRow row in table.Rows)
                 {
-                    var user = Map(row);
-                    ret.Add(user);
+                    ret.Add(Map(row));
                 }
             }
             return ret.ToArray();
