@@ -195,10 +195,7 @@ namespace AgeComAdministrador
 
         private DateTime GetDateExpiration()
         {
-            DateTime d;
-            d = dtExpiration.Value.Date;
-
-            return d;
+            return dtExpiration.Value.Date;
         }
 
         #endregion
@@ -1121,8 +1118,8 @@ namespace AgeComAdministrador
                 
                 if (!String.IsNullOrEmpty(userSMTP) && txtClientCode.NumberOk && valid != false)
                 {
-                    String messageID;
-                    messageID = null;
+                    String message;
+                    message = null;
 
                     RepositoryResultTypes result;
                     result = RepositoryConnector.RepositoryManager.AddAppointmentChangeAdministrator(
@@ -1145,7 +1142,7 @@ namespace AgeComAdministrador
                         txtClientName.Text,
                         GetDateExpiration(),
                         products,
-                        out messageID);
+                        out message);
 
                     if (result == RepositoryResultTypes.NoError)
                     {
@@ -1157,7 +1154,7 @@ namespace AgeComAdministrador
                         MessageBox.Show(
                             String.Format(
                             "Error realizando el alta de cita." + Environment.NewLine + "[{0}]",
-                            messageID), "Atención",
+                            message), "Atención",
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
