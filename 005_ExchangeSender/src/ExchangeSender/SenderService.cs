@@ -210,7 +210,7 @@ namespace ExchangeSender
                 // Processing
                 if (change.Change != null)
                 {
-                    Int32 appointmentId = (Int32)change.Change.Id;
+                    Int32 appointmentId = change.Change.Id;
                     String message = String.Format(System.Globalization.CultureInfo.CurrentCulture,
                         "Enviando a Exchange la cita [{0}]", appointmentId);
                     this.Logger.WriteLog(LogMessageType.Information, message);
