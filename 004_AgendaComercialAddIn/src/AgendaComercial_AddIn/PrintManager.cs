@@ -92,7 +92,7 @@ namespace AgendaComercial_AddIn
 
         #endregion
 
-        #region PrintManeger public method
+        #region PrintManager public method
 
         public static void PrintReport(PrintType type)
         {
@@ -142,7 +142,7 @@ namespace AgendaComercial_AddIn
 
         #endregion
 
-        #region PrintManeger private method
+        #region PrintManager private method
 
         private static void PrintDoc_BeginPrint(object sender, PrintEventArgs e)
         {
@@ -156,7 +156,7 @@ namespace AgendaComercial_AddIn
             {
                 lineHeightHeader = PrintManagerConstants.Font.GetHeight(e.Graphics) * 2;
                 lineHeightTable = PrintManagerConstants.Font.GetHeight(e.Graphics);
-                linePositionY = 20;
+                linePositionY = PrintManagerConstants.TopMargin;
 
                 for (int i = headLine; i < headLines.Count; i++)
                 {
@@ -164,11 +164,11 @@ namespace AgendaComercial_AddIn
                     {
                         if (headLinesWithBold.Contains(i))
                         {
-                            e.Graphics.DrawString(headLines[i].ToString(), PrintManagerConstants.FontBold, Brushes.Black, 0, linePositionY);
+                            e.Graphics.DrawString(headLines[i].ToString(), PrintManagerConstants.FontBold, Brushes.Black, PrintManagerConstants.LeftMargin, linePositionY);
                         }
                         else
                         {
-                            e.Graphics.DrawString(headLines[i].ToString(), PrintManagerConstants.Font, Brushes.Black, 0, linePositionY);
+                            e.Graphics.DrawString(headLines[i].ToString(), PrintManagerConstants.Font, Brushes.Black, PrintManagerConstants.LeftMargin, linePositionY);
                         }
 
                         if (headLinesWithLessSpacing.Contains(i))
@@ -191,7 +191,7 @@ namespace AgendaComercial_AddIn
 
                 if (headerTable.Length > 0)
                 {
-                    e.Graphics.DrawString(headerTable, PrintManagerConstants.FontBold, Brushes.Black, 0, linePositionY);
+                    e.Graphics.DrawString(headerTable, PrintManagerConstants.FontBold, Brushes.Black, PrintManagerConstants.LeftMargin, linePositionY);
                     linePositionY += lineHeightTable;
                 }
 
@@ -203,7 +203,7 @@ namespace AgendaComercial_AddIn
                     {
                         if (count != 49)
                         {
-                            e.Graphics.DrawString(lines[i].ToString(), PrintManagerConstants.Font, Brushes.Black, 0, linePositionY);
+                            e.Graphics.DrawString(lines[i].ToString(), PrintManagerConstants.Font, Brushes.Black, PrintManagerConstants.LeftMargin, linePositionY);
                             linePositionY += lineHeightTable;
                             count++;
                         }
@@ -218,7 +218,7 @@ namespace AgendaComercial_AddIn
                     {
                         if (linePositionY < 1109)
                         {
-                            e.Graphics.DrawString(lines[i].ToString(), PrintManagerConstants.Font, Brushes.Black, 0, linePositionY);
+                            e.Graphics.DrawString(lines[i].ToString(), PrintManagerConstants.Font, Brushes.Black, PrintManagerConstants.LeftMargin, linePositionY);
                             linePositionY += lineHeightTable;
                         }
                         else
@@ -372,7 +372,7 @@ namespace AgendaComercial_AddIn
             availableColumns++;
 
             string mask = "{0,-9}{1,-6}";
-            var columnSize = 75 / availableColumns;
+            var columnSize = PrintManagerConstants.LineWidthRelationSearch / availableColumns;
 
             for (int i = 2; i < labels.Count; i++)
             {
@@ -437,20 +437,19 @@ namespace AgendaComercial_AddIn
             return totalItems.ToArray();
         }
 
-        #region PrintManeger private method - FormatString
+        #region PrintManager private method - FormatString
 
         private static string FormatString(string mask, params object[] parameters)
         {
-            int length = parameters.Length;
             List<string> textArray = new List<string>();
             List<int> intArray = new List<int>();
 
             for (int i = 0; i < parameters.Length; i++)
             {
-                int num2 = 0;
-                System.Math.DivRem(i, 2, out num2);
+                int remainder = 0;
+                System.Math.DivRem(i, 2, out remainder);
 
-                if (num2 == 0)
+                if (remainder == 0)
                 {
                     textArray.Add(System.Convert.ToString(parameters[i]));
                 }

@@ -6,7 +6,7 @@ namespace AgendaComercial_AddIn.MAPI
     /// </summary>
     internal static class AppointmentProperties
     {
-        private const string UserField = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/";
+        internal const string UserField = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/";
 
         #region Propiedades de Outlook
 

@@ -14,7 +14,7 @@ namespace AgendaComercial_AddIn.MAPI
     /// </remarks>
     internal class MAPIPropertyDictionary : Dictionary<string, object>
     {
-        const int ERROR = -2147221233;
+        const int MAPI_E_NOT_FOUND = -2147221233;
 
         public DateTime? GetNullableDateTime(string propertySchema, DateTimeKind kind)
         {
@@ -134,7 +134,7 @@ namespace AgendaComercial_AddIn.MAPI
 
         private bool IsError(object value)
         {
-            return value != null && value is Int32 && (Int32)value == ERROR;
+            return value != null && value is Int32 && (Int32)value == MAPI_E_NOT_FOUND;
         }
     }
 }

@@ -10,7 +10,7 @@ namespace AgendaComercial_AddIn.Mappers
         {
             if (input != null)
             {
-                Entities.User ret = new Entities.User
+                return new Entities.User
                 {
                     SmtpAddress = input.SmtpAddress,
                     Code = input.Code,
@@ -19,7 +19,6 @@ namespace AgendaComercial_AddIn.Mappers
                     Initials = input.Initials,
                     Rol = input.Rol
                 };
-                return ret;
             }
             return null;
         }
@@ -34,7 +33,7 @@ namespace AgendaComercial_AddIn.Mappers
                     ret.Add(Map(item));
                 }
             }
-            return ret.ToArray(); ;
+            return ret.ToArray();
         }
     }
 }

@@ -136,9 +136,7 @@ namespace AgendaComercial_AddIn.Masters
                 table.FilterEnabledItemsOnly,
                 Settings.Default.MastersExtension);
             
-            string filename = Path.Combine(MastersPath, name);
-
-            return filename;
+            return Path.Combine(MastersPath, name);
         }
         #endregion
 
@@ -176,7 +174,7 @@ namespace AgendaComercial_AddIn.Masters
         public Entities.Duple GetAproximationByCode(string code)
         {
             MasterTable list = this.GetTable(Settings.Default.MasterTableNameAproximation, string.Empty, string.Empty);
-            return list.FilterByCode(code); ;
+            return list.FilterByCode(code);
         }
         
         public Entities.Duple GetResultByCode(string code)

@@ -96,11 +96,11 @@ namespace AgendaComercial_AddIn
         {
             if (value != null)
             {
-                input.PropertyAccessor.SetProperty("http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/" + name, value);
+                input.PropertyAccessor.SetProperty(AppointmentProperties.UserField + name, value);
             }
             else
             {
-                input.PropertyAccessor.SetProperty("http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/" + name, string.Empty);
+                input.PropertyAccessor.SetProperty(AppointmentProperties.UserField + name, string.Empty);
             }
         }
 
@@ -142,7 +142,7 @@ namespace AgendaComercial_AddIn
 
         internal static object GetUserPropertyValue(this AppointmentItem input, string name)
         {
-            string propertyName = "http://schemas.microsoft.com/mapi/string/{00020329-0000-0000-C000-000000000046}/" + name;
+            string propertyName = AppointmentProperties.UserField + name;
             try
             {
                 return input.PropertyAccessor.GetProperty(propertyName);

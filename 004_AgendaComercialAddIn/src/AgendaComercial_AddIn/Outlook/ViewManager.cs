@@ -66,12 +66,12 @@ namespace AgendaComercial_AddIn
                 AddCustomFormulaField(folder, "Resultado Producto 5", Properties.Settings.Default.MasterTableNameProductResult);
                 AddCustomFormulaField(folder, "Causa Resultado Producto 5", Properties.Settings.Default.MasterTableNameResultCause);
                 Outlook.UserDefinedProperty appointmentResultField = AddCustomFormulaField(folder, "Resultado Cita", Properties.Settings.Default.MasterTableNameAppointmentResult);
-                Outlook.UserDefinedProperty causeAResultField = AddCustomFormulaField(folder, "Causa Resultado Cita", Properties.Settings.Default.MasterTableNameResultCause);
+                Outlook.UserDefinedProperty appointmentCauseResultField = AddCustomFormulaField(folder, "Causa Resultado Cita", Properties.Settings.Default.MasterTableNameResultCause);
                 AddCustomTextField(folder, "Comentarios Cita");
                 AddCustomTextField(folder, "Informe");
                 AddCustomTextField(folder, "Hora Asignada");
                 AddCustomCombinationField(folder, "Resultado Global Cita", appointmentResultField.Name, product1ResultField.Name);
-                AddCustomCombinationField(folder, "Causa Resultado Global Cita", causeAResultField.Name, causeResult1Field.Name);
+                AddCustomCombinationField(folder, "Causa Resultado Global Cita", appointmentCauseResultField.Name, causeResult1Field.Name);
                 AddCustomTextField(folder, "Fecha Caducidad");
             }
         }
@@ -333,7 +333,7 @@ namespace AgendaComercial_AddIn
         {
             for (int i = 1; i <= properties.Count; i++)
             {
-                if (String.Compare(((Outlook.UserDefinedProperty)properties[i]).Name, name, StringComparison.OrdinalIgnoreCase) == 0)
+                if (String.Compare(properties[i].Name, name, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     return i;
                 }

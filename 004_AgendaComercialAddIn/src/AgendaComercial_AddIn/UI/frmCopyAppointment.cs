@@ -153,19 +153,19 @@ namespace AgendaComercial_AddIn.UI
 
             if (timeStart.HasValue && this.interval.HasValue)
             {
-                TimeSpan exp = timeStart.Value + this.interval.Value;
+                TimeSpan timeEnd = timeStart.Value + this.interval.Value;
 
-                if (exp.Days != 0)
+                if (timeEnd.Days != 0)
                 {
-                    exp = new TimeSpan(0, exp.Hours, exp.Minutes, exp.Seconds);
+                    timeEnd = new TimeSpan(0, timeEnd.Hours, timeEnd.Minutes, timeEnd.Seconds);
                 }
 
-                if (exp < timeStart)
+                if (timeEnd < timeStart)
                 {
-                    exp = new TimeSpan(23, 59, 0);
+                    timeEnd = new TimeSpan(23, 59, 0);
                 }
 
-                this.cmbFinish.Text = string.Format(CultureInfo.CurrentCulture, "{0}:{1:00}", exp.Hours, exp.Minutes);
+                this.cmbFinish.Text = string.Format(CultureInfo.CurrentCulture, "{0}:{1:00}", timeEnd.Hours, timeEnd.Minutes);
             }
         }
 

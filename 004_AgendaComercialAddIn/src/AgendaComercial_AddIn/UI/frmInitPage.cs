@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Microsoft.Office.Interop.Outlook;
 using AgendaComercial_AddIn.Logs;
-using AgendaComercial_AddIn.DataManagement.DataAccess;
 using AgendaComercial_AddIn.Masters;
 using Entities;
 using AgendaComercial_AddIn.Properties;
@@ -159,10 +158,10 @@ namespace AgendaComercial_AddIn.UI
             lbEmployee.Text = OutlookManager.CurrentUser.Name;
 
             var usersInOffice = OutlookManager.OfficeUsers;
-            List<Entities.User> _users = new List<Entities.User>();
-            _users.Add(Entities.User.Empty);
-            _users.AddRange(OutlookManager.CurrentOfficeUsers);
-            cbEmployees.DataSource = _users;
+            List<Entities.User> users = new List<Entities.User>();
+            users.Add(Entities.User.Empty);
+            users.AddRange(OutlookManager.CurrentOfficeUsers);
+            cbEmployees.DataSource = users;
 
             LoadSelectedTabData();
         }

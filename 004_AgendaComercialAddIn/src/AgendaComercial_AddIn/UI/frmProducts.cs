@@ -64,7 +64,7 @@ namespace AgendaComercial_AddIn.UI
         /// Carga en la lista genérica de productos los productos desde la tabla maestra de Outlook.
         /// </summary>
         /// <remarks>
-        /// Paso 1: Cargar la lista de productos.
+        /// Cargar la lista de productos.
         /// </remarks>
         private void LoadProductList()
         {
@@ -93,7 +93,7 @@ namespace AgendaComercial_AddIn.UI
         /// Carga en el diccionario en base a la lista de productos.
         /// </summary>
         /// <remarks>
-        /// Paso 2: Cargar el diccionario de productos.
+        /// Cargar el diccionario de productos.
         /// </remarks>
         private void LoadProductsDictionary()
         {
@@ -317,7 +317,7 @@ namespace AgendaComercial_AddIn.UI
         /// Cargar el contenido del árbol a partir del diccionario de productos.
         /// </summary>
         /// <remarks>
-        /// Paso 4: Cargar el árbol de productos.
+        /// Cargar el árbol de productos.
         /// </remarks>
         private void FillProductsTree()
         {
@@ -383,7 +383,7 @@ namespace AgendaComercial_AddIn.UI
         /// Cargar el contenido del combo a partir de la lista de productos
         /// </summary>
         /// <remarks>
-        /// Paso 3: Cargar el desplegable de productos.
+        /// Cargar el desplegable de productos.
         /// </remarks>
         private void FillProductsCombo()
         {
@@ -407,7 +407,7 @@ namespace AgendaComercial_AddIn.UI
                     FillProductsCombo();
 
                     if (productToSelect.HasValue)
-                        SelectProduct((int)productToSelect.Value);
+                        SelectProduct(productToSelect.Value);
                     else
                         SelectFirstProduct();
                 }

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using AgendaComercial_AddIn.Masters;
 using Entities;
 using System.Net.Mail;
-using AgendaComercial_AddIn.Language;
 using System.Drawing.Printing;
 using AgendaComercial_AddIn.Properties;
 using Outlook = Microsoft.Office.Interop.Outlook;
@@ -469,8 +468,7 @@ namespace AgendaComercial_AddIn.UI
                         SelectedExtendedAppointment = (extendedAppointmentAllOffice.Current as ExtendedAppointment);
                         try
                         {
-                            string entryID = SelectedExtendedAppointment.EntryID;
-                            OutlookManager.DisplayAppointmentItem(entryID);
+                            OutlookManager.DisplayAppointmentItem(SelectedExtendedAppointment.EntryID);
                         }
                         catch (System.Exception)
                         {
@@ -499,11 +497,11 @@ namespace AgendaComercial_AddIn.UI
                 {
                     if (0.Equals(dgv.Columns[e.ColumnIndex].Tag))
                     {
-                        dgv.Columns[e.ColumnIndex].Tag = (int)1;
+                        dgv.Columns[e.ColumnIndex].Tag = 1;
                     }
                     else
                     {
-                        dgv.Columns[e.ColumnIndex].Tag = (int)0;
+                        dgv.Columns[e.ColumnIndex].Tag = 0;
                     }
                     for (int i = 0; i < dgv.Columns.Count; i++)
                     {
@@ -553,9 +551,8 @@ namespace AgendaComercial_AddIn.UI
                     formPrint.ShowDialog();
                     if (formPrint.DialogResult == DialogResult.OK)
                     {
-                        ExtendedAppointmentReports[] fullRes = MakeReport();
                         //Poner los elementos en el manager de print
-                        PrintManager.SearchResult = fullRes;
+                        PrintManager.SearchResult = MakeReport();
                         PrintManager.PrintReport(formPrint.SelectedDecision);
                     }
                 }
