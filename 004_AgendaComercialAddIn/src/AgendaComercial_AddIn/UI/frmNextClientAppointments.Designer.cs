@@ -155,9 +155,9 @@ namespace AgendaComercial_AddIn.UI
             this.dgvNextClientAppointments.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvNextClientAppointments.Size = new System.Drawing.Size(663, 223);
             this.dgvNextClientAppointments.TabIndex = 8;
-            this.dgvNextClientAppointments.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvNewClientAppointmentsTable_CellDoubleClick);
+            this.dgvNextClientAppointments.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvNextClientAppointments_CellDoubleClick);
             this.dgvNextClientAppointments.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvNextClientAppointments_ColumnHeaderMouseClick);
-            this.dgvNextClientAppointments.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvNewClientAppointmentsTable_CellFormatting);
+            this.dgvNextClientAppointments.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvNextClientAppointments_CellFormatting);
             // 
             // extendedAppointmentBindingSource
             // 
@@ -545,7 +545,7 @@ namespace AgendaComercial_AddIn.UI
             this.Name = "frmNextClientAppointments";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Próximas Citas con el Cliente";
-            this.Load += new System.EventHandler(this.frmNewClientAppointmentSearch_Load);
+            this.Load += new System.EventHandler(this.frmNextClientAppointments_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvNextClientAppointments)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.extendedAppointmentBindingSource)).EndInit();
             this.ResumeLayout(false);

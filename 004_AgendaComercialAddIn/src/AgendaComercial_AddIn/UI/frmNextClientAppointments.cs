@@ -182,7 +182,7 @@ namespace AgendaComercial_AddIn.UI
 			}
 		}
 
-		private void frmNewClientAppointmentSearch_Load(object sender, EventArgs e)
+		private void frmNextClientAppointments_Load(object sender, EventArgs e)
 		{
 		}
 
@@ -213,7 +213,7 @@ namespace AgendaComercial_AddIn.UI
 			}
 		}
 
-		private void dgvNewClientAppointmentsTable_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		private void dgvNextClientAppointments_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			try
 			{
@@ -224,11 +224,11 @@ namespace AgendaComercial_AddIn.UI
 			}
 			catch (Exception ex)
 			{
-				LoggerProxy.WriteError("ERROR: dgvNewClientAppointmentsTable_CellDoubleClick - " + ex.Message);
+				LoggerProxy.WriteError("ERROR: dgvNextClientAppointments_CellDoubleClick - " + ex.Message);
 			}
 		}
 
-		private void dgvNewClientAppointmentsTable_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		private void dgvNextClientAppointments_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			try
 			{
@@ -247,7 +247,7 @@ namespace AgendaComercial_AddIn.UI
 			}
 			catch (Exception ex)
 			{
-				LoggerProxy.WriteError("ERROR: dgvNewClientAppointmentsTable_CellFormatting - " + ex.Message);
+				LoggerProxy.WriteError("ERROR: dgvNextClientAppointments_CellFormatting - " + ex.Message);
 			}
 		}
 

@@ -256,7 +256,7 @@ namespace AgendaComercial_AddIn.UI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Búsqueda Citas";
             this.Deactivate += new System.EventHandler(this.frmSearch_Deactivate);
-            this.Load += new System.EventHandler(this.frmAppointmentSearchUsers_Load);
+            this.Load += new System.EventHandler(this.frmSearch_Load);
             this.Activated += new System.EventHandler(this.frmSearch_Activated);
             ((System.ComponentModel.ISupportInitialize)(this.dgvAppointmentsAllOffice)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.extendedAppointmentAllOffice)).EndInit();

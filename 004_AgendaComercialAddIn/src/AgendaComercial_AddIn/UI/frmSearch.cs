@@ -373,7 +373,7 @@ namespace AgendaComercial_AddIn.UI
 
         #region EventHandlers
 
-        private void frmAppointmentSearchUsers_Load(object sender, EventArgs e)
+        private void frmSearch_Load(object sender, EventArgs e)
         {
             try
             {
@@ -381,7 +381,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: frmAppointmentSearchUsers_Load - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: frmSearch_Load - " + ex.Message);
             }
         }
 
@@ -397,12 +397,12 @@ namespace AgendaComercial_AddIn.UI
                 }
                 else
                 {
-                    LoggerProxy.WriteError("ERROR: WaitPlease_OnSelectedFilter - " + e.Message);
+                    LoggerProxy.WriteError("ERROR: WaitPlease_OnSearchCompleted - " + e.Message);
                 }
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: WaitPlease_OnSelectedFilter - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: WaitPlease_OnSearchCompleted - " + ex.Message);
             }
         }
 
@@ -532,7 +532,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: frmSearch_SizeChanged - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: frmSearch_Activated - " + ex.Message);
             }
         }
 
