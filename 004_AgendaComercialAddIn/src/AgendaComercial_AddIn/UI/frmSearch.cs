@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using AgendaComercial_AddIn.Masters;
 using Entities;
 using System.Net.Mail;
-using AgendaComercial_AddIn.Language;
 using System.Drawing.Printing;
 using AgendaComercial_AddIn.Properties;
 using Outlook = Microsoft.Office.Interop.Outlook;
@@ -374,7 +373,7 @@ namespace AgendaComercial_AddIn.UI
 
         #region EventHandlers
 
-        private void frmAppointmentSearchUsers_Load(object sender, EventArgs e)
+        private void frmSearch_Load(object sender, EventArgs e)
         {
             try
             {
@@ -382,7 +381,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: frmAppointmentSearchUsers_Load - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: frmSearch_Load - " + ex.Message);
             }
         }
 
@@ -398,12 +397,12 @@ namespace AgendaComercial_AddIn.UI
                 }
                 else
                 {
-                    LoggerProxy.WriteError("ERROR: WaitPlease_OnSelectedFilter - " + e.Message);
+                    LoggerProxy.WriteError("ERROR: WaitPlease_OnSearchCompleted - " + e.Message);
                 }
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: WaitPlease_OnSelectedFilter - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: WaitPlease_OnSearchCompleted - " + ex.Message);
             }
         }
 
@@ -469,8 +468,7 @@ namespace AgendaComercial_AddIn.UI
                         SelectedExtendedAppointment = (extendedAppointmentAllOffice.Current as ExtendedAppointment);
                         try
                         {
-                            string entryID = SelectedExtendedAppointment.EntryID;
-                            OutlookManager.DisplayAppointmentItem(entryID);
+                            OutlookManager.DisplayAppointmentItem(SelectedExtendedAppointment.EntryID);
                         }
                         catch (System.Exception)
                         {
@@ -499,11 +497,11 @@ namespace AgendaComercial_AddIn.UI
                 {
                     if (0.Equals(dgv.Columns[e.ColumnIndex].Tag))
                     {
-                        dgv.Columns[e.ColumnIndex].Tag = (int)1;
+                        dgv.Columns[e.ColumnIndex].Tag = 1;
                     }
                     else
                     {
-                        dgv.Columns[e.ColumnIndex].Tag = (int)0;
+                        dgv.Columns[e.ColumnIndex].Tag = 0;
                     }
                     for (int i = 0; i < dgv.Columns.Count; i++)
                     {
@@ -534,7 +532,7 @@ namespace AgendaComercial_AddIn.UI
             }
             catch (Exception ex)
             {
-                LoggerProxy.WriteError("ERROR: frmSearch_SizeChanged - " + ex.Message);
+                LoggerProxy.WriteError("ERROR: frmSearch_Activated - " + ex.Message);
             }
         }
 
@@ -553,9 +551,8 @@ namespace AgendaComercial_AddIn.UI
                     formPrint.ShowDialog();
                     if (formPrint.DialogResult == DialogResult.OK)
                     {
-                        ExtendedAppointmentReports[] fullRes = MakeReport();
                         //Poner los elementos en el manager de print
-                        PrintManager.SearchResult = fullRes;
+                        PrintManager.SearchResult = MakeReport();
                         PrintManager.PrintReport(formPrint.SelectedDecision);
                     }
                 }
