@@ -43,7 +43,7 @@ namespace AgendaComercial_AddIn
                 PYMEMenu.ShowAppointmentSearchButton.Click += ShowAppointmentSearchButton_Click;
                 AssignSelectedAppointmentsButton = PYMEMenu.AssignSelectedAppointmentsButton;
                 AssignSelectedAppointmentsButton.Click += AssignSelectedAppointmentsButton_Click;
-                foreach (Microsoft.Office.Core.CommandBarButton button in PYMEMenu.ChangeOfficeButton)
+                foreach (Microsoft.Office.Core.CommandBarButton button in PYMEMenu.ChangeOfficeButtons)
                 {
                     button.Click += ChangeOfficeButton_Click;
                 }

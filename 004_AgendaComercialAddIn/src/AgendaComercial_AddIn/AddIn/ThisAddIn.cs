@@ -209,8 +209,8 @@ namespace AgendaComercial_AddIn
                     if (app != null)
                     {
                         Outlook.Folder originalFolder = ((Outlook.Folder)app.Parent);
-                        Outlook.Folder trashbinFolders = OutlookManager.GetDefaultTrashBinFolder();
-                        if (String.Compare(trashbinFolders.EntryID, originalFolder.EntryID, StringComparison.OrdinalIgnoreCase) == 0)
+                        Outlook.Folder trashBinFolder = OutlookManager.GetDefaultTrashBinFolder();
+                        if (String.Compare(trashBinFolder.EntryID, originalFolder.EntryID, StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             Logs.LoggerProxy.WriteDebug("La selección proviene de la papelera y no se valida nada");
                         }
@@ -290,28 +290,28 @@ namespace AgendaComercial_AddIn
 
                                                     if (!String.IsNullOrEmpty(appointmentOfficeCode))
                                                     {
-                                                        Entities.Office eOffice =  AgendaComercial_AddIn.Masters.MastersProxy.GetOfficeByCode(appointmentOfficeCode);
+                                                        Entities.Office appointmentOffice =  AgendaComercial_AddIn.Masters.MastersProxy.GetOfficeByCode(appointmentOfficeCode);
                                                         Entities.User targetUser = MAPI.FolderProperties.GetOwnerUser(targetFolder);
 
-                                                        Office currentOffice = Office.Empty;
+                                                        Office targetOffice = Office.Empty;
                                                         if (targetUser == null)
                                                         {
-                                                            currentOffice = MAPI.FolderProperties.GetOwnerOffice(targetFolder);
+                                                            targetOffice = MAPI.FolderProperties.GetOwnerOffice(targetFolder);
                                                         }
                                                         else
                                                         {
-                                                            Office[] currentOffices = AgendaComercial_AddIn.Masters.MastersProxy.GetOfficeListByUser(targetUser.Code);
-                                                            if ((currentOffices != null) && (currentOffices.Contains(eOffice)))
+                                                            Office[] targetUserOffices = AgendaComercial_AddIn.Masters.MastersProxy.GetOfficeListByUser(targetUser.Code);
+                                                            if ((targetUserOffices != null) && (targetUserOffices.Contains(appointmentOffice)))
                                                             {
-                                                                currentOffice = eOffice;
+                                                                targetOffice = appointmentOffice;
                                                             }
-                                                            else if ((currentOffices != null) && (currentOffices.Length > 0))
+                                                            else if ((targetUserOffices != null) && (targetUserOffices.Length > 0))
                                                             {
-                                                                currentOffice = currentOffices[0];
+                                                                targetOffice = targetUserOffices[0];
                                                             }
                                                         }
 
-                                                        if (eOffice.Equals(currentOffice))
+                                                        if (appointmentOffice.Equals(targetOffice))
                                                         {
                                                             continue;
                                                         }
@@ -322,13 +322,13 @@ namespace AgendaComercial_AddIn
                                                             if (selection.Count == 1)
                                                             {
                                                                 string showMessage = string.Format("La Cita Comercial seleccionada no puede asignarse ya que no pertenece a la oficina de destino." + Environment.NewLine + 
-                                                                    "Está intentando mover una cita de la oficina {0} a la {1}", eOffice.Code, currentOffice.Code);
+                                                                    "Está intentando mover una cita de la oficina {0} a la {1}", appointmentOffice.Code, targetOffice.Code);
                                                                 MessageBox.Show(showMessage, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                             }
                                                             else
                                                             {
                                                                 string showMessage = string.Format("Alguna de las Citas Comerciales seleccionadas no puede asignarse ya que no pertenece a la oficina de destino." + Environment.NewLine + 
-                                                                    "Está intentando mover alguna cita de la oficina {0} a la {1}", eOffice.Code, currentOffice.Code);
+                                                                    "Está intentando mover alguna cita de la oficina {0} a la {1}", appointmentOffice.Code, targetOffice.Code);
                                                                 MessageBox.Show(showMessage, "Atención", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                             }
                                                             break;
@@ -376,7 +376,7 @@ namespace AgendaComercial_AddIn
 
                                         System.Collections.Generic.List<Outlook.AppointmentItem> appointments = new System.Collections.Generic.List<Outlook.AppointmentItem>();
                                         Logs.LoggerProxy.WriteDebug("Obtener citas a mover");
-                                        bool containsApps = false;
+                                        bool containsCommercialAppointments = false;
                                         foreach (Object obj in selection)
                                         {
                                             Outlook.AppointmentItem appointment = obj as Outlook.AppointmentItem;
@@ -386,16 +386,16 @@ namespace AgendaComercial_AddIn
 
                                                 if (AppointmentPropertyManager.IsCommercial(appointment))
                                                 {
-                                                    if (!containsApps)
+                                                    if (!containsCommercialAppointments)
                                                     {
                                                         Logs.LoggerProxy.WriteDebug("Hay citas comerciales entre las citas seleccionadas. Mostrar mensaje");
                                                     }
-                                                    containsApps = true;
+                                                    containsCommercialAppointments = true;
                                                 }
                                           }
                                         }
 
-                                        if (containsApps)
+                                        if (containsCommercialAppointments)
                                         {
                                             Logs.LoggerProxy.WriteDebug("Mostrar mensaje");
 
@@ -403,7 +403,7 @@ namespace AgendaComercial_AddIn
                                             if (MessageBox.Show(showMessage, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                             {
                                                 Logs.LoggerProxy.WriteDebug("Obtener usuario propietario de la carpeta destino");
-                                                Entities.User user = MAPI.FolderProperties.GetOwnerUser((Outlook.Folder)targetFolder);
+                                                Entities.User user = MAPI.FolderProperties.GetOwnerUser(targetFolder);
                                                 if (user != null)
                                                 {
                                                     Logs.LoggerProxy.WriteDebug("Asignar cita a usuario " + user.SmtpAddress);
@@ -412,7 +412,7 @@ namespace AgendaComercial_AddIn
                                                 else
                                                 {
                                                     Logs.LoggerProxy.WriteDebug("No hay usuario. Obtener oficina propietaria de la carpeta destino");
-                                                    Entities.Office office = MAPI.FolderProperties.GetOwnerOffice((Outlook.Folder)targetFolder);
+                                                    Entities.Office office = MAPI.FolderProperties.GetOwnerOffice(targetFolder);
                                                     if (office != null)
                                                     {
                                                         Logs.LoggerProxy.WriteDebug("Asignar cita a oficina " + office.SmtpAddress);
@@ -507,8 +507,8 @@ namespace AgendaComercial_AddIn
                 Outlook.AppointmentItem appointment = Item as Outlook.AppointmentItem;
                 if (appointment != null)
                 {
-                    string Key = appointment.EntryID;
-                    if (!String.IsNullOrEmpty(Key) && !OpenedItems.ContainsKey(Key))
+                    string entryID = appointment.EntryID;
+                    if (!String.IsNullOrEmpty(entryID) && !OpenedItems.ContainsKey(entryID))
                     {
                         Logs.LoggerProxy.WriteDebug("Si la cita no está en edición");
 
@@ -774,28 +774,28 @@ namespace AgendaComercial_AddIn
                         }
                     }
 
-                    bool hasDifferencesOffices = false;
+                    bool hasDifferentOffices = false;
                     if (OutlookManager.CurrentUserOffices.Length > 1)
                     {
                         Logs.LoggerProxy.WriteDebug("Si es multioficina se valida que tenga seleccionadas citas de distinta oficina");
-                        string OfficeCode = null;
+                        string firstOfficeCode = null;
                         foreach (Outlook.AppointmentItem appointment in SelectedAppointments)
                         {
-                            if (String.IsNullOrEmpty(OfficeCode))
+                            if (String.IsNullOrEmpty(firstOfficeCode))
                             {
-                                OfficeCode = AppointmentPropertyManager.GetStringProperty(appointment, "Oficina Destino");
+                                firstOfficeCode = AppointmentPropertyManager.GetStringProperty(appointment, "Oficina Destino");
                             }
 
                             string appointmentOffice = AppointmentPropertyManager.GetStringProperty(appointment, "Oficina Destino");
-                            if (String.Compare(appointmentOffice, OfficeCode) != 0)
+                            if (String.Compare(appointmentOffice, firstOfficeCode) != 0)
                             {
-                                hasDifferencesOffices = true;
+                                hasDifferentOffices = true;
                                 break;
                             }
                         }
                     }
  
-                    if (hasDifferencesOffices)
+                    if (hasDifferentOffices)
                     {
                         Logs.LoggerProxy.WriteDebug("Tiene citas seleccionadas de distinta oficina");
                         MessageBox.Show("Alguna de las citas seleccionadas pertenecen a distintas oficinas. Puede asignar citas en grupo si son de la misma oficina.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -810,8 +810,8 @@ namespace AgendaComercial_AddIn
                             string officeCode = null, userCode = null;
                             if (SelectedAppointments.Length > 0)
                             {
-                                officeCode = AppointmentPropertyManager.GetStringProperty((SelectedAppointments[0]), "Oficina Destino");
-                                userCode = AppointmentPropertyManager.GetStringProperty((SelectedAppointments[0]), "Empleado Destino");
+                                officeCode = AppointmentPropertyManager.GetStringProperty(SelectedAppointments[0], "Oficina Destino");
+                                userCode = AppointmentPropertyManager.GetStringProperty(SelectedAppointments[0], "Empleado Destino");
                             }
 
                             Entities.Office office = null;
@@ -907,34 +907,34 @@ namespace AgendaComercial_AddIn
 
                             OutlookManager.CurrentOffice = office;
 
-                            System.Collections.Generic.List<Entities.User> tmpOfficeUsers = new System.Collections.Generic.List<Entities.User>();
+                            System.Collections.Generic.List<Entities.User> otherUsers = new System.Collections.Generic.List<Entities.User>();
 
-                            foreach (Entities.Office ownOffices in OutlookManager.CurrentUserOffices)
+                            foreach (Entities.Office userOffice in OutlookManager.CurrentUserOffices)
                             {
-                                Entities.User[] tmpUsers = AgendaComercial_AddIn.Masters.MastersProxy.GetUserListByOffice(ownOffices.Code);
-                                foreach (Entities.User user in tmpUsers)
+                                Entities.User[] officeUsers = AgendaComercial_AddIn.Masters.MastersProxy.GetUserListByOffice(userOffice.Code);
+                                foreach (Entities.User user in officeUsers)
                                 {
                                     if (!user.Equals(OutlookManager.CurrentUser))
                                     {
-                                        tmpOfficeUsers.Add(user);
+                                        otherUsers.Add(user);
                                     }
                                 }
                             }
-                            OutlookManager.OfficeUsers = tmpOfficeUsers.ToArray();
+                            OutlookManager.OfficeUsers = otherUsers.ToArray();
 
-                            tmpOfficeUsers.Clear();
+                            otherUsers.Clear();
                             Entities.User[] users = AgendaComercial_AddIn.Masters.MastersProxy.GetUserListByOffice(OutlookManager.CurrentOffice.Code);
                             foreach (Entities.User user in users)
                             {
                                 if (!user.Equals(OutlookManager.CurrentUser))
                                 {
-                                    tmpOfficeUsers.Add(user);
+                                    otherUsers.Add(user);
                                 }
                             }
-                            OutlookManager.CurrentOfficeUsers = tmpOfficeUsers.ToArray();
+                            OutlookManager.CurrentOfficeUsers = otherUsers.ToArray();
 
                             this.PYMEMenu.PYMEPopup.Caption = string.Format("&PYME - {0}", OutlookManager.CurrentOffice.Name);
-                            foreach (Microsoft.Office.Core.CommandBarButton button in this.PYMEMenu.ChangeOfficeButton)
+                            foreach (Microsoft.Office.Core.CommandBarButton button in this.PYMEMenu.ChangeOfficeButtons)
                             {
                                 button.State = Microsoft.Office.Core.MsoButtonState.msoButtonUp;
                             }

@@ -22,7 +22,7 @@ namespace AgendaComercial_AddIn.UI
         public CommandBarButton ShowAppointmentSearchButton;
         public CommandBarButton AssignSelectedAppointmentsButton;
         public CommandBarPopup ChangeOfficePopup;
-        public List<CommandBarButton> ChangeOfficeButton = new List<CommandBarButton>();
+        public List<CommandBarButton> ChangeOfficeButtons = new List<CommandBarButton>();
 
         #endregion
 
@@ -52,7 +52,7 @@ namespace AgendaComercial_AddIn.UI
                 CommandBarButton button = AddButton(ChangeOfficePopup, office.Name, false);
                 button.Tag = office.Code;
                 button.State = office.Equals(currentOffice) ? MsoButtonState.msoButtonDown : MsoButtonState.msoButtonUp;
-                ChangeOfficeButton.Add(button);
+                ChangeOfficeButtons.Add(button);
             }
         }
 
