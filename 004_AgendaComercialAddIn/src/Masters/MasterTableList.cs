@@ -64,7 +64,7 @@ namespace AgendaComercial_AddIn.Masters
             MasterTable masterTable = MastersProxy.GetMasterTable(resultTable, sourceTable, sourceKey, enabledItemsOnly, DateTime.MinValue);
             if (masterTable != null)
             {
-                masterTable.SetResquested();
+                masterTable.SetRequested();
                 SerializeToFile(masterTable);
                 this.Add(masterTable);
                 return masterTable;
@@ -233,7 +233,7 @@ namespace AgendaComercial_AddIn.Masters
             {
                 RemoveFile(table);
             }
-            table.SetResquested();
+            table.SetRequested();
         }
     }
 }

@@ -25,7 +25,7 @@ namespace AgendaComercial_AddIn.Masters
         public MasterTable()
         {
         }
-        public void SetResquested()
+        public void SetRequested()
         {
             requested = true;
         }
@@ -46,11 +46,11 @@ namespace AgendaComercial_AddIn.Masters
         {
             if (!string.IsNullOrEmpty(id) && this.Result != null)
             {
-                var ID = id.TrimStart('0');
+                var trimmedID = id.TrimStart('0');
                 foreach (var value in this.Result)
                 {
-                    var tempID = value.ID.TrimStart('0');
-                    if (string.Compare(tempID, ID, StringComparison.Ordinal) == 0)
+                    var valueID = value.ID.TrimStart('0');
+                    if (string.Compare(valueID, trimmedID, StringComparison.Ordinal) == 0)
                     {
                         return value;
                     }

@@ -209,11 +209,11 @@ namespace AgendaComercial_AddIn
             {
                 Microsoft.Office.Interop.Outlook.Table table = folder.GetTable(filter, Microsoft.Office.Interop.Outlook.OlTableContents.olUserItems);
 
-                ExtendedAppointment[] qpnAppointments = AppointmentExtendedMapper.Map(ref table);
+                ExtendedAppointment[] appointments = AppointmentExtendedMapper.Map(ref table);
 
-                if (qpnAppointments != null && qpnAppointments.Length > 0)
+                if (appointments != null && appointments.Length > 0)
                 {
-                    appointmentsList.AddRange(qpnAppointments);
+                    appointmentsList.AddRange(appointments);
                 }
             }
 
@@ -283,7 +283,7 @@ namespace AgendaComercial_AddIn
                         {
                             DateTime start;
                             DateTime end;
-                            bool assing;
+                            bool assign;
                             bool? isBusy;
                             string userMessage;
 
@@ -295,7 +295,7 @@ namespace AgendaComercial_AddIn
 
                                 LoggerProxy.WriteDebug("Realizar la consulta de disponibilidad para el usuario " + user.SmtpAddress);
                                 message = null;
-                                assing = false;
+                                assign = false;
                                 isBusy = RepositoryProxy.UserIsBusy(user.SmtpAddress, start, end, out message);
 
                                 if (isBusy != null)
@@ -308,24 +308,24 @@ namespace AgendaComercial_AddIn
                                         //Preguntar si desea asignar de todas formas
                                         if (MessageBox.Show(userMessage, "Atención", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
-                                            assing = true;
+                                            assign = true;
                                         }
                                     }
                                     else
                                     {
                                         LoggerProxy.WriteDebug("Tiene disponibilidad");
-                                        assing = true;
+                                        assign = true;
                                     }
                                 }
                                 else
                                 {
                                     LoggerProxy.WriteDebug("Error al obtener la disponibilidad para el usuario " + user.SmtpAddress);
                                     MessageBox.Show("No se puede obtener la disponiblidad.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    assing = true;
+                                    assign = true;
                                 }
 
                                 //Asignar si se indica que se debe asignar
-                                if (assing)
+                                if (assign)
                                 {
                                     LoggerProxy.WriteDebug("Mover la cita");
                                     Microsoft.Office.Interop.Outlook.AppointmentItem assignedAppointmentItem = (Microsoft.Office.Interop.Outlook.AppointmentItem)appointmentItem.Move(calendar);

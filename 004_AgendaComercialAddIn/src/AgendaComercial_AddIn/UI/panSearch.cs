@@ -646,15 +646,15 @@ namespace AgendaComercial_AddIn.UI
         {
             if (ctrl.SelectedItem != null)
             {
-                Duple current = ctrl.SelectedItem as Duple;
-                if (current != null)
+                Duple duple = ctrl.SelectedItem as Duple;
+                if (duple != null)
                 {
-                    return current.ID;
+                    return duple.ID;
                 }
-                AppointmentAction current2 = ctrl.SelectedItem as AppointmentAction;
-                if (current2 != null)
+                AppointmentAction action = ctrl.SelectedItem as AppointmentAction;
+                if (action != null)
                 {
-                    return current2.Code;
+                    return action.Code;
                 }
             }
             return string.Empty;
@@ -797,7 +797,7 @@ namespace AgendaComercial_AddIn.UI
         /// <returns>The extended appointment reports.</returns>
         private ExtendedAppointmentReports MakeReport()
         {
-            ExtendedAppointmentReports report = new ExtendedAppointmentReports
+            return new ExtendedAppointmentReports
             {
                 Start = this.dtDateFrom.Value,
                 End = this.dtDateTo.Value,
@@ -814,7 +814,6 @@ namespace AgendaComercial_AddIn.UI
                 CategoryDescription = this.cmbCategory.Text,
                 TargetUserDescription = this.cmbUser.Text
             };
-            return report;
         }
         #endregion
 
@@ -1067,8 +1066,8 @@ namespace AgendaComercial_AddIn.UI
                 if (!string.IsNullOrEmpty(this.User.Code))
                 {
                     Microsoft.Office.Interop.Outlook.Folder calendarFolder;
-                    string calendarName;
-                    if (OutlookManager.GetSharedCalendarByAccount(this.User.SmtpAddress, out calendarFolder, out calendarName))
+                    string message;
+                    if (OutlookManager.GetSharedCalendarByAccount(this.User.SmtpAddress, out calendarFolder, out message))
                     {
                         ViewManager.ShowAppointmentsCustomView(calendarFolder, filter);
                     }
@@ -1088,8 +1087,7 @@ namespace AgendaComercial_AddIn.UI
                         }
                     }
 
-                    ExtendedAppointmentReports report = this.MakeReport();
-                    PrintManager.Data = report;
+                    PrintManager.Data = this.MakeReport();
                     this.SearchForm.Filter = filter;
                     this.SearchForm.Show();
                 }
