@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using AgendaComercial_AddIn.Masters;
 using Entities;
 using System.Net.Mail;
-using AgendaComercial_AddIn.Language;
 using System.Drawing.Printing;
 using AgendaComercial_AddIn.Properties;
 using Outlook = Microsoft.Office.Interop.Outlook;

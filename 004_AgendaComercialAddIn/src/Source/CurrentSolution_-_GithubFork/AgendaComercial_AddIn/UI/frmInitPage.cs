@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Microsoft.Office.Interop.Outlook;
 using AgendaComercial_AddIn.Logs;
-using AgendaComercial_AddIn.DataManagement.DataAccess;
 using AgendaComercial_AddIn.Masters;
 using Entities;
 using AgendaComercial_AddIn.Properties;
