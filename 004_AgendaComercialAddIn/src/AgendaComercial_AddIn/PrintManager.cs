@@ -24,7 +24,7 @@ namespace AgendaComercial_AddIn
         private const string AppointmentDetailAction = "Acción:         {0,-9}{1,-36}";
         private const string AppointmentDetailSendLetter = "{0,-16}{0,-23}";
         private const string AppointmentDetailDescription = "Descripción:    {0,-74}";
-        private const string AppointmentDetailObjetive = "Motivo:         {0,-45}";
+        private const string AppointmentDetailObjective = "Motivo:         {0,-45}";
         private const string AppointmentDetailReference = "Referencia: {0,-17}";
         private const string AppointmentDetailSourceOffice = "Oficina Origen: {0,-6}{1,-68}";
         private const string AppointmentDetailCRMExpectedValue = "Valor Esperado: {0,-15}";
@@ -46,7 +46,7 @@ namespace AgendaComercial_AddIn
         private const string AppointmentSearchAproximation = "Aproximación:     {0,-42}";
         private const string AppointmentSearchCategory = "Categoría: {0,-19}";
         private const string AppointmentSearchAction = "Acción:           {0,-9}{1,-33}";
-        private const string AppointmentSearchObjetive = "Motivo: {0,-22}";
+        private const string AppointmentSearchObjective = "Motivo: {0,-22}";
         private const string AppointmentSearchProduct = "Producto:         {0,-6}{1,-36}";
         private const string AppointmentSearchProductResult = "Resultado: {0,-19}";
         private const string AppointmentSearchAppointmentResult = "Resultado Cita:   {0,-72}";
@@ -253,7 +253,7 @@ namespace AgendaComercial_AddIn
                 totalItems.Add(FormatString(AppointmentDetailClient, Data.ClientCode, 12, Data.ClientName, 62));
                 totalItems.Add(FormatString(AppointmentDetailAproximation, Data.AproximationDescription, 74));
                 totalItems.Add(FormatString(AppointmentDetailDescription, Data.Description, 74));
-                totalItems.Add(FormatString(AppointmentDetailObjetive, Data.ObjetiveDescription, 44) +
+                totalItems.Add(FormatString(AppointmentDetailObjective, Data.ObjectiveDescription, 44) +
                                FormatString(AppointmentDetailReference, Data.Reference, 17));
                 totalItems.Add(FormatString(AppointmentDetailSourceOffice, Data.SourceOfficeCode, 6, Data.SourceOfficeDescription, 68));
 
@@ -322,7 +322,7 @@ namespace AgendaComercial_AddIn
                 totalItems.Add(FormatString(AppointmentSearchAproximation, Data.AproximationDescription, 42) +
                                FormatString(AppointmentSearchCategory, Data.CategoryDescription, 19));
                 totalItems.Add(FormatString(AppointmentSearchAction, Data.Action, 9, Data.ActionDescription, 32) +
-                               FormatString(AppointmentSearchObjetive, Data.ObjetiveDescription, 22));
+                               FormatString(AppointmentSearchObjective, Data.ObjectiveDescription, 22));
                 totalItems.Add(FormatString(AppointmentSearchProduct, Data.ProductCode1, 6, Data.Product1Description, 35) +
                                FormatString(AppointmentSearchProductResult, Data.ResultProduct1Description, 16));
                 totalItems.Add(FormatString(AppointmentSearchAppointmentResult, Data.AppointmentResultDescription, 72));
@@ -342,7 +342,7 @@ namespace AgendaComercial_AddIn
             labels.Add("Cliente");
 
             int availableColumns = 1;
-            if (Data.ObjetiveDescription != null && Data.ObjetiveDescription.Length == 0)
+            if (Data.ObjectiveDescription != null && Data.ObjectiveDescription.Length == 0)
             {
                 labels.Add("Motivo");
                 availableColumns++;
@@ -388,9 +388,9 @@ namespace AgendaComercial_AddIn
                 columns.Add(FormatString("{0}", SearchResult[i].TargetUserCode, 6));
                 columns.Add(FormatString("{0}", SearchResult[i].ClientName, columnSize - 1));
 
-                if (Data.ObjetiveDescription != null && Data.ObjetiveDescription.Length == 0)
+                if (Data.ObjectiveDescription != null && Data.ObjectiveDescription.Length == 0)
                 {
-                    columns.Add(FormatString("{0}", SearchResult[i].ObjetiveDescription, columnSize - 1));
+                    columns.Add(FormatString("{0}", SearchResult[i].ObjectiveDescription, columnSize - 1));
                 }
 
                 if (Data.ActionDescription != null && Data.ActionDescription.Length == 0)
@@ -428,7 +428,7 @@ namespace AgendaComercial_AddIn
                     totalItems.Add(string.Format(AppointmentSearchDetailLine1, (result.Start != null) ? ((DateTime)result.Start).ToString("dd/MM/yyyy") : string.Empty, (result.Start != null) ? ((DateTime)result.Start).ToString("HH:mm") : string.Empty, result.TargetUserCode));
                     totalItems.Add(FormatString(AppointmentSearchDetailLine2, result.ClientCode, 10, result.ClientName, 69));
                     totalItems.Add(FormatString(AppointmentSearchDetailLine3, result.AproximationDescription, 26, result.ActionDescription, 49));
-                    totalItems.Add(FormatString(AppointmentSearchDetailLine4, result.ObjetiveDescription, 32, result.Product1Description, 47));
+                    totalItems.Add(FormatString(AppointmentSearchDetailLine4, result.ObjectiveDescription, 32, result.Product1Description, 47));
                     totalItems.Add(FormatString(AppointmentSearchDetailLine5, result.Description, 77));
                     totalItems.Add(FormatString(AppointmentSearchDetailLine6, result.Comments, 77));
                     totalItems.Add(string.Empty);

@@ -9,7 +9,7 @@ namespace AgendaComercial_AddIn.ExtendedEntities
 
         public string Subject { get; set; }
         public string AproximationDescription { get; set; }
-        public string ObjetiveDescription { get; set; }
+        public string ObjectiveDescription { get; set; }
         public string ActionDescription { get; set; }
         public string ProductCode1 { get; set; }
         public string ProductCode2 { get; set; }

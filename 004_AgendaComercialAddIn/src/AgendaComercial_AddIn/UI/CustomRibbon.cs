@@ -256,7 +256,7 @@ namespace AgendaComercial_AddIn.UI
             report.SourceOfficeCode = current.SourceOfficeCode;
             report.Comments = current.Comments ?? string.Empty;
             report.AproximationDescription = Describe(masters.GetAproximationByCode(Code(current.Aproximation)));
-            report.ObjetiveDescription = Describe(masters.GetObjectiveByCode(Code(current.Objective)));
+            report.ObjectiveDescription = Describe(masters.GetObjectiveByCode(Code(current.Objective)));
             report.AppointmentResultDescription = Describe(masters.GetResultByCode(Code(current.Result)));
             report.AppointmentResultCauseDescription = Describe(masters.GetResultCauseByCode(Code(current.ResultCause)));
             if (!string.IsNullOrEmpty(current.SourceOfficeCode))

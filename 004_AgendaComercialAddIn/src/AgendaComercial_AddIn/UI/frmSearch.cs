@@ -317,7 +317,7 @@ namespace AgendaComercial_AddIn.UI
                 Entities.Duple appObj = OutlookManager.MasterTableList.GetObjectiveByCode(current.Objective.HasValue ? current.Objective.ToString() : null);
                 if (appObj != null)
                 {
-                    app.ObjetiveDescription = appObj.Description;
+                    app.ObjectiveDescription = appObj.Description;
                 }
                 app.SourceOfficeCode = current.SourceOfficeCode;
                 if (!string.IsNullOrEmpty(current.TargetUserCode))

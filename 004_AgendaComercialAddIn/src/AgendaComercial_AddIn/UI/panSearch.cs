@@ -806,7 +806,7 @@ namespace AgendaComercial_AddIn.UI
                 AproximationDescription = this.cmbAprox.Text,
                 Action = this.cmbActionCode.Text,
                 ActionDescription = this.txtActionDescription.Text,
-                ObjetiveDescription = this.cmbObjective.Text,
+                ObjectiveDescription = this.cmbObjective.Text,
                 ProductCode1 = this.txtProductCode.Text,
                 Product1Description = this.txtProductDescription.Text,
                 ResultProduct1Description = this.cmbProductResult.Text,
